@@ -600,7 +600,7 @@ public class AdManager : MonoBehaviour
 
         // Only the Rewarded event grants anything. Closing the video or leaving the app without it
         // just reloads, so no gold or continue is given.
-        if (adRequestType == DataMaster.AdRequestType.NoAds)
+        if (adRequestType == DataMaster.AdRequestType.HeartCharge)
         {
             PlayerInfoManager.getInstance.HideChargePopup();
             // The gold amount depends on whether a game is in progress: 300 during play, 200 from

@@ -485,13 +485,13 @@ public class Ball : MonoBehaviour
 
                     switch(shieldType)
                     {
-                        case DataMaster.BombType.Bomb:
+                        case DataMaster.BombType.BombS:
                             spriteBallFront.sprite = ResourceManager.getInstance.bossShieldSprites[0];
                             break;
                         case DataMaster.BombType.BombM:
                             spriteBallFront.sprite = ResourceManager.getInstance.bossShieldSprites[1];
                             break;
-                        // Any shield other than Bomb or BombM, such as BombXL, uses the third
+                        // Any shield other than BombS or BombM, such as BombXL, uses the third
                         // shield sprite.
                         default:
                             spriteBallFront.sprite = ResourceManager.getInstance.bossShieldSprites[2];

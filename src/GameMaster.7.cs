@@ -446,8 +446,8 @@ public partial class GameMaster : MonoBehaviour
         SetGamePlayable(true);
         yield return new WaitForSeconds(0.5f);
         UIManager.getInstance.SetActiveBlackFrame(false);
-        // Start UI gets a 1 s argument in Normal limit mode and 0 otherwise.
-        UIManager.getInstance.ShowStartUI(limitType == LimitType.Normal ? 1f : 0);
+        // Start UI gets a 1 s argument in Unlimited limit mode and 0 otherwise.
+        UIManager.getInstance.ShowStartUI(limitType == LimitType.Unlimited ? 1f : 0);
     }
     IEnumerator PlayTutorialFocus()
     {
@@ -468,9 +468,9 @@ public partial class GameMaster : MonoBehaviour
 
         isTutorialMission = false;
 
-        UIManager.getInstance.ShowStartUI(limitType == LimitType.Normal ? 1f : 0);
-        // In Normal mode play begins 1 s later, matching the 1 s passed to ShowStartUI above.
-        if(limitType == LimitType.Normal)
+        UIManager.getInstance.ShowStartUI(limitType == LimitType.Unlimited ? 1f : 0);
+        // In Unlimited mode play begins 1 s later, matching the 1 s passed to ShowStartUI above.
+        if(limitType == LimitType.Unlimited)
         {
             yield return new WaitForSeconds(1f);
         }
@@ -570,7 +570,7 @@ public partial class GameMaster : MonoBehaviour
 
         ResetItemCountText();
         isTutorialMission = false;
-        UIManager.getInstance.ShowStartUI(limitType == LimitType.Normal ? 1f : 0);
+        UIManager.getInstance.ShowStartUI(limitType == LimitType.Unlimited ? 1f : 0);
     }
 
     /// <summary>
@@ -709,7 +709,7 @@ public partial class GameMaster : MonoBehaviour
         SetGamePlayable(true);
 
         isTutorialMission = false;
-        UIManager.getInstance.ShowStartUI(limitType == LimitType.Normal ? 1f : 0);
+        UIManager.getInstance.ShowStartUI(limitType == LimitType.Unlimited ? 1f : 0);
         isSelectBlack = false;
         aniStateInfo = aniSelectBlack.GetCurrentAnimatorStateInfo(0);
         // Plays the reverse animation from the point that mirrors the forward one, so a

@@ -400,7 +400,7 @@ public class SlotStage : MonoBehaviour
                         }
                         else
                         {
-                            this.imageGoalIcon.sprite = limitType == DataMaster.LimitType.Timer ? ResourceManager.getInstance.clearTypeTimeSprites[typeIndex] : ResourceManager.getInstance.clearTypeTurnSprites[typeIndex];
+                            this.imageGoalIcon.sprite = limitType == DataMaster.LimitType.Time ? ResourceManager.getInstance.clearTypeTimeSprites[typeIndex] : ResourceManager.getInstance.clearTypeTurnSprites[typeIndex];
                         }
                     }
                     this.imageGoalIcon.SetNativeSize();

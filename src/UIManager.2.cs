@@ -251,11 +251,11 @@ public partial class UIManager : MonoBehaviour
 
         // Only English uses the EN sprites; every other language falls back to the KR sprites.
         // SetNativeSize re-fits each image because the sprites differ in size.
-        imageMultiLangMissonFail.sprite        = PlayerInfoManager.getInstance.LangType == LangTypes.EN ? ResourceManager.getInstance.levelFailTextEN    : ResourceManager.getInstance.levelFailTextKR;
+        imageMultiLangMissonFail.sprite        = PlayerInfoManager.getInstance.LangType == LanguageType.English ? ResourceManager.getInstance.levelFailTextEN    : ResourceManager.getInstance.levelFailTextKR;
         imageMultiLangMissonFail.SetNativeSize();
-        imageMultiLangNoLink.sprite            = PlayerInfoManager.getInstance.LangType == LangTypes.EN ? ResourceManager.getInstance.noLinkPokkiTextEN    : ResourceManager.getInstance.noLinkPokkiTextKR;
+        imageMultiLangNoLink.sprite            = PlayerInfoManager.getInstance.LangType == LanguageType.English ? ResourceManager.getInstance.noLinkPokkiTextEN    : ResourceManager.getInstance.noLinkPokkiTextKR;
         imageMultiLangNoLink.SetNativeSize();
-        imageMultiRankChallange.sprite        = PlayerInfoManager.getInstance.LangType == LangTypes.EN ? ResourceManager.getInstance.challengeTextEN    : ResourceManager.getInstance.challengeTextKR;
+        imageMultiRankChallange.sprite        = PlayerInfoManager.getInstance.LangType == LanguageType.English ? ResourceManager.getInstance.challengeTextEN    : ResourceManager.getInstance.challengeTextKR;
         imageMultiRankChallange.SetNativeSize();
     }
 
