@@ -217,7 +217,7 @@ public class ResourceManager : MonoBehaviour {
 	public Sprite[] getCoinSprites = new Sprite[7];
 
 	[SerializeField]
-	public Sprite[] overGoalSprite = new Sprite[12];
+	public Sprite[] overGoalSprite = new Sprite[15];
 
 	[SerializeField]
 	public Sprite[] ufoHitBallSprites = new Sprite[5];

@@ -22,6 +22,8 @@ public partial class UIManager : MonoBehaviour
     [SerializeField]
     private Text[] textItemCount = new Text[5];  //아이템 개수
     [SerializeField]
+    private Text textJumpCount;  //6번째 아이템(ItemType.End) 개수, 점프 버튼 위
+    [SerializeField]
     private Image[] imageScoreStars = new Image[3];  //레벨바 별
     [SerializeField]
     private Image[] imageGoalInfoStars = new Image [Convert.ToInt32(BallType.End) + 1];  //미션 정보 구슬
@@ -472,10 +474,9 @@ public partial class UIManager : MonoBehaviour
 
     public void ShowChainEffect(KillEffectType type, BallType ballType)
     {
-        // Every ball type from Yellow upward shares the White character sprite.
-        // chainEffectCharSprites is indexed by the enum value, so it needs an entry for each type
-        // below Yellow and one for White.
-        if(ballType >= BallType.Yellow)
+        // Every type past White (not a colour) shares the White character sprite.
+        // chainEffectCharSprites is indexed by the enum value, one entry per colour.
+        if(ballType > BallType.White)
         {
             ballType = BallType.White;
         }
@@ -624,9 +625,10 @@ public partial class UIManager : MonoBehaviour
         }
 
         // The all-star slot's clear icon is hidden whatever the mode, and the slot itself follows
-        // isAllStarClear.
+        // isAllStarClear; when shown it takes a place in the row.
         objBallsClearIcon[objBallsClearIcon.Length - 1].SetActive(false);
         objTargetBallSlots[objTargetBallSlots.Length - 1].gameObject.SetActive(isAllStarClear);
+        if (isAllStarClear) targetSlotCount++;
     }
 
     public void InitBombCountSlots(int[] goalCount)

@@ -459,6 +459,26 @@ public partial class UIManager : MonoBehaviour
     }
 
     /// <summary>
+    /// UFO 도움말 마크 표시
+    /// </summary>
+    /// <param name="isOn">표시 여부</param>
+    /// <param name="index">마크 번호 (마크는 imageUFOHelpMark 하나뿐이라 쓰이지 않음)</param>
+    public void SetActiveHelpMark(bool isOn, int index)
+    {
+        imageUFOHelpMark.gameObject.SetActive(isOn);
+    }
+
+    /// <summary>
+    /// UFO 도움말 마크를 월드 좌표 위에 표시
+    /// </summary>
+    /// <param name="pos">UFO의 월드 좌표</param>
+    public void SetTargetHelpMark(Vector3 pos)
+    {
+        imageUFOHelpMark.rectTransform.localPosition = ChangeUIVector(pos);
+        SetActiveHelpMark(true, 0);
+    }
+
+    /// <summary>
     /// 게임 시작시 제한된 횟수나, 시간에 의해 임박하여 표시되는 실패경고 UI
     /// </summary>
     /// <param name="limitType">제한된 타입이 횟수인지 시간인지</param>
@@ -504,6 +524,16 @@ public partial class UIManager : MonoBehaviour
     {
         objLimitTime.SetActive(limitType == DataMaster.LimitType.Time);
         objLimitTurn.SetActive(limitType == DataMaster.LimitType.Turn);
+    }
+
+    /// <summary>
+    /// 클리어 후 남은 횟수(또는 시간)가 보너스로 바뀌며 0까지 줄어드는 UI
+    /// </summary>
+    public void ShowLimitDiscount()
+    {
+        // The label shown for the stage's limit counts down from the value it shows.
+        Text limitText = objLimitTime.activeSelf ? timeValue : leftTurn;
+        StartCoroutine(PlayScoreUpEffect(limitText, (int)Convert.ToDouble(limitText.text), 0, false));
     }
 
     /// <summary>
@@ -711,6 +741,58 @@ public partial class UIManager : MonoBehaviour
     public void OnClickedClearGoldButton()
     {
         objClearGoldBonusButton.SetActive(false);
+    }
+
+    /// <summary>
+    /// 점수 텍스트를 from에서 to까지 세어 올리는 Coroutine (to가 작으면 세어 내림)
+    /// </summary>
+    /// <param name="isFlag">두 호출 모두 false를 넘기며, 쓰이지 않음</param>
+    private IEnumerator PlayScoreUpEffect(Text scoreText, int from, int to, bool isFlag)
+    {
+        // Twenty steps 0.05 seconds apart, so the count takes one second and ends on to exactly.
+        const int steps = 20;
+        WaitForSeconds delay = new WaitForSeconds(0.05f);
+        for (int i = 0; i <= steps; i++)
+        {
+            scoreText.text = (from + (long)(to - from) * i / steps).ToString();
+            if (i < steps)
+            {
+                yield return delay;
+            }
+        }
+    }
+
+    /// <summary>
+    /// 새로 얻은 별(index)의 피버 코인이 날아가는 효과
+    /// </summary>
+    public void StartGetFeverCoinEffect(int index)
+    {
+        imageGetFeverCoin[index].gameObject.SetActive(true);
+        tweenPositionGetClearCoin[index].ResetToBeginning();
+        tweenPositionGetClearCoin[index].PlayForward();
+    }
+
+    public void ResetGetFeverCoinEffect()
+    {
+        for (int i = 0; i < imageGetFeverCoin.Length; i++)
+        {
+            imageGetFeverCoin[i].gameObject.SetActive(false);
+            tweenPositionGetClearCoin[i].enabled = false;
+            tweenPositionGetClearCoin[i].ResetToBeginning();
+        }
+    }
+
+    /// <summary>
+    /// 젤리 캐릭터 클리어 이펙트 (Spine)
+    /// </summary>
+    public void ShowClearCharEffect()
+    {
+        // Each character shows and plays its own animation again from the start.
+        foreach (var clearChar in new[] { clearCharEffect1, clearCharEffect2, clearCharEffect3, clearCharEffect4, clearCharEffect5 })
+        {
+            clearChar.gameObject.SetActive(true);
+            clearChar.AnimationState.SetAnimation(0, clearChar.AnimationName, clearChar.loop);
+        }
     }
 
     /// <summary>

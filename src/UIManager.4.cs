@@ -209,6 +209,7 @@ public partial class UIManager : MonoBehaviour
 
                 // Whether the combined icon is shown decides if it takes a layout slot below.
                 imageGoalInfoStars[imageGoalInfoStars.Length - 1].gameObject.SetActive(isExistAllGoal);
+                if (isExistAllGoal) goalCount++;
             }
 
             if (types.Contains(GoalType.Special))
@@ -250,10 +251,10 @@ public partial class UIManager : MonoBehaviour
                 // into an index into comboCountSprites.
                 var count = DBManager.getInstance.GetComboGoalCount(PlayerInfoManager.getInstance.StageNum, missionStep);
                  
-                var countString = count.ToString();
-
                 if (count > 999)
                     count = 999;
+
+                var countString = count.ToString();
 
                 if (count >= 100)
                 {
@@ -733,6 +734,16 @@ public partial class UIManager : MonoBehaviour
         objRankGameClearFrame.SetActive(isOn);
     }
 
+    public bool IsActivedClearPopup()
+    {
+        return objGameClearFrame.activeSelf;
+    }
+
+    public bool IsActivedRankClearPopup()
+    {
+        return objRankGameClearFrame.activeSelf;
+    }
+
     /// <summary>
     /// Also hides every clear star, so the next stage clear starts with none showing.
     /// </summary>
@@ -883,6 +894,11 @@ public partial class UIManager : MonoBehaviour
     {
         SetActiveAllBlackFrame(false);
         objGameOverFrame.SetActive(false);
+    }
+
+    public bool IsActivedGameOverPopup()
+    {
+        return objGameOverFrame.activeSelf;
     }
 
     #endregion

@@ -103,6 +103,16 @@ public partial class UIManager : MonoBehaviour
         PlayerInfoManager.getInstance.HideHeartUI();
     }
 
+    public bool IsActivedContinuePopup()
+    {
+        return objGameContinueFrame.activeSelf;
+    }
+
+    public bool IsActivedRankContinuePopup()
+    {
+        return objRankGameContinueFrame.activeSelf;
+    }
+
     /******************* 튜토리얼 메세지 표시 리스트 *******************/
     public void ShowTutoObject(int step)
     {
@@ -435,10 +445,106 @@ public partial class UIManager : MonoBehaviour
         objGameTutorialFrame.SetActive(isOn);
     }
 
+    public bool IsActivedTutorialFrame()
+    {
+        return objGameTutorialFrame.activeSelf;
+    }
+
     public void HideTutorialHand()
     {
         StopTutorialHandMove();
         StopTutorialHandClick();
+    }
+
+    /******************* 튜토리얼 손 리스트 *******************/
+    // One hand, the object of tweenPosTutorialHand, does both the swipe and the tap; Init hides
+    // its parent, and showing the hand shows that parent.
+    public void PlayTutorialHandMove(Vector2 from, Vector2 to, float time)
+    {
+        StopCoroutine("PlayTutorialHandClickLoop");
+        StopCoroutine("PlayTutorialHandMoveLoop");
+        tweenPosTutorialHand.from = from;
+        tweenPosTutorialHand.to = to;
+        tweenPosTutorialHand.duration = time;
+        tweenPosTutorialHand.transform.parent.gameObject.SetActive(true);
+        StartCoroutine("PlayTutorialHandMoveLoop");
+    }
+
+    IEnumerator PlayTutorialHandMoveLoop()
+    {
+        // The swipe starts over from its start each time it ends, until the hand is stopped.
+        WaitForSeconds delay = new WaitForSeconds(tweenPosTutorialHand.duration);
+        while(true)
+        {
+            tweenPosTutorialHand.ResetToBeginning();
+            tweenPosTutorialHand.PlayForward();
+            yield return delay;
+        }
+    }
+
+    public void StopTutorialHandMove()
+    {
+        StopCoroutine("PlayTutorialHandMoveLoop");
+        tweenPosTutorialHand.enabled = false;
+        tweenPosTutorialHand.transform.parent.gameObject.SetActive(false);
+    }
+
+    public void PlayTutorialHandClick(Vector2 pos)
+    {
+        StopTutorialHandMove();
+        StopCoroutine("PlayTutorialHandClickLoop");
+        tweenPosTutorialHand.transform.parent.gameObject.SetActive(true);
+        SetPositionTutorialHandClick(pos);
+        StartCoroutine("PlayTutorialHandClickLoop");
+    }
+
+    IEnumerator PlayTutorialHandClickLoop()
+    {
+        // The tap is the hand's sprite turning small and big again in turn.
+        Image hand = tweenPosTutorialHand.GetComponent<Image>();
+        WaitForSeconds delay = new WaitForSeconds(0.3f);
+        while(true)
+        {
+            hand.sprite = ResourceManager.getInstance.handClickSmallSprite;
+            hand.SetNativeSize();
+            yield return delay;
+            hand.sprite = ResourceManager.getInstance.handClickBigSprite;
+            hand.SetNativeSize();
+            yield return delay;
+        }
+    }
+
+    public void SetPositionTutorialHandClick(Vector2 pos)
+    {
+        tweenPosTutorialHand.transform.localPosition = pos;
+    }
+
+    public void StopTutorialHandClick()
+    {
+        StopCoroutine("PlayTutorialHandClickLoop");
+        tweenPosTutorialHand.transform.parent.gameObject.SetActive(false);
+        objTutoFocusHandFrame.SetActive(false);
+    }
+
+    public void ShowTutoFocusHandFrame()
+    {
+        objTutoFocusHandFrame.SetActive(true);
+    }
+
+    public void ShowTutoMissionInfoHand(int stageNum)
+    {
+        // The mission popup of the stage's first step opens in tutorial mode and stays until
+        // HideMissionInfoPopup; the hand and its caption point at it. The popup reads the stage
+        // from PlayerInfoManager, so stageNum is not needed here.
+        ShowMissionPlayInfo(0, true);
+        objTutoMissionInfoFocusHand.SetActive(true);
+        textTutoMissionInfo.text = TextMaster.getInstance.GetText(TextMaster.TextCode.Tutorial1, PlayerInfoManager.getInstance.LangType);
+    }
+
+    public void HideTutoMissionInfoHand()
+    {
+        objTutoMissionInfoFocusHand.SetActive(false);
+        objTutoFocusHandFrame.SetActive(false);
     }
 
     public void HideTutorialDesc()
@@ -500,10 +606,46 @@ public partial class UIManager : MonoBehaviour
         objGamePauseFrame.SetActive(false);
     }
 
+    public bool IsActivedPausePopup()
+    {
+        return objGamePauseFrame.activeSelf;
+    }
+
+    /******************* 팁 팝업 리스트 *******************/
+    public void SetActiveTipPopup(bool isOn)
+    {
+        // The popup opens on the first tip page.
+        if(isOn)
+        {
+            imageTipFrame.sprite = ResourceManager.getInstance.tipSprites[0];
+            imageTipFrame.SetNativeSize();
+        }
+        objTipPopUp.SetActive(isOn);
+    }
+
+    public void ChangeTipFrame()
+    {
+        // The page after the one shown; the last page is followed by the first.
+        var tips = ResourceManager.getInstance.tipSprites;
+        int next = System.Array.IndexOf(tips, imageTipFrame.sprite) + 1;
+        imageTipFrame.sprite = tips[next % tips.Length];
+        imageTipFrame.SetNativeSize();
+    }
+
+    public bool IsActivedTipPopup()
+    {
+        return objTipPopUp.activeSelf;
+    }
+
     /******************* 스테이지 정보 표시 리스트 *******************/
     public void SetStageInfoUI(int level)
     {
         playLevelValue.text = string.Format("{0}", level);
+    }
+
+    public void SetMissionNum(int stageNum)
+    {
+        textMission.text = string.Format("{0}", stageNum);
     }
 
     /******************* 연쇄 콤보 표시 리스트 *******************/
@@ -620,6 +762,11 @@ public partial class UIManager : MonoBehaviour
         objFeverEffect.SetActive(isOn);
     }
 
+    public void SetActiveFeverHand(bool isOn)
+    {
+        imageFeverHand.gameObject.SetActive(isOn);
+    }
+
     public void SetMissionStepUI(int step = 0, int totalStep = 2)
     {
         // Slots at index totalStep and above are locked. With totalStep 2, slots 0 and 1 are open
@@ -720,6 +867,25 @@ public partial class UIManager : MonoBehaviour
         objGoalUIFrame.SetActive(isOn);
     }
 
+    public void SetActiveTopFrameBack(bool isOn)
+    {
+        objTopFrameBack.SetActive(isOn);
+    }
+
+    public void ResetGameUIAnim()
+    {
+        // The top and bottom frames slide in again from their start; the time-warning character's
+        // tweens are stopped and rewound, as the character is hidden.
+        tweenPositionTopFrame.ResetToBeginning();
+        tweenPositionTopFrame.PlayForward();
+        tweenPositionBotFrame.ResetToBeginning();
+        tweenPositionBotFrame.PlayForward();
+        tweenPosTimeWarnCharIn.enabled = false;
+        tweenPosTimeWarnCharIn.ResetToBeginning();
+        tweenPosTimeWarnCharOut.enabled = false;
+        tweenPosTimeWarnCharOut.ResetToBeginning();
+    }
+
     public void SetActiveRetryButton(bool isOn)
     {
         buttonRetry.gameObject.SetActive(isOn);
@@ -749,6 +915,43 @@ public partial class UIManager : MonoBehaviour
     {
         // Reports only the effect object's own active flag, not whether a parent hides it.
         return objForceButtonEffect.activeSelf;
+    }
+
+    /******************* 아이템 버튼 리스트 *******************/
+    public void SetItemButton(int index, bool isOn)
+    {
+        objItemUseButton[index].SetActive(isOn);
+    }
+
+    public void SetItemButtonEffect(int index, bool isOn)
+    {
+        // The active-item mark shows while that item waits for its target.
+        objItemUnLockImage[index].SetActive(isOn);
+    }
+
+    public void SetItemCountText(ItemType type, int count)
+    {
+        // ItemType.End is the sixth item, whose count sits on the jump (force) button.
+        var countText = type == ItemType.End ? textJumpCount : textItemCount[(int)type];
+        countText.text = count.ToString();
+    }
+
+    public void ShowItemInfoFrame(ItemType type)
+    {
+        int index = (int)type;
+        objItemInfoFrame.SetActive(true);
+        imageItemInfoFrame.sprite = ResourceManager.getInstance.itemInfoFrames[index];
+        imageItemInfoFrame.SetNativeSize();
+        imageItemInfoTitle.sprite = ResourceManager.getInstance.itemNames[index];
+        imageItemInfoTitle.SetNativeSize();
+        imageItemText.sprite = ResourceManager.getInstance.itemTexts[index];
+        imageItemText.SetNativeSize();
+        textItemInfoDesc.text = TextMaster.getInstance.GetText(TextMaster.TextCode.SelectItem, PlayerInfoManager.getInstance.LangType);
+    }
+
+    public void HideItemInfoFrame()
+    {
+        objItemInfoFrame.SetActive(false);
     }
 
     public void ChangeAllClearGoalCount(int index = 0, bool isClear = false)
