@@ -62,6 +62,7 @@ namespace UnityEngine
             ActiveScene = "";
             fixedAccumulator = 0;
             Time.Reset();
+            Random.InitState(1);
             Input.Reset();
             PlayerPrefs.Reload();
             ResetHooks?.Invoke();

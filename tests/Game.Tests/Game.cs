@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -40,6 +42,42 @@ namespace Game.Tests
         public static void Wait(float seconds) { Engine.RunSeconds(seconds); }
 
         public static string Screen() { return Host.Program.Screen(); }
+
+        /// <summary>A later launch (intro seen, terms agreed) with these prefs stored, waited into MainScene.</summary>
+        public static void ToMainScene(params (string key, int value)[] prefs)
+        {
+            StartWith(prefs.Concat(new[] { ("SkipIntro", 1), ("Agreement", 1) }).ToArray());
+            for (int i = 0; i < 600 && Engine.ActiveScene != "MainScene"; i++) Engine.Frame();
+            Engine.RunFrames(5);
+        }
+
+        /// <summary>Opens the stage's info popup as its slot does, then presses Start, and waits for the board.</summary>
+        public static void StartStage(int stageNum, float seconds = 5f)
+        {
+            MenuManager.getInstance.OnClickedPopupItemButton(stageNum);
+            Engine.Frame();
+            Host.Program.Run("click PlayerInfoManager.OnClickedStageStartButton");
+            Wait(seconds);
+        }
+
+        /// <summary>The live pieces on the board.</summary>
+        public static List<Ball> Balls() { return UnityEngine.Object.FindObjectsOfType<Ball>().Where(b => !b.IsDead).ToList(); }
+
+        public static Vector2 ScreenOf(Component c) { return Camera.main.WorldToScreenPoint(c.transform.position); }
+
+        /// <summary>Puts the finger on each piece in turn, a frame each, then lifts it.</summary>
+        public static void Link(params Ball[] balls)
+        {
+            foreach (Ball b in balls)
+            {
+                Input.SetTouch(ScreenOf(b));
+                Engine.RunFrames(2);
+            }
+            Input.ReleaseTouch();
+            Engine.RunFrames(2);
+        }
+
+        public static void Tap(Ball ball) { Link(ball); }
 
         public static T Find<T>() where T : UnityEngine.Object { return UnityEngine.Object.FindObjectOfType<T>(); }
 
