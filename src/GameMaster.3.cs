@@ -153,30 +153,27 @@ public partial class GameMaster : MonoBehaviour
                 currentStar = 1;
             }
 
-            //최초 클리어면 새로 얻은 별마다 코인 지급
-            if (isNewStageClear)
+            //새로 얻은 별마다 코인 표시
+            // Coins are shown for the star slots above the stored record, the ones SaveGameData
+            // pays, using star as the previous best. For example, going from 1 star to 3 stars
+            // pays 3+5 = 8, and a first clear with 3 stars pays 2+3+5 = 10.
+            for (int count = 0; count < currentStar; count++)
             {
-                // Coins are paid only for star slots above the stored record, using star as the
-                // previous best. For example, going from 1 star to 3 stars pays 3+5 = 8, and a
-                // first clear with 3 stars pays 2+3+5 = 10.
-                for (int count = 0; count < currentStar; count++)
+                if (count >= star)
                 {
-                    if (count >= star)
+                    switch (count)
                     {
-                        switch (count)
-                        {
-                            case 0:
-                                getCoin += 2;
-                                break;
+                        case 0:
+                            getCoin += 2;
+                            break;
 
-                            case 1:
-                                getCoin += 3;
-                                break;
+                        case 1:
+                            getCoin += 3;
+                            break;
 
-                            case 2:
-                                getCoin += 5;
-                                break;
-                        }
+                        case 2:
+                            getCoin += 5;
+                            break;
                     }
                 }
             }
@@ -1090,6 +1087,74 @@ public partial class GameMaster : MonoBehaviour
                 }
             }
         }
+    }
+
+    private void ClearAllBall()
+    {
+        ReturnAllBall(ballList);
+    }
+
+    private void ClearAllSeedBall()
+    {
+        ReturnAllBall(seedBallList);
+    }
+
+    private void ClearBossBall()
+    {
+        if (bossBall && bossBall.gameObject.activeSelf)
+        {
+            ballPool.Push(bossBall.gameObject);
+        }
+
+        bossBall = null;
+    }
+
+    /// <summary>
+    /// 리스트의 볼을 풀로 반환. A ball already pooled (inactive) is skipped, so a ball in two lists
+    /// is pushed once.
+    /// </summary>
+    private void ReturnAllBall(List<Ball> balls)
+    {
+        for (int i = 0; i < balls.Count; i++)
+        {
+            if (balls[i] && balls[i].gameObject.activeSelf)
+            {
+                ballPool.Push(balls[i].gameObject);
+            }
+        }
+
+        balls.Clear();
+    }
+
+    private void ClearAllWall()
+    {
+        DestroyAll(wallList);
+    }
+
+    private void ClearAllSeed()
+    {
+        DestroyAll(seedList);
+    }
+
+    private void DestroyAll(List<GameObject> objects)
+    {
+        for (int i = 0; i < objects.Count; i++)
+        {
+            if (objects[i])
+            {
+                Destroy(objects[i]);
+            }
+        }
+
+        objects.Clear();
+    }
+
+    /// <summary>
+    /// 감옥 표시 제거: the jail markers go back under objectsParent, hidden.
+    /// </summary>
+    private void ClearAllJail()
+    {
+        ResetAllJailBallUI();
     }
 
     public void ReturnBall(Ball ball)

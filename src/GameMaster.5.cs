@@ -491,6 +491,33 @@ public partial class GameMaster : MonoBehaviour
     }
 
     /// <summary>
+    /// Runs every goal check after a move. A goal latched while play was off (a bomb or a clear
+    /// effect running) did not clear the stage then, so the whole set is tried once more at the end.
+    /// </summary>
+    private void CheckCompleteAll()
+    {
+        CheckCompleteGoal();
+        CheckCompleteBombGoal();
+        CheckCompleteScoreGoal();
+        CheckCompleteRockGoal();
+        CheckCompleteBatGoal();
+        CheckCompleteGhostGoal();
+        CheckCompleteJellyGoal();
+        CheckCompleteDropGoal();
+        CheckCompleteUFOGoal();
+        CheckCompleteOverGoal();
+        CheckCompleteComboGoal();
+        CheckCompleteFrogGoal();
+        CheckCompleteIceGoal();
+        CheckCompleteWebGoal();
+        CheckCompleteJailGoal();
+        CheckCompleteReaperGoal();
+        CheckCompleteTimeBombGoal();
+        CheckCompleteClearStarGoal();
+        CheckCompleteAllGoal();
+    }
+
+    /// <summary>
     /// The stage clears only when every goal flag is set and the stage is not a ranking mode
     /// (rankGameType == End). Nothing clears in debug mode, while the game is not playable, or
     /// during fever time, so a later check has to run again after those states end.

@@ -497,6 +497,58 @@ public partial class GameMaster : MonoBehaviour {
                 ballTypePerList[i] = ballTypePerSum;
         }
     }
+
+    /// <summary>
+    /// Draws a colour by the weights SetBallTypePercent left in ballTypePerList, never exceptType
+    /// (End: none). With isNormal it keeps to the colours whose planned count in ballTypeNumList is
+    /// not used up, while any is left.
+    /// </summary>
+    private DataMaster.BallType GetRandomBallType (bool isNormal, DataMaster.BallType exceptType) {
+        bool isCountLeft = false;
+        for(int i = 0; i < ballTypeNumList.Length; i++) {
+            if(ballTypeNumList[i] > 0 && (DataMaster.BallType)i != exceptType)
+                isCountLeft = true;
+        }
+
+        // ballTypePerList holds running totals, so a colour's weight is its step over the one before.
+        int[] weights = new int[ballTypePerList.Length];
+        int weightSum = 0;
+        for(int i = 0; i < weights.Length; i++) {
+            weights[i] = ballTypePerList[i] - (i > 0 ? ballTypePerList[i - 1] : 0);
+            if((DataMaster.BallType)i == exceptType || isNormal && isCountLeft && ballTypeNumList[i] <= 0)
+                weights[i] = 0;
+            weightSum += weights[i];
+        }
+
+        int roll = rand.Next(0, Math.Max(weightSum, 1));
+        for(int i = 0; i < weights.Length; i++) {
+            if(roll < weights[i])
+                return (DataMaster.BallType)i;
+            roll -= weights[i];
+        }
+
+        return DataMaster.BallType.Yellow;
+    }
+
+    private List<DataMaster.BallType> GetTutorialBallList (int[] types) {
+        List<DataMaster.BallType> list = new List<DataMaster.BallType>();
+        for(int i = 0; i < types.Length; i++)
+            list.Add((DataMaster.BallType)types[i]);
+
+        return list;
+    }
+
+    /// <summary>
+    /// Shuffles in place: each slot from the end swaps with a random slot at or before it.
+    /// </summary>
+    private void Shuffle<T> (List<T> list) {
+        for(int i = list.Count - 1; i > 0; i--) {
+            int j = rand.Next(0, i + 1);
+            T temp = list[i];
+            list[i] = list[j];
+            list[j] = temp;
+        }
+    }
     #endregion
 
     #region Save
