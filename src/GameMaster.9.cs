@@ -284,13 +284,13 @@ public partial class GameMaster : MonoBehaviour
                 continue;
             }
 
+            // Each link sets comboTimeCounter to comboTimeMax; the combo ends when it runs out.
             if (isComboMode && comboCount > 0)
             {
-                comboTimeCounter++;
-                if (comboTimeCounter >= comboTimeMax)
+                comboTimeCounter--;
+                if (comboTimeCounter <= 0)
                 {
                     comboCount = 0;
-                    comboTimeCounter = 0;
                     UIManager.getInstance.SetComboEffect(false);
                 }
             }
