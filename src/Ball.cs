@@ -1281,13 +1281,9 @@ public class Ball : MonoBehaviour
         }
     }
 
-    /// <summary>
-    /// This checks the focus animator's object, not the hit animator's. Hit only stops while the
-    /// focus object is active.
-    /// </summary>
     public void StopHitAnimation()
     {
-        if (this.aniFocusBall.gameObject.activeSelf)
+        if (this.aniHitBall.gameObject.activeSelf)
         {
             this.aniHitBall.enabled = false;
             this.aniHitBall.gameObject.transform.localScale = Vector2.one;

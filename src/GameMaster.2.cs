@@ -1007,7 +1007,7 @@ public partial class GameMaster : MonoBehaviour
         loopCounter = 33;
 
         //그 외 이벤트성 몬스터들
-        while (totalJellyCount > 0 && snowCount > 0 && loopCounter > 0)
+        while ((totalJellyCount > 0 || snowCount > 0) && loopCounter > 0)
         {
             for (int i = startCount; i < ballList.Count; i++)
             {
@@ -1025,7 +1025,7 @@ public partial class GameMaster : MonoBehaviour
 
 
                 //젤리 우선. 1레이어 or 2레이어
-                if (totalJellyCount > 0 && IsInConvertibleSectorJelly(ballCreateCount))
+                if (totalJellyCount > 0 && IsInConvertibleSectorJelly(ballList[i].BallNum))
                 {
                     if (jellyDist > dist)
                     {
@@ -1069,7 +1069,7 @@ public partial class GameMaster : MonoBehaviour
                 }
 
 
-                if (snowCount > 0 && IsInConvertibleSectorSnowBall(ballCreateCount))
+                if (snowCount > 0 && IsInConvertibleSectorSnowBall(ballList[i].BallNum))
                 {
 
                     if (snowDist > dist)
@@ -1118,8 +1118,7 @@ public partial class GameMaster : MonoBehaviour
 
                 if (ballList[i].BallType >= (DataMaster.BallType)5 || ballList[i].Hp > 0) continue;
 
-                // This overload takes the ball itself, while the spaced pass above checks
-                // ballCreateCount.
+                // This overload takes the ball itself; the spaced pass above uses its number.
                 if (!IsInConvertibleSectorJelly(ballList[i]))
                     continue;
 
