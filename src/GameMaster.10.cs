@@ -12,25 +12,25 @@ public partial class GameMaster : MonoBehaviour
     const int boardRows = 7;
     const float boardPitch = 0.8f;
     const float boardLeftX = -2.4f;
-    // Spawn rows start at the top of the board (y 4, where the lessons place their balls) and
-    // stack upward, so a whole board falls in its rows and settles with ball 2 at the bottom left.
+    // The top spawn row is y 4, where the lessons place their balls. Pieces spawned in one frame
+    // take the next slot, left to right and then a row lower, so a whole board comes out in its
+    // rows and falls onto the bottom together.
     const float boardSpawnY = 4f;
 
-    /// <summary>
-    /// Slot of a ball number on the 7 by 7 board, 0 for ball 2; a number past the board wraps.
-    /// </summary>
-    int GetBoardSlot(int ballNum)
+    int spawnFrame;
+    int spawnCount;
+
+    Vector2 GetSpawnPosition()
     {
-        int slots = boardColumns * boardRows;
+        if (spawnFrame != Time.frameCount)
+        {
+            spawnFrame = Time.frameCount;
+            spawnCount = 0;
+        }
 
-        return ((ballNum - 2) % slots + slots) % slots;
-    }
+        int slot = spawnCount++ % (boardColumns * boardRows);
 
-    Vector2 GetSpawnPosition(int ballNum)
-    {
-        int slot = GetBoardSlot(ballNum);
-
-        return new Vector2(boardLeftX + boardPitch * (slot % boardColumns), boardSpawnY + boardPitch * (slot / boardColumns));
+        return new Vector2(boardLeftX + boardPitch * (slot % boardColumns), boardSpawnY - boardPitch * (slot / boardColumns));
     }
 
     /// <summary>
@@ -54,7 +54,7 @@ public partial class GameMaster : MonoBehaviour
         Ball ball = PopBall();
 
         ball.InitBall(type, ++ballCreateCount);
-        ball.transform.localPosition = GetSpawnPosition(ballCreateCount);
+        ball.transform.localPosition = GetSpawnPosition();
 
         return ball;
     }
@@ -212,7 +212,8 @@ public partial class GameMaster : MonoBehaviour
 
     /// <summary>
     /// dropEntry holds one digit a drop, the seed kind of each drop in turn. The drop falls from the
-    /// top of the middle column and is kept in seedBallList.
+    /// top of the middle column, clear of the side walls (a wall it touches collects it), and is
+    /// kept in seedBallList.
     /// </summary>
     void CreateDropBall()
     {
@@ -260,10 +261,12 @@ public partial class GameMaster : MonoBehaviour
 
     #region Sector
     // The board's nine sectors are three bands of rows by three bands of columns, numbered from
-    // the bottom left (sector 0) along the row (sector 2 is the bottom right).
+    // the first row's left (sector 0) along the row. A ball's sector is its place in the rows it
+    // was numbered in; a number past 49 balls starts the rows again.
     bool IsInConvertibleSector(bool[] sectors, int ballNum)
     {
-        int slot = GetBoardSlot(ballNum);
+        int slots = boardColumns * boardRows;
+        int slot = ((ballNum - 2) % slots + slots) % slots;
 
         return sectors[slot / boardColumns * 3 / boardRows * 3 + slot % boardColumns * 3 / boardColumns];
     }
@@ -318,7 +321,7 @@ public partial class GameMaster : MonoBehaviour
         PlaySparkEffect(ball);
 
         ball.InitBall(GetRandomBallType(true, DataMaster.BallType.End), ++ballCreateCount);
-        ball.transform.localPosition = GetSpawnPosition(ballCreateCount);
+        ball.transform.localPosition = GetSpawnPosition();
     }
 
     void PlaySparkEffect(Ball ball)
