@@ -503,7 +503,8 @@ public partial class GameMaster : MonoBehaviour
 
                                                             if (touchBall.Hp > 0)
                                                             {
-                                                                for (int i = 0; i < touchBall.Hp + 1; i++)
+                                                                int hits = touchBall.Hp + 1;
+                                                                for (int i = 0; i < hits; i++)
                                                                 {
                                                                     AttackJelly(touchBall, false);
                                                                 }
@@ -636,7 +637,8 @@ public partial class GameMaster : MonoBehaviour
                                                             {
                                                                 // As with the hammer, a ball with jelly takes Hp+1
                                                                 // jelly hits before BreakBall.
-                                                                for (int i = 0; i < ball.Hp + 1; i++)
+                                                                int hits = ball.Hp + 1;
+                                                                for (int i = 0; i < hits; i++)
                                                                 {
                                                                     AttackJelly(ball, false);
                                                                 }

@@ -312,8 +312,7 @@ public partial class GameMaster : MonoBehaviour
             }
             yield return delayWait;
         }
-        // This stage uses StopTutorialHandMove while the later stages use StopTutorialHandClick.
-        UIManager.getInstance.StopTutorialHandMove();
+        UIManager.getInstance.StopTutorialHandClick();
         UIManager.getInstance.HideTutoObject();
         CreateBomb(new Vector2(-0.7f, 4), DataMaster.BombType.BombM);
         CreateBomb(new Vector2(0.7f, 4), DataMaster.BombType.BombM);
