@@ -370,11 +370,11 @@ public partial class GameMaster : MonoBehaviour
             AudioManager.getInstance.PlayBombBornSE();
             CreateBomb(bombBall, bombType);
 
-            // isFirstTutoBomb stages teach their first bomb only; the other isTutoBomb stages teach
-            // up to tutoBombCount bombs.
-            if (isTutoBomb && tutoBombCount > 0)
+            // The bomb lesson, once a stage: isFirstTutoBomb stages teach their first bomb, the other
+            // isTutoBomb stages the first bomb of a size their bomb goal asks for.
+            if (isTutoBomb && (isFirstTutoBomb || bombGoalCountsMax[Convert.ToInt32(bombType)] > 0))
             {
-                tutoBombCount = isFirstTutoBomb ? 0 : tutoBombCount - 1;
+                isTutoBomb = false;
                 StartCoroutine(PlayTutorialBombLater(bombBall, bombType));
             }
         }
