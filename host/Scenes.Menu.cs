@@ -1,5 +1,6 @@
 // The lobby of MainScene, built in code: the title overlay, the stage menu with one slot per stage of
 // the table under a StageScroll, and MenuManager's popups (inactive at start, as the scene has them).
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -10,7 +11,7 @@ namespace Host
         const int StageCount = 70;
 
         /// <summary>Creates MenuManager's objects under the canvas and sets its serialized fields.</summary>
-        static void BuildLobby(MenuManager menu, Transform canvas)
+        static partial void BuildLobby(MenuManager menu, Transform canvas)
         {
             GameObject stageMenu = Make("StageMenu", canvas);
             StageScroll scroll = Make<StageScroll>("StageScroll", stageMenu.transform);
@@ -56,6 +57,19 @@ namespace Host
             Set(menu, "objRewardPopup", LobbyPopup("RewardPopup", canvas, "popup_reward"));
             Set(menu, "objTutoInfoPopup", LobbyPopup("TutoInfoPopup", canvas, "popup_tuto_info"));
             Set(menu, "objWaitFrame", LobbyPopup("WaitFrame", canvas, "black_frame"));
+
+            // The sound toggles sit in the player's option popup and in the game's pause popup.
+            Transform option = Field(Object.FindObjectOfType<PlayerInfoManager>(), "objOptionPopup").transform;
+            Transform pause = Field(Object.FindObjectOfType<UIManager>(), "objGamePauseFrame").transform;
+            Set(menu, "imageOptionMusic", LobbyImage("OptionMusicButton", option, null, new Vector3(-150f, 0f, 0f)));
+            Set(menu, "imageOptionSE", LobbyImage("OptionSEButton", option, null, new Vector3(150f, 0f, 0f)));
+            Set(menu, "imagePauseMusic", LobbyImage("PauseMusicButton", pause, null, new Vector3(-150f, -300f, 0f)));
+            Set(menu, "imagePauseSE", LobbyImage("PauseSEButton", pause, null, new Vector3(150f, -300f, 0f)));
+        }
+
+        static GameObject Field(object target, string field)
+        {
+            return (GameObject)target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
         }
 
         static Image LobbyImage(string name, Transform parent, string sprite, Vector3 position)
