@@ -1532,7 +1532,7 @@ public class PlayerInfoManager : MonoBehaviour
     {
         objGoldRewardPopup.SetActive(true);
         imageRewardGoldIcon.sprite = isGaming ? ResourceManager.getInstance.RewardCoin2Sprite : ResourceManager.getInstance.RewardCoinSprite;
-        imageRewardStepBox.SetNativeSize();
+        imageRewardGoldIcon.SetNativeSize();
     }
 
     public void HideGoldRewardPopup()
