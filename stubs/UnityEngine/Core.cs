@@ -291,7 +291,7 @@ namespace UnityEngine
 
         public static float GetFloat(string key, float defaultValue)
         {
-            return Values.TryGetValue(key, out JsonElement e) && e.ValueKind == JsonValueKind.Number && !e.TryGetInt32(out _) ? (float)e.GetDouble() : defaultValue;
+            return Values.TryGetValue(key, out JsonElement e) && e.ValueKind == JsonValueKind.Number ? (float)e.GetDouble() : defaultValue;
         }
 
         public static string GetString(string key, string defaultValue)
@@ -378,12 +378,16 @@ namespace UnityEngine
         /// <summary>Every clip this source started, in order (the host and tests read what was played).</summary>
         [NonSerialized] public readonly List<string> Played = new List<string>();
 
+        /// <summary>The volume each clip in Played started at.</summary>
+        [NonSerialized] public readonly List<float> Volumes = new List<float>();
+
         public bool isPlaying { get { return playing; } }
 
         public void Play()
         {
             playing = true;
             Played.Add(clip == null ? "" : clip.name);
+            Volumes.Add(volume);
         }
 
         public void Stop() { playing = false; }
@@ -392,6 +396,10 @@ namespace UnityEngine
 
         public void PlayOneShot(AudioClip shot) { PlayOneShot(shot, 1f); }
 
-        public void PlayOneShot(AudioClip shot, float volumeScale) { Played.Add(shot == null ? "" : shot.name); }
+        public void PlayOneShot(AudioClip shot, float volumeScale)
+        {
+            Played.Add(shot == null ? "" : shot.name);
+            Volumes.Add(volume * volumeScale);
+        }
     }
 }

@@ -12,6 +12,18 @@ namespace Game.Tests
 
         static void Click(string target) { Host.Program.Run("click " + target); }
 
+        /// <summary>Each effect the audio pool played, with its volume.</summary>
+        static (string clip, float volume)[] Effects()
+        {
+            return Engine.AllObjects.Where(g => g.transform.parent != null && g.transform.parent.name == "AudioPool")
+                .Select(g => g.GetComponent<AudioSource>()).SelectMany(a => a.Played.Zip(a.Volumes)).ToArray();
+        }
+
+        static int Items()
+        {
+            return Player.Item1Count + Player.Item2Count + Player.Item3Count + Player.Item4Count + Player.Item5Count + Player.Item6Count;
+        }
+
         /// <summary>Taps the store's purchase button for this product, and waits for the store's answer.</summary>
         static void Buy(string productId)
         {
@@ -62,6 +74,42 @@ namespace Game.Tests
             Click("GPGManager.ShowLeaderBoardBestScore");
             Click("GPGManager.ShowLeaderBoard");
             Assert.Equal(new[] { "gpg: leaderboard leaderboardBestScore shown", "gpg: leaderboards shown" }, SdkLog.Lines.Skip(2));
+        }
+
+        [Fact]
+        public void TheStarBoxOpensAtItsThresholdAndGivesTwoRewards()
+        {
+            Game.ToMainScene(("StarReward", 4));
+            Click("PlayerInfoManager.OnClickedGetStarReward");
+            Assert.False(Player.IsActivedStarRewardPopup());
+
+            Game.ToMainScene(("StarReward", 6), ("Gold", 50));
+            Click("PlayerInfoManager.OnClickedGetStarReward");
+            Game.Wait(1f);
+            Click("PlayerInfoManager.OnClickedOpenStarReward");
+            Game.Wait(2f);
+            Assert.Equal(2, Items() + (Player.Gold - 50) / 100);
+            Assert.Equal(1, PlayerPrefs.GetInt("StarRewardNum", 0));
+            Assert.Contains("textstarRewardMain: 1 /15", Game.Screen());
+            Click("PlayerInfoManager.OnClickedCloseStarReward");
+            Assert.False(Player.IsActivedStarRewardPopup());
+            Assert.Empty(Engine.Exceptions);
+        }
+
+        [Fact]
+        public void EffectsFollowTheEffectSettingAcrossARestart()
+        {
+            Game.ToMainScene(("StarReward", 5));
+            Click("PlayerInfoManager.OnClickedGetStarReward");
+            Game.Wait(1f);
+            Assert.Contains(("giftBoxIn", 1f), Effects());
+
+            Click("AudioManager.ChangeSEVolume");
+            Game.Restart();
+            Game.Wait(3f);
+            Click("PlayerInfoManager.OnClickedGetStarReward");
+            Game.Wait(1f);
+            Assert.Equal(new[] { ("giftBoxIn", 0f) }, Effects());
         }
     }
 }
