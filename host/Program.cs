@@ -27,7 +27,7 @@ namespace Host
                 if (line.Length == 0 || line.StartsWith("#")) continue;
                 if (line == "quit") break;
                 try { Console.Write(Run(line)); }
-                catch (Exception e) { Console.WriteLine("error: " + e.Message); }
+                catch (Exception e) { Console.WriteLine("error: " + (e is TargetInvocationException && e.InnerException != null ? e.InnerException : e).Message); }
                 if (Application.QuitRequested) { Console.WriteLine("the game quit"); break; }
             }
             PlayerPrefs.Save();
