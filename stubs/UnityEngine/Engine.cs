@@ -539,7 +539,7 @@ namespace UnityEngine
 
         static bool IsFillable(Type t)
         {
-            return typeof(Object).IsAssignableFrom(t) && !t.IsAbstract && t != typeof(Object) && t != typeof(Transform) && t != typeof(RectTransform);
+            return typeof(Object).IsAssignableFrom(t) && !t.IsAbstract && t != typeof(Object);
         }
 
         /// <summary>Gives every null serialized engine-type field of the game's components a blank placeholder.</summary>
@@ -582,7 +582,7 @@ namespace UnityEngine
                 GameObject g = new GameObject(name);
                 g.transform.SetParent(holder.transform, false);
                 if (t == typeof(GameObject)) return g;
-                return g.AddComponent(t);
+                return typeof(Transform).IsAssignableFrom(t) ? g.transform : g.AddComponent(t);
             }
             Object o = (Object)Activator.CreateInstance(t, true);
             o.name = name;

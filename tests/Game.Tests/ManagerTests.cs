@@ -69,6 +69,7 @@ namespace Game.Tests
         public void TheLeaderboardButtonsSignInThenOpenTheirBoard()
         {
             Game.ToMainScene();
+            SdkLog.Lines.Clear();
             Click("GPGManager.ShowLeaderBoardStage");
             Assert.Equal(new[] { "gpg: signed in", "gpg: leaderboard leaderboardStage shown" }, SdkLog.Lines);
             Click("GPGManager.ShowLeaderBoardBestScore");
