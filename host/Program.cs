@@ -120,13 +120,13 @@ namespace Host
         {
             switch (c)
             {
-                case Text text when text.enabled && !string.IsNullOrEmpty(text.text):
+                case Text text when text.enabled && text.color.a > 0f && !string.IsNullOrEmpty(text.text):
                     return "text  " + Pixel(ScreenPosition(c)) + " " + c.name + ": " + text.text.Replace("\n", "\\n");
-                case Image image when image.enabled && image.sprite != null:
+                case Image image when image.enabled && image.color.a > 0f && image.sprite != null:
                     return "image " + Pixel(ScreenPosition(c)) + " " + c.name + ": " + image.sprite.name;
                 case UnityEngine.Video.VideoPlayer video when video.isPlaying:
                     return "video " + c.name + ": playing";
-                case SpriteRenderer sprite when sprite.enabled && sprite.sprite != null:
+                case SpriteRenderer sprite when sprite.enabled && sprite.color.a > 0f && sprite.sprite != null:
                     return "sprite " + Pixel(ScreenPosition(c)) + " " + c.name + ": " + sprite.sprite.name;
                 default:
                     return null;

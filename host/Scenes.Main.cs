@@ -219,6 +219,15 @@ namespace Host
             ui.starPool = Pool("StarPool", StarPrefab(prefabs), 40, canvas);
             Set(ui.starPool, "isResizable", true);
 
+            // The tutorial hand: a hand image that its position tween moves, under a frame Init hides.
+            GameObject hand = Make("TutorialHandFrame", canvas);
+            Image handImage = Make<Image>("TutorialHand", hand.transform);
+            Set(ui, "tweenPosTutorialHand", handImage.gameObject.AddComponent<uTweenPosition>());
+            handImage.GetComponent<uTweenPosition>().enabled = false;
+            GameObject jumpSlot = Make("JumpCountSlot", canvas);
+            Set(ui, "objJumpCountSlot", jumpSlot);
+            Set(ui, "textJumpCount", Make<Text>("JumpCount", jumpSlot.transform));
+
             Hidden(ui, "objGamePauseFrame", "objGameClearFrame", "objGameContinueFrame", "objRankGameClearFrame",
                 "objRankGameContinueFrame", "objGameOverFrame", "objGameTutorialFrame", "objTipPopUp", "objItemInfoFrame");
         }
