@@ -23,7 +23,7 @@ namespace Game.Tests
             Host.Program.Run("click PlayerInfoManager.OnClickedReChargeButton");
             Engine.Frame();
 
-            Assert.Equal("5", Shown("textJumpCount"));
+            Assert.Equal("5", Shown("JumpCount"));
             Assert.Empty(Engine.Exceptions);
         }
 
