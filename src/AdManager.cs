@@ -102,6 +102,12 @@ public class AdManager : MonoBehaviour
         rewardBasedVideo.OnAdRewarded += HandleRewardBasedVideoRewarded;
         rewardBasedVideo.OnAdClosed += HandleRewardBasedVideoClosed;
         rewardBasedVideo.OnAdLeavingApplication += HandleRewardBasedVideoLeftApplication;
+
+        // 광고 미리 요청 (배너, 전면 광고는 광고 제거 시 요청하지 않음).
+        PreLoadBannerAD();
+        PreLoadInterstitialAD();
+        PreLoadInterstitialRankAD();
+        PreLoadRewardAD();
     }
 
     /// <summary>

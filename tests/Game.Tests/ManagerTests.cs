@@ -1,6 +1,9 @@
+using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using UnityEngine;
 using UnityEngine.Purchasing;
+using UnityEngine.UI;
 using Xunit;
 
 namespace Game.Tests
@@ -31,6 +34,51 @@ namespace Game.Tests
             Engine.RunFrames(2);
         }
 
+        /// <summary>From the title through the menu into the stage.</summary>
+        static void Play(int stageNum)
+        {
+            Click("MenuManager.OnClickedTitleButton");
+            Game.StartStage(stageNum);
+        }
+
+        /// <summary>The longest run of one colour on the board that a finger can drag through, neighbour to neighbour.</summary>
+        static Ball[] Chain()
+        {
+            var balls = Game.Balls().Where(b => b.BallType < DataMaster.BallType.End && b.transform.parent.name == "Objects").ToList();
+            Ball[] best = new Ball[0];
+            foreach (Ball start in balls)
+            {
+                var path = new System.Collections.Generic.List<Ball> { start };
+                Ball next;
+                while ((next = balls.FirstOrDefault(b => !path.Contains(b) && b.BallType == start.BallType &&
+                    Vector2.Distance(b.transform.localPosition, path[path.Count - 1].transform.localPosition) <= 1.1f)) != null)
+                    path.Add(next);
+                if (path.Count > best.Length) best = path.ToArray();
+            }
+            return best;
+        }
+
+        /// <summary>Links runs of balls until the stage's clear popup shows.</summary>
+        static void ClearStage()
+        {
+            for (int i = 0; i < 40 && !UIManager.getInstance.IsActivedClearPopup(); i++)
+            {
+                Game.Link(Chain());
+                Game.Wait(1f);
+            }
+            Assert.True(UIManager.getInstance.IsActivedClearPopup());
+        }
+
+        /// <summary>Plays the timed stage 50 without a link until its clock runs out and the continue popup shows.</summary>
+        static void RunOutOfTime()
+        {
+            Game.StartStage(50);
+            for (int i = 0; i < 70 && !UIManager.getInstance.IsActivedContinuePopup(); i++) Game.Wait(1f);
+            Assert.True(UIManager.getInstance.IsActivedContinuePopup());
+        }
+
+        static int SecondsLeft() { return int.Parse(Regex.Match(Game.Screen(), @"timeValue: (\d+)").Groups[1].Value); }
+
         [Fact]
         public void ACouponFromTheListIsAcceptedAndAnotherIsRefused()
         {
@@ -38,6 +86,51 @@ namespace Game.Tests
             TextMaster texts = Game.Find<TextMaster>();
             Assert.True(texts.IsSucceesCouponCheck("STARGIFT"));
             Assert.False(texts.IsSucceesCouponCheck("STARGIFT2"));
+        }
+
+        [Fact]
+        public void AnEmptyItemIsRefilledWithGoldOnlyWhenTheGoldIsThereAndBothAreKept()
+        {
+            Game.ToMainScene(("Gold", 600));
+            Play(9);
+            Click("GameMaster.OnClickedUseItemButton 0");
+            Assert.True(Player.IsActivedItemAddPopup());
+            Click("PlayerInfoManager.OnClickedReChargeButton");
+            Assert.Equal((100, 3), (Player.Gold, Player.Item1Count));
+
+            Click("GameMaster.OnClickedUseItemButton 1");
+            Click("PlayerInfoManager.OnClickedReChargeButton");
+            Assert.Equal((100, 0), (Player.Gold, Player.Item2Count));
+            Assert.True(Player.IsActivedChargePopup());
+            Assert.Empty(Engine.Exceptions);
+
+            Game.Restart();
+            Game.Wait(3f);
+            Assert.Equal((100, 3, 0), (Player.Gold, Player.Item1Count, Player.Item2Count));
+        }
+
+        [Fact]
+        public void StarsFromAClearFillTheStarBoxWhichOpensAtItsThresholdWithTwoRewards()
+        {
+            Game.ToMainScene(("StarReward", 4));
+            Click("PlayerInfoManager.OnClickedGetStarReward");
+            Assert.False(Player.IsActivedStarRewardPopup());
+
+            Play(9);
+            ClearStage();
+            Click("MenuManager.OnClickStageEndButton");
+            int stars = PlayerPrefs.GetInt("StarReward", 0), gold = Player.Gold;
+            Assert.InRange(stars, 5, 7);
+            Click("PlayerInfoManager.OnClickedGetStarReward");
+            Game.Wait(1f);
+            Click("PlayerInfoManager.OnClickedOpenStarReward");
+            Game.Wait(2f);
+            Assert.Equal(2, Items() + (Player.Gold - gold) / 100);
+            Assert.Equal(1, PlayerPrefs.GetInt("StarRewardNum", 0));
+            Assert.Contains("textstarRewardMain: " + (stars - 5) + " /15", Game.Screen());
+            Click("PlayerInfoManager.OnClickedCloseStarReward");
+            Assert.False(Player.IsActivedStarRewardPopup());
+            Assert.Empty(Engine.Exceptions);
         }
 
         [Fact]
@@ -55,57 +148,157 @@ namespace Game.Tests
             Assert.DoesNotContain(SdkLog.Lines, l => l.StartsWith("appsflyer"));
 
             CodelessIAPStoreListener.MarkBoughtForTest("remove_ads");
+            int seen = SdkLog.Lines.Count;
             Buy("remove_ads");
             Assert.True(Player.IsRemovedAds);
+            Assert.Contains("ads: banner hidden (YOUR_BANNER_AD_UNIT_ID)", SdkLog.Lines.Skip(seen));
             Assert.Contains("appsflyer: af_purchase af_content_id=remove_ads af_content_type=remove_ads af_revenue=2.99 af_currency=USD", SdkLog.Lines);
 
             Game.Restart();
             Game.Wait(3f);
             Assert.True(Player.IsRemovedAds);
+            Assert.DoesNotContain(SdkLog.Lines, l => l.StartsWith("ads: banner") || l.StartsWith("ads: interstitial requested"));
             Assert.Empty(Engine.Exceptions);
         }
 
         [Fact]
-        public void TheLeaderboardButtonsSignInThenOpenTheirBoard()
+        public void TheStoreVideoPaysTwoHundredGoldInTheMenuAndThreeHundredInPlay()
         {
             Game.ToMainScene();
-            SdkLog.Lines.Clear();
-            Click("GPGManager.ShowLeaderBoardStage");
-            Assert.Equal(new[] { "gpg: signed in", "gpg: leaderboard leaderboardStage shown" }, SdkLog.Lines);
-            Click("GPGManager.ShowLeaderBoardBestScore");
-            Click("GPGManager.ShowLeaderBoard");
-            Assert.Equal(new[] { "gpg: leaderboard leaderboardBestScore shown", "gpg: leaderboards shown" }, SdkLog.Lines.Skip(2));
-        }
-
-        [Fact]
-        public void TheStarBoxOpensAtItsThresholdAndGivesTwoRewards()
-        {
-            Game.ToMainScene(("StarReward", 4));
-            Click("PlayerInfoManager.OnClickedGetStarReward");
-            Assert.False(Player.IsActivedStarRewardPopup());
-
-            Game.ToMainScene(("StarReward", 6), ("Gold", 50));
-            Click("PlayerInfoManager.OnClickedGetStarReward");
-            Game.Wait(1f);
-            Click("PlayerInfoManager.OnClickedOpenStarReward");
+            ResourceManager.getInstance.RewardCoinSprite.rect = new Rect(0f, 0f, 120f, 90f);
+            Click("MenuManager.OnClickedTitleButton");
+            Click("PlayerInfoManager.ShowChargePopup");
+            Click("PlayerInfoManager.OnClickedRewardToGoldButton");
+            Assert.True(Player.IsActivedRewardStepPopup());
+            Click("PlayerInfoManager.OnClickedRewardToBonusGoldButton");
+            Game.Wait(0.5f);
+            Assert.Equal(200, Player.Gold);
+            Assert.True(Player.IsActivedGoldRewardPopup());
+            Image icon = Game.Object("imageRewardGoldIcon").GetComponent<Image>();
+            Assert.Equal(("RewardCoinSprite", new Vector2(120f, 90f)), (icon.sprite.name, icon.rectTransform.sizeDelta));
             Game.Wait(2f);
-            Assert.Equal(2, Items() + (Player.Gold - 50) / 100);
-            Assert.Equal(1, PlayerPrefs.GetInt("StarRewardNum", 0));
-            Assert.Contains("textstarRewardMain: 1 /15", Game.Screen());
-            Click("PlayerInfoManager.OnClickedCloseStarReward");
-            Assert.False(Player.IsActivedStarRewardPopup());
+            Assert.False(Player.IsActivedGoldRewardPopup());
+
+            Game.StartStage(9);
+            Click("GameMaster.OnClickedUseItemButton 2");
+            Click("PlayerInfoManager.OnClickedReChargeButton");
+            Click("PlayerInfoManager.OnClickedRewardToGoldButton");
+            Click("PlayerInfoManager.OnClickedRewardToBonusGoldButton");
+            Game.Wait(0.5f);
+            Assert.Equal(500, Player.Gold);
+            Assert.Equal("RewardCoin2Sprite", icon.sprite.name);
             Assert.Empty(Engine.Exceptions);
         }
 
         [Fact]
-        public void EffectsFollowTheEffectSettingAcrossARestart()
+        public void TheContinuePopupsVideoContinuesTheStage()
+        {
+            Game.ToMainScene();
+            Click("MenuManager.OnClickedTitleButton");
+            RunOutOfTime();
+            Assert.Equal(0, SecondsLeft());
+            Click("PlayerInfoManager.OnClickedRewardToContinueButton");
+            Game.Wait(0.5f);
+            Assert.False(UIManager.getInstance.IsActivedContinuePopup());
+            int left = SecondsLeft();
+            Assert.True(left > 0);
+            Game.Wait(3f);
+            Assert.Equal(left - 3, SecondsLeft());
+            Assert.Empty(Engine.Exceptions);
+        }
+
+        [Fact]
+        public void BannersStayHiddenOnTheTitleAndInPlayAndAnInterstitialFollowsAClear()
+        {
+            Game.ToMainScene();
+            Assert.Equal(new[] { "ads: banner requested (YOUR_BANNER_AD_UNIT_ID)", "ads: banner loaded (YOUR_BANNER_AD_UNIT_ID)", "ads: banner hidden (YOUR_BANNER_AD_UNIT_ID)" },
+                SdkLog.Lines.Where(l => l.EndsWith("(YOUR_BANNER_AD_UNIT_ID)")));
+            Play(9);
+            Assert.Equal("ads: banner hidden (YOUR_BANNER_AD_UNIT_ID)", SdkLog.Lines.Last(l => l.EndsWith("(YOUR_BANNER_AD_UNIT_ID)")));
+            ClearStage();
+            Assert.DoesNotContain(SdkLog.Lines, l => l.StartsWith("ads: interstitial shown"));
+            Click("GameMaster.OnClickedNextStageButton");
+            Assert.Contains("ads: interstitial shown (YOUR_INTERSTITIAL_AD_UNIT_ID)", SdkLog.Lines);
+            Assert.Empty(Engine.Exceptions);
+        }
+
+        [Fact]
+        public void AClearReportsItsBoardsAndAchievementsAndTheLeaderboardButtonsOpenThem()
+        {
+            Game.ToMainScene(("TotalRescueStar", 99));
+            Click("MenuManager.OnClickedLeaderBoardButton");
+            Assert.Equal(new[] { "gpg: signed in", "gpg: leaderboards shown" }, SdkLog.Lines.Where(l => l.StartsWith("gpg")));
+            Click("GPGManager.ShowLeaderBoardStage");
+            Assert.Contains("gpg: leaderboard leaderboardStage shown", SdkLog.Lines);
+
+            Play(9);
+            ClearStage();
+            Assert.Contains("gpg: score 9 to leaderboardStage", SdkLog.Lines);
+            Assert.Contains("gpg: score " + Player.Score + " to leaderboardBestScore", SdkLog.Lines);
+            Assert.Contains(SdkLog.Lines, l => l.StartsWith("gpg: score ") && l.EndsWith(" to leaderboardBestLink"));
+            Assert.Contains("gpg: achievement achievement1 100", SdkLog.Lines);
+            Assert.Empty(Engine.Exceptions);
+        }
+
+        [Fact]
+        public void SavedProgressLoadsBackAfterTheLocalDataIsLost()
+        {
+            Game.ToMainScene(("Stage_1_Star", 3), ("Stage_2_Star", 2), ("Gold", 700), ("Item3", 2));
+            Click("MenuManager.OnClickSaveGameButton");
+            Game.Wait(0.2f);
+            string saved = File.ReadAllText(Path.Combine(Application.persistentDataPath, "SavedGames", "autosave"));
+            Assert.StartsWith("GPv3?0!3?1!2?9981!700?9982!0?9983!0?9984!2?", saved);
+
+            PlayerPrefs.DeleteAll();
+            PlayerPrefs.SetInt("SkipIntro", 1);
+            PlayerPrefs.SetInt("Agreement", 1);
+            Game.Restart();
+            Game.Wait(3f);
+            Assert.Equal((0, 0), (Player.Gold, GameProgress.getInstance.GetData(1)));
+            Click("MenuManager.OnClickLoadGameButton");
+            Game.Wait(0.2f);
+            Assert.Equal((700, 2), (Player.Gold, Player.Item3Count));
+            Assert.Equal((3, 2), (GameProgress.getInstance.GetData(1), GameProgress.getInstance.GetData(2)));
+            Assert.Equal(3, PlayerPrefs.GetInt("Stage_1_Star", 0));
+            Assert.Empty(Engine.Exceptions);
+        }
+
+        [Fact]
+        public void AStageRecordsItsStartItemUseClearAndGiveUp()
+        {
+            Game.ToMainScene(("Item1", 1));
+            Play(9);
+            Click("GameMaster.OnClickedUseItemButton 0");
+            Game.Tap(Chain()[0]);
+            Game.Wait(1f);
+            ClearStage();
+            Assert.Equal(new[] { "analytics: stage_Event stage_Start_Event=0009stage_Start", "analytics: stage_Event stage_Clear_Event=0009stage_Clear_Event",
+                "analytics: Stage_item Stage_item_01Hammer=0009Stage_item_01Hammer" },
+                SdkLog.Lines.Where(l => l.Contains("stage_Event") || l.Contains("Stage_item")));
+
+            Click("MenuManager.OnClickStageEndButton");
+            RunOutOfTime();
+            Click("GameMaster.OnClickedGiveUpButton");
+            Assert.Contains("analytics: Stage_Continue_UI Stage_Continue_UI_GiveUp=0050Stage_Continue_UI_GiveUp", SdkLog.Lines);
+            Assert.Empty(Engine.Exceptions);
+        }
+
+        [Fact]
+        public void EachScreenStartsItsMusicAndEffectsFollowTheEffectSetting()
         {
             Game.ToMainScene(("StarReward", 5));
+            AudioSource music = Game.Object("bgmSource").GetComponent<AudioSource>();
+            Assert.Equal("Audio/intro_sound", music.Played.Last());
+            Click("MenuManager.OnClickedTitleButton");
+            Assert.Equal("Audio/menumusic", music.Played.Last());
             Click("PlayerInfoManager.OnClickedGetStarReward");
             Game.Wait(1f);
             Assert.Contains(("giftBoxIn", 1f), Effects());
+            Click("PlayerInfoManager.OnClickedCloseStarReward");
+            Game.StartStage(9);
+            Assert.Equal("Audio/mainsound", music.Played.Last());
 
-            Click("AudioManager.ChangeSEVolume");
+            Click("MenuManager.OnClickedOptionSEButton");
             Game.Restart();
             Game.Wait(3f);
             Click("PlayerInfoManager.OnClickedGetStarReward");
