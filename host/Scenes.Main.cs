@@ -228,6 +228,16 @@ namespace Host
             Set(ui, "objJumpCountSlot", jumpSlot);
             Set(ui, "textJumpCount", Make<Text>("JumpCount", jumpSlot.transform));
 
+            // The hit-point losses over UFOs and reapers: each text rises and fades with its own tweens.
+            Text[] ufoDamages = new Text[5];
+            for (int i = 0; i < ufoDamages.Length; i++)
+            {
+                ufoDamages[i] = Make<Text>("UFODamage" + i, canvas, false);
+                ufoDamages[i].gameObject.AddComponent<TweenPosition>().enabled = false;
+                ufoDamages[i].gameObject.AddComponent<TweenAlpha>().enabled = false;
+            }
+            Set(ui, "targetUFOHpDamages", ufoDamages);
+
             Hidden(ui, "objGamePauseFrame", "objGameClearFrame", "objGameContinueFrame", "objRankGameClearFrame",
                 "objRankGameContinueFrame", "objGameOverFrame", "objGameTutorialFrame", "objTipPopUp", "objItemInfoFrame");
         }
