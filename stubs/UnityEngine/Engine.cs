@@ -458,7 +458,7 @@ namespace UnityEngine
             for (Type t = type; t != null && t != typeof(object); t = t.BaseType)
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
-                    if (f.IsNotSerialized || f.IsInitOnly || f.Name.Contains("<")) continue;
+                    if (f.IsDefined(typeof(NonSerializedAttribute)) || f.IsInitOnly || f.Name.Contains("<")) continue;
                     if (t.Assembly == stubs || (f.IsPublic || f.IsDefined(typeof(SerializeField))) && Serializable(f.FieldType)) yield return f;
                 }
         }
@@ -539,7 +539,7 @@ namespace UnityEngine
 
         static bool IsFillable(Type t)
         {
-            return typeof(Object).IsAssignableFrom(t) && !t.IsAbstract && t != typeof(Object) && t != typeof(Transform) && t != typeof(RectTransform);
+            return typeof(Object).IsAssignableFrom(t) && !t.IsAbstract && t != typeof(Object);
         }
 
         /// <summary>Gives every null serialized engine-type field of the game's components a blank placeholder.</summary>
@@ -582,7 +582,7 @@ namespace UnityEngine
                 GameObject g = new GameObject(name);
                 g.transform.SetParent(holder.transform, false);
                 if (t == typeof(GameObject)) return g;
-                return g.AddComponent(t);
+                return typeof(Transform).IsAssignableFrom(t) ? g.transform : g.AddComponent(t);
             }
             Object o = (Object)Activator.CreateInstance(t, true);
             o.name = name;
