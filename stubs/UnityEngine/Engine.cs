@@ -539,7 +539,7 @@ namespace UnityEngine
 
         static bool IsFillable(Type t)
         {
-            return typeof(Object).IsAssignableFrom(t) && !t.IsAbstract && t != typeof(Object);
+            return typeof(Object).IsAssignableFrom(t) && !t.IsAbstract && t != typeof(Object) && t.Assembly == stubs;
         }
 
         /// <summary>Gives every null serialized engine-type field of the game's components a blank placeholder.</summary>
