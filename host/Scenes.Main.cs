@@ -13,7 +13,7 @@ namespace Host
     public static partial class Scenes
     {
         /// <summary>The board's inside, in world units: balls fall between the side walls onto the bottom one.</summary>
-        public const float BoardLeft = -3.2f, BoardRight = 3.2f, BoardBottom = -4.5f, BoardTop = 6.5f;
+        public const float BoardLeft = -2.8f, BoardRight = 2.8f, BoardBottom = -4.5f, BoardTop = 6.5f;
 
         public static readonly string[] ProductIds =
         {
