@@ -30,7 +30,7 @@ namespace Game.Tests
             return b.Hp > 0 ? "jelly" : "ball";
         }
 
-        [Fact(Skip = "waits on the stage start: MenuManager (issue 9) and StartProcess (issue 6)")]
+        [Fact]
         public void StageBoardHoldsTheTablesBallsInItsColoursWithItsObstacles()
         {
             Game.ToMainScene();
@@ -52,7 +52,7 @@ namespace Game.Tests
             Assert.Empty(Engine.Exceptions);
         }
 
-        [Fact(Skip = "waits on the stage start (issues 6, 9), MatchCheck (issue 8) and the stage clear (issue 6)")]
+        [Fact]
         public void DestroyedBallGoesBackToThePoolAndComesOutAgainAsANewBall()
         {
             Game.ToMainScene();
@@ -62,17 +62,19 @@ namespace Game.Tests
             // layout has whites at 2-8 (the top row), 27-29 and 37-40.
             List<Ball> board = Board();
             Ball[] Numbered(int from, int to) { return board.Where(b => b.BallNum >= from && b.BallNum <= to).OrderBy(b => b.BallNum).ToArray(); }
-            Ball[] whites = Numbered(2, 8);
+            Ball[] whites = Numbered(2, 4);
             Game.Link(whites);
             Game.Wait(1f);
             Assert.All(whites, b => Assert.False(b.gameObject.activeSelf));
             Assert.DoesNotContain(Board(), b => whites.Contains(b));
 
             // Clearing the last whites ends the stage, which tops the board up with new balls.
+            Game.Link(Numbered(5, 8));
+            Game.Wait(1f);
             Game.Link(Numbered(27, 29));
             Game.Wait(1f);
             Game.Link(Numbered(37, 40));
-            Game.Wait(8f);
+            Game.Wait(3f);
 
             Assert.All(whites, b => Assert.Contains(b, Board()));
             Assert.All(whites, b => Assert.True(b.BallNum > 50));
