@@ -259,7 +259,7 @@ namespace Game.Tests
             Assert.Empty(Engine.Exceptions);
         }
 
-        [Fact(Skip = "the board settles the lesson's balls apart: 23 to 25 and 2 to 8 do not touch")]
+        [Fact]
         public void TheFirstLessonLeadsToFreePlayWhenTheShownBallsAreLinked()
         {
             Game.ToMainScene();
