@@ -291,7 +291,7 @@ namespace UnityEngine
 
         public static float GetFloat(string key, float defaultValue)
         {
-            return Values.TryGetValue(key, out JsonElement e) && e.ValueKind == JsonValueKind.Number && !e.TryGetInt32(out _) ? (float)e.GetDouble() : defaultValue;
+            return Values.TryGetValue(key, out JsonElement e) && e.ValueKind == JsonValueKind.Number ? (float)e.GetDouble() : defaultValue;
         }
 
         public static string GetString(string key, string defaultValue)

@@ -1,0 +1,213 @@
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    /// <summary>The lobby of MainScene: title overlay, stage menu, info and rank popups, options, back key, cloud save.</summary>
+    public class MenuTests
+    {
+        static SlotStage Slot(int stageNum) { return Game.Object("SlotStage" + stageNum).GetComponent<SlotStage>(); }
+
+        static AudioSource Music() { return Game.Object("bgmSource").GetComponent<AudioSource>(); }
+
+        static void Click(string line) { Host.Program.Run("click " + line); }
+
+        /// <summary>The back key, then the half second the player's back key waits before it answers again.</summary>
+        static void Back()
+        {
+            Host.Program.Run("key Escape");
+            Game.Wait(0.6f);
+        }
+
+        [Fact]
+        public void TheTitleOverlayOpensTheStageMenuWithTheStarsKeptAndTheNextStageReady()
+        {
+            Game.ToMainScene(("Stage_1_Star", 3));
+            Assert.Contains("TitleButton: btn_touch_start", Game.Screen());
+            Assert.Equal("intro_sound", System.IO.Path.GetFileName(Music().clip.name));
+
+            Click("MenuManager.OnClickedTitleButton");
+            string menu = Game.Screen();
+            Assert.DoesNotContain("TitleButton", menu);
+            Assert.Equal("menumusic", System.IO.Path.GetFileName(Music().clip.name));
+            Assert.Contains("SlotStage1: stageUnlockChar2Sprites[2]", menu);
+            Assert.Contains("SlotStage2: stageUnlockSprites[1]", menu);
+            Assert.Contains("SlotStage3: stageUnlockSprites[0]", menu);
+
+            Slot(3).OnClickedOpenPopupInfoButton();
+            Engine.Frame();
+            Assert.DoesNotContain("StageInfoPopupBack", Game.Screen());
+            Assert.Empty(Engine.Exceptions);
+        }
+
+        /// <summary>The longest run of touching pieces of one of the colours asked for, each within linking reach of the one before.</summary>
+        static Ball[] Chain(params DataMaster.BallType[] colours)
+        {
+            List<Ball> balls = Game.Balls().Where(b => b.gameObject.layer == 8 && colours.Contains(b.BallType)).ToList();
+            List<Ball> best = new List<Ball>();
+            foreach (Ball first in balls)
+            {
+                var chain = new List<Ball> { first };
+                Ball next;
+                while ((next = balls.FirstOrDefault(b => b.BallType == first.BallType && !chain.Contains(b)
+                    && Vector2.Distance(b.transform.localPosition, chain[chain.Count - 1].transform.localPosition) <= 1.1f)) != null)
+                    chain.Add(next);
+                if (chain.Count > best.Count) best = chain;
+            }
+            return best.ToArray();
+        }
+
+        [Fact]
+        public void AReadySlotShowsItsGoalsAndStartPlaysTheStageUntilItIsLeftWithItsStars()
+        {
+            Game.ToMainScene(Enumerable.Range(1, 3).Select(n => ("Stage_" + n + "_Star", 1)).ToArray());
+            Click("MenuManager.OnClickedTitleButton");
+            Slot(4).OnClickedOpenPopupInfoButton();
+            Engine.Frame();
+            string info = Game.Screen();
+            Assert.Contains("StageInfoPopupBack: popup_stage_info", info);
+            Assert.Contains("GoalIcon: clearTypeTurnSprites[" + (int)DataMaster.GoalType.Star + "]", info);
+
+            Click("PlayerInfoManager.OnClickedStageStartButton");
+            Game.Wait(4f);
+            Assert.True(PlayerInfoManager.getInstance.IsGaming);
+            Assert.Equal(4, PlayerInfoManager.getInstance.StageNum);
+            Assert.DoesNotContain("SlotStage1", Game.Screen());
+            Assert.Equal("mainsound", System.IO.Path.GetFileName(Music().clip.name));
+
+            for (int turn = 0; turn < 20 && !UIManager.getInstance.IsActivedClearPopup(); turn++)
+            {
+                Game.Link(Chain(DataMaster.BallType.Yellow, DataMaster.BallType.Green, DataMaster.BallType.Blue));
+                Game.Wait(3f);
+            }
+            Game.Wait(5f);
+            Assert.True(UIManager.getInstance.IsActivedClearPopup());
+
+            Click("MenuManager.OnClickStageEndButton");
+            Assert.False(PlayerInfoManager.getInstance.IsGaming);
+            Assert.False(PlayerInfoManager.getInstance.IsBackKeyBlock);
+            string menu = Game.Screen();
+            Assert.DoesNotContain("Ball", menu);
+            Assert.Contains("SlotStage4: stageUnlockChar5Sprites[" + (PlayerPrefs.GetInt("Stage_4_Star", 0) - 1) + "]", menu);
+            Assert.Contains("SlotStage5: stageUnlockSprites[1]", menu);
+            Assert.Empty(Engine.Exceptions);
+        }
+
+        [Fact]
+        public void ARankModePickedInTheSelectPopupStartsItsRankStage()
+        {
+            Game.ToMainScene();
+            Click("MenuManager.OnClickedTitleButton");
+            Click("MenuManager.OnClickedShowRankGameSelectButton");
+            Click("MenuManager.OnClickedRankGameButton 2");
+            Assert.Contains("RankModeTitle: rankModeTitleENSprites[2]", Game.Screen());
+
+            Click("PlayerInfoManager.OnClickedStageStartButton");
+            Game.Wait(1f);
+            Assert.Equal(9903, PlayerInfoManager.getInstance.StageNum);
+            Assert.True(PlayerInfoManager.getInstance.IsGaming);
+            Assert.False(MenuManager.getInstance.IsActivedRankSelectPopup());
+            Assert.Contains("Stage_Rank_TimeScore_Start", string.Join("\n", SdkLog.Lines));
+            Assert.Empty(Engine.Exceptions);
+        }
+
+        [Fact]
+        public void MusicOffIsStoredAndStopsTheMusicAndTheLanguagePickedIsStoredAndShown()
+        {
+            Game.ToMainScene();
+            Click("MenuManager.OnClickedTitleButton");
+            Assert.Contains("OptionMusicButton: bgmOnSprite", ShownOption());
+
+            Click("MenuManager.OnClickedOptionMusicButton");
+            Assert.Equal(0f, PlayerPrefs.GetFloat("MusicOn", 1f));
+            Assert.Equal(0f, Music().volume);
+            Assert.Contains("OptionMusicButton: bgmOffSprite", ShownOption());
+
+            DataMaster.LanguageType korean = DataMaster.LanguageType.Korean;
+            Click("MenuManager.OnClickedLanguageButton " + (int)korean);
+            Assert.Equal((int)korean, PlayerPrefs.GetInt("Language", -1));
+            Assert.Contains("RankButton: rankButtonTextKR", Game.Screen());
+
+            Game.StartStage(1);
+            Assert.Contains(TextMaster.getInstance.GetText(TextMaster.TextCode.Tutorial34, korean), Game.Screen());
+            Click("MenuManager.OnClickStageEndButton");
+
+            Click("MenuManager.OnClickedShowRankGameSelectButton");
+            Click("MenuManager.OnClickedRankGameButton " + (int)DataMaster.RankGameType.TimeScore);
+            Click("PlayerInfoManager.OnClickedStageStartButton");
+            Game.Wait(DBManager.getInstance.GetTimeCount(9903) + 8f);
+            Assert.Contains("textRankModeContinueDesc: " + TextMaster.getInstance.GetText(TextMaster.TextCode.RankModeDesc3, korean), Game.Screen());
+            Assert.Empty(Engine.Exceptions);
+        }
+
+        /// <summary>The screen with the player's option popup open.</summary>
+        static string ShownOption()
+        {
+            Click("PlayerInfoManager.ShowOptionPopup");
+            string shown = Game.Screen();
+            Click("PlayerInfoManager.HideOptionPopup");
+            return shown;
+        }
+
+        [Fact]
+        public void TheBackKeyOpensTheExitPopupOnTheTitleClosesTheTopmostPopupAndPausesThePlay()
+        {
+            Game.ToMainScene();
+            Back();
+            Assert.True(MenuManager.getInstance.IsActivedExitPopup());
+            Back();
+            Assert.False(MenuManager.getInstance.IsActivedExitPopup());
+
+            Click("MenuManager.OnClickedTitleButton");
+            Game.StartStage(4);
+            Back();
+            Assert.True(UIManager.getInstance.IsActivedPausePopup());
+            Click("MenuManager.OnClickStageEndButton");
+
+            Click("MenuManager.OnClickedShowRankGameSelectButton");
+            Click("MenuManager.OnClickedRankGameButton 0");
+            Back();
+            Assert.False(MenuManager.getInstance.IsActivedInfoRankPopup());
+            Assert.True(MenuManager.getInstance.IsActivedRankSelectPopup());
+            Back();
+            Assert.False(MenuManager.getInstance.IsActivedRankSelectPopup());
+
+            Back();
+            Assert.True(MenuManager.getInstance.IsActivedExitPopup());
+            Click("MenuManager.OnClickedQuitGameButton");
+            Assert.True(Application.QuitRequested);
+            Assert.Empty(Engine.Exceptions);
+        }
+
+        [Fact]
+        public void ACloudSaveLoadedOnAFreshStartBringsBackTheStarsGoldAndItems()
+        {
+            Game.ToMainScene(("Stage_1_Star", 3), ("Stage_2_Star", 2), ("Gold", 1234), ("Item1", 3));
+            Click("MenuManager.OnClickedTitleButton");
+            Click("MenuManager.OnClickSaveGameButton");
+            Game.Wait(0.5f);
+            Assert.Contains("gpg: saved game autosave written", string.Join("\n", SdkLog.Lines));
+
+            PlayerPrefs.DeleteAll();
+            PlayerPrefs.SetInt("SkipIntro", 1);
+            Game.Restart();
+            Game.Wait(2f);
+            Click("MenuManager.OnClickedTitleButton");
+            Assert.Contains("SlotStage1: stageUnlockSprites[1]", Game.Screen());
+
+            Click("MenuManager.OnClickLoadGameButton");
+            Game.Wait(0.5f);
+            Assert.Equal(3, PlayerPrefs.GetInt("Stage_1_Star", 0));
+            Assert.Equal(2, PlayerPrefs.GetInt("Stage_2_Star", 0));
+            Assert.Equal(1234, PlayerInfoManager.getInstance.Gold);
+            Assert.Equal(3, PlayerInfoManager.getInstance.Item1Count);
+            string menu = Game.Screen();
+            Assert.Contains("SlotStage1: stageUnlockChar2Sprites[2]", menu);
+            Assert.Contains("SlotStage3: stageUnlockSprites[1]", menu);
+            Assert.DoesNotContain("WaitFrameBack", menu);
+            Assert.Empty(Engine.Exceptions);
+        }
+    }
+}
