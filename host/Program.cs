@@ -27,7 +27,7 @@ namespace Host
                 if (line.Length == 0 || line.StartsWith("#")) continue;
                 if (line == "quit") break;
                 try { Console.Write(Run(line)); }
-                catch (Exception e) { Console.WriteLine("error: " + e.Message); }
+                catch (Exception e) { Console.WriteLine("error: " + (e is TargetInvocationException && e.InnerException != null ? e.InnerException : e).Message); }
                 if (Application.QuitRequested) { Console.WriteLine("the game quit"); break; }
             }
             PlayerPrefs.Save();
@@ -120,13 +120,13 @@ namespace Host
         {
             switch (c)
             {
-                case Text text when text.enabled && !string.IsNullOrEmpty(text.text):
+                case Text text when text.enabled && text.color.a > 0f && !string.IsNullOrEmpty(text.text):
                     return "text  " + Pixel(ScreenPosition(c)) + " " + c.name + ": " + text.text.Replace("\n", "\\n");
-                case Image image when image.enabled && image.sprite != null:
+                case Image image when image.enabled && image.color.a > 0f && image.sprite != null:
                     return "image " + Pixel(ScreenPosition(c)) + " " + c.name + ": " + image.sprite.name;
                 case UnityEngine.Video.VideoPlayer video when video.isPlaying:
                     return "video " + c.name + ": playing";
-                case SpriteRenderer sprite when sprite.enabled && sprite.sprite != null:
+                case SpriteRenderer sprite when sprite.enabled && sprite.color.a > 0f && sprite.sprite != null:
                     return "sprite " + Pixel(ScreenPosition(c)) + " " + c.name + ": " + sprite.sprite.name;
                 default:
                     return null;
