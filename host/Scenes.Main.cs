@@ -13,7 +13,7 @@ namespace Host
     public static partial class Scenes
     {
         /// <summary>The board's inside, in world units: balls fall between the side walls onto the bottom one.</summary>
-        public const float BoardLeft = -3.2f, BoardRight = 3.2f, BoardBottom = -4.5f, BoardTop = 6.5f;
+        public const float BoardLeft = -2.8f, BoardRight = 2.8f, BoardBottom = -4.5f, BoardTop = 6.5f;
 
         public static readonly string[] ProductIds =
         {
@@ -227,6 +227,16 @@ namespace Host
             GameObject jumpSlot = Make("JumpCountSlot", canvas);
             Set(ui, "objJumpCountSlot", jumpSlot);
             Set(ui, "textJumpCount", Make<Text>("JumpCount", jumpSlot.transform));
+
+            // The hit-point losses over UFOs and reapers: each text rises and fades with its own tweens.
+            Text[] ufoDamages = new Text[5];
+            for (int i = 0; i < ufoDamages.Length; i++)
+            {
+                ufoDamages[i] = Make<Text>("UFODamage" + i, canvas, false);
+                ufoDamages[i].gameObject.AddComponent<TweenPosition>().enabled = false;
+                ufoDamages[i].gameObject.AddComponent<TweenAlpha>().enabled = false;
+            }
+            Set(ui, "targetUFOHpDamages", ufoDamages);
 
             Hidden(ui, "objGamePauseFrame", "objGameClearFrame", "objGameContinueFrame", "objRankGameClearFrame",
                 "objRankGameContinueFrame", "objGameOverFrame", "objGameTutorialFrame", "objTipPopUp", "objItemInfoFrame");
