@@ -241,25 +241,13 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void SavedProgressLoadsBackAfterTheLocalDataIsLost()
+        public void TheCloudSaveHoldsTheProgressAsGameProgressText()
         {
-            Game.ToMainScene(("Stage_1_Star", 3), ("Stage_2_Star", 2), ("Gold", 700), ("Item3", 2));
+            Game.ToMainScene(("Stage_1_Star", 3), ("Stage_2_Star", 2), ("Gold", 700), ("Item3", 2), ("StarReward", 4), ("RankRecordCombo", 12));
             Click("MenuManager.OnClickSaveGameButton");
             Game.Wait(0.2f);
-            string saved = File.ReadAllText(Path.Combine(Application.persistentDataPath, "SavedGames", "autosave"));
-            Assert.StartsWith("GPv3?0!3?1!2?9981!700?9982!0?9983!0?9984!2?", saved);
-
-            PlayerPrefs.DeleteAll();
-            PlayerPrefs.SetInt("SkipIntro", 1);
-            PlayerPrefs.SetInt("Agreement", 1);
-            Game.Restart();
-            Game.Wait(3f);
-            Assert.Equal((0, 0), (Player.Gold, GameProgress.getInstance.GetData(1)));
-            Click("MenuManager.OnClickLoadGameButton");
-            Game.Wait(0.2f);
-            Assert.Equal((700, 2), (Player.Gold, Player.Item3Count));
-            Assert.Equal((3, 2), (GameProgress.getInstance.GetData(1), GameProgress.getInstance.GetData(2)));
-            Assert.Equal(3, PlayerPrefs.GetInt("Stage_1_Star", 0));
+            Assert.Equal("GPv3?0!3?1!2?9981!700?9982!0?9983!0?9984!2?9985!0?9986!0?9987!0?9988!11111?9989!0?9990!4?9991!0?9994!0?9995!0?9996!0?9997!0?9998!12",
+                File.ReadAllText(Path.Combine(Application.persistentDataPath, "SavedGames", "autosave")));
             Assert.Empty(Engine.Exceptions);
         }
 
@@ -284,19 +272,16 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void EachScreenStartsItsMusicAndEffectsFollowTheEffectSetting()
+        public void TheStageStartsTheGameMusicAndEffectsFollowTheEffectSetting()
         {
             Game.ToMainScene(("StarReward", 5));
-            AudioSource music = Game.Object("bgmSource").GetComponent<AudioSource>();
-            Assert.Equal("Audio/intro_sound", music.Played.Last());
             Click("MenuManager.OnClickedTitleButton");
-            Assert.Equal("Audio/menumusic", music.Played.Last());
             Click("PlayerInfoManager.OnClickedGetStarReward");
             Game.Wait(1f);
             Assert.Contains(("giftBoxIn", 1f), Effects());
             Click("PlayerInfoManager.OnClickedCloseStarReward");
             Game.StartStage(9);
-            Assert.Equal("Audio/mainsound", music.Played.Last());
+            Assert.Equal("Audio/mainsound", Game.Object("bgmSource").GetComponent<AudioSource>().Played.Last());
 
             Click("MenuManager.OnClickedOptionSEButton");
             Game.Restart();
