@@ -44,14 +44,14 @@ namespace Game.Tests
         /// <summary>The longest run of one colour on the board that a finger can drag through, neighbour to neighbour.</summary>
         static Ball[] Chain()
         {
-            var balls = Game.Balls().Where(b => b.BallType < DataMaster.BallType.End && b.transform.parent.name == "Objects").ToList();
+            var balls = Game.Balls().Where(b => b.BallType < DataMaster.BallType.End && b.transform.parent?.name == "Objects").ToList();
             Ball[] best = new Ball[0];
             foreach (Ball start in balls)
             {
                 var path = new System.Collections.Generic.List<Ball> { start };
                 Ball next;
                 while ((next = balls.FirstOrDefault(b => !path.Contains(b) && b.BallType == start.BallType &&
-                    Vector2.Distance(b.transform.localPosition, path[path.Count - 1].transform.localPosition) <= 1.1f)) != null)
+                    Vector2.Distance(b.transform.localPosition, path[path.Count - 1].transform.localPosition) <= 1.2f)) != null)
                     path.Add(next);
                 if (path.Count > best.Length) best = path.ToArray();
             }
