@@ -79,7 +79,8 @@ namespace Game.Tests
 
             for (int turn = 0; turn < 20 && !UIManager.getInstance.IsActivedClearPopup(); turn++)
             {
-                Game.Link(Chain(DataMaster.BallType.Yellow, DataMaster.BallType.Green, DataMaster.BallType.Blue));
+                Ball[] chain = Chain(DataMaster.BallType.Yellow, DataMaster.BallType.Green, DataMaster.BallType.Blue);
+                Game.Link(chain.Length >= 3 ? chain : Chain(DataMaster.BallType.Puple, DataMaster.BallType.White));
                 Game.Wait(3f);
             }
             Game.Wait(5f);
@@ -130,15 +131,18 @@ namespace Game.Tests
             Assert.Equal((int)korean, PlayerPrefs.GetInt("Language", -1));
             Assert.Contains("RankButton: rankButtonTextKR", Game.Screen());
 
-            Game.StartStage(1);
-            Assert.Contains(TextMaster.getInstance.GetText(TextMaster.TextCode.Tutorial34, korean), Game.Screen());
-            Click("MenuManager.OnClickStageEndButton");
-
             Click("MenuManager.OnClickedShowRankGameSelectButton");
             Click("MenuManager.OnClickedRankGameButton " + (int)DataMaster.RankGameType.TimeScore);
             Click("PlayerInfoManager.OnClickedStageStartButton");
             Game.Wait(DBManager.getInstance.GetTimeCount(9903) + 8f);
             Assert.Contains("textRankModeContinueDesc: " + TextMaster.getInstance.GetText(TextMaster.TextCode.RankModeDesc3, korean), Game.Screen());
+
+            Game.Restart();
+            Game.Wait(2f);
+            Assert.Equal(0f, Music().volume);
+            Click("MenuManager.OnClickedTitleButton");
+            Game.StartStage(1);
+            Assert.Contains(TextMaster.getInstance.GetText(TextMaster.TextCode.Tutorial34, korean), Game.Screen());
             Assert.Empty(Engine.Exceptions);
         }
 
@@ -161,11 +165,6 @@ namespace Game.Tests
             Assert.False(MenuManager.getInstance.IsActivedExitPopup());
 
             Click("MenuManager.OnClickedTitleButton");
-            Game.StartStage(4);
-            Back();
-            Assert.True(UIManager.getInstance.IsActivedPausePopup());
-            Click("MenuManager.OnClickStageEndButton");
-
             Click("MenuManager.OnClickedShowRankGameSelectButton");
             Click("MenuManager.OnClickedRankGameButton 0");
             Back();
@@ -173,12 +172,25 @@ namespace Game.Tests
             Assert.True(MenuManager.getInstance.IsActivedRankSelectPopup());
             Back();
             Assert.False(MenuManager.getInstance.IsActivedRankSelectPopup());
-
             Back();
             Assert.True(MenuManager.getInstance.IsActivedExitPopup());
+            Back();
+
+            Game.StartStage(4);
+            Back();
+            Assert.True(UIManager.getInstance.IsActivedPausePopup());
+            Back();
+            Assert.False(UIManager.getInstance.IsActivedPausePopup());
+            Assert.Empty(Engine.Exceptions);
+        }
+
+        [Fact]
+        public void TheExitPopupsOkQuitsTheGame()
+        {
+            Game.ToMainScene();
+            Click("MenuManager.ShowExitGamePopup");
             Click("MenuManager.OnClickedQuitGameButton");
             Assert.True(Application.QuitRequested);
-            Assert.Empty(Engine.Exceptions);
         }
 
         [Fact]
