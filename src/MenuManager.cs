@@ -222,11 +222,7 @@ public class MenuManager : MonoBehaviour
     public void OnClickStageEndButton()
     {
         GameMaster.getInstance.EndStage();
-
-        UIManager.getInstance.HideStageClearUI();
-        UIManager.getInstance.HideRankStageClearUI();
-        UIManager.getInstance.HideGameOverUI();
-        UIManager.getInstance.SetActiveMainUI(false);
+        StartCoroutine(PlayHideGameUI());
 
         objInfoPopup.SetActive(false);
         objInfoRankPopup.SetActive(false);
@@ -238,6 +234,19 @@ public class MenuManager : MonoBehaviour
         PlayerInfoManager.getInstance.IsBackKeyBlock = false;
         PlayerInfoManager.getInstance.ShowHeartUI();
         AudioManager.getInstance.PlayMainMenuBgm();
+    }
+
+    /// <summary>
+    /// 게임 UI 숨김. 정보 팝업을 닫고 나올 때는 호출한 쪽이 검은 화면을 켜므로 한 프레임 뒤에 숨김.
+    /// </summary>
+    private IEnumerator PlayHideGameUI()
+    {
+        yield return null;
+
+        UIManager.getInstance.HideStageClearUI();
+        UIManager.getInstance.HideRankStageClearUI();
+        UIManager.getInstance.HideGameOverUI();
+        UIManager.getInstance.SetActiveMainUI(false);
     }
     #endregion
 

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -86,9 +87,18 @@ namespace Game.Tests
             Game.Wait(5f);
             Assert.True(UIManager.getInstance.IsActivedClearPopup());
 
-            Click("MenuManager.OnClickStageEndButton");
+            Click("GameMaster.OnClickedNextStageButton");
+            Game.Wait(1f);
+            Assert.True(MenuManager.getInstance.IsActivedEventPopup());
+            Click("MenuManager.OnClickedCloseReviewPopup");
+            Assert.Contains("StageInfoGoal: stageUnlockSprites[0]", Game.Screen());
+            Assert.Equal(5, PlayerInfoManager.getInstance.StageNum);
+
+            Click("PlayerInfoManager.OnClickedCloseReadyInfoButton");
             Assert.False(PlayerInfoManager.getInstance.IsGaming);
             Assert.False(PlayerInfoManager.getInstance.IsBackKeyBlock);
+            Assert.False(UIManager.getInstance.IsActivedClearPopup());
+            Assert.False(((GameObject)typeof(UIManager).GetField("objAllBlackFrame", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(UIManager.getInstance)).activeSelf);
             string menu = Game.Screen();
             Assert.DoesNotContain("Ball", menu);
             Assert.Contains("SlotStage4: stageUnlockChar5Sprites[" + (PlayerPrefs.GetInt("Stage_4_Star", 0) - 1) + "]", menu);
