@@ -12,11 +12,13 @@ public partial class GameMaster : MonoBehaviour
     /// <summary>
     /// 스테이지 시작 처리</br>
     /// The board of step 0 is built, then play starts. A lesson that StartGame started just before
-    /// has already set isTutorialMission, and such a lesson enables play and its counters itself.
+    /// has already set isTutorialMission and enables play itself; the counters start when it ends,
+    /// unless the lesson started them itself (the guided first links do).
     /// </summary>
     private IEnumerator StartProcess()
     {
         bool isLesson = isTutorialMission;
+        isCounting = false;
 
         PlayerInfoManager.getInstance.SetScore(0);
         UIManager.getInstance.SetActiveAllMissionClearMark(false);
@@ -30,10 +32,22 @@ public partial class GameMaster : MonoBehaviour
 
         if (isLesson)
         {
-            yield break;
-        }
+            while (isTutorialMission)
+            {
+                yield return null;
+            }
 
-        yield return StartCoroutine(PlayStartUI());
+            if (isCounting)
+            {
+                yield break;
+            }
+
+            isGameMode = true;
+        }
+        else
+        {
+            yield return StartCoroutine(PlayStartUI());
+        }
 
         StartCoroutine(ScoreCounter());
         StartCoroutine(TimeCounter());
@@ -272,6 +286,7 @@ public partial class GameMaster : MonoBehaviour
     /// </summary>
     private IEnumerator ScoreCounter()
     {
+        isCounting = true;
         WaitForSeconds delay = new WaitForSeconds(0.05f);
         int tick = 0;
 

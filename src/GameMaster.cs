@@ -162,6 +162,7 @@ public partial class GameMaster : MonoBehaviour {
     bool isTutoBomb;
     bool isSelectBlack;
     bool isFirstTutoBomb;
+    bool isCounting;
 
     [SerializeField]
     bool isDebugMode;

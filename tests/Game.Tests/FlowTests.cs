@@ -24,14 +24,10 @@ namespace Game.Tests
             return m.Success ? m.Groups[1].Value.Trim() : null;
         }
 
-        const int Seed = 1;
-
-        /// <summary>Opens MainScene with these prefs and starts the stage; the board's draws are seeded so every run plays alike.</summary>
+        /// <summary>Opens MainScene with these prefs and starts the stage.</summary>
         static void Play(int stage, params (string key, int value)[] prefs)
         {
             Game.ToMainScene(prefs);
-            typeof(GameMaster).GetField("rand", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(GameMaster.getInstance, new System.Random(Seed));
-            UnityEngine.Random.InitState(Seed);
             Game.StartStage(stage);
         }
 

@@ -49,11 +49,21 @@ namespace Game.Tests
             StartWith(prefs.Concat(new[] { ("SkipIntro", 1), ("Agreement", 1) }).ToArray());
             for (int i = 0; i < 600 && Engine.ActiveScene != "MainScene"; i++) Engine.Frame();
             Engine.RunFrames(5);
+            Seed();
         }
 
-        /// <summary>Opens the stage's info popup as its slot does, then presses Start, and waits for the board.</summary>
+        /// <summary>GameMaster draws boards with a System.Random of its own: seeded, every run plays alike.</summary>
+        public static void Seed()
+        {
+            typeof(GameMaster).GetField("rand", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .SetValue(GameMaster.getInstance, new System.Random(1));
+            UnityEngine.Random.InitState(1);
+        }
+
+        /// <summary>Opens the stage's info popup as its slot does, then presses Start, and waits for the board (drawn alike every run).</summary>
         public static void StartStage(int stageNum, float seconds = 5f)
         {
+            Seed();
             MenuManager.getInstance.OnClickedPopupItemButton(stageNum);
             Engine.Frame();
             Host.Program.Run("click PlayerInfoManager.OnClickedStageStartButton");

@@ -217,7 +217,8 @@ namespace Game.Tests
 
             // A link beside a rock breaks it.
             Game.Wait(1f);
-            Ball rock = Board().First(b => b.BallType == BallType.Rock);
+            Ball rock = Board().First(r => r.BallType == BallType.Rock
+                && FindPath(3, (a, b) => Plain(b), b => Plain(b) && Vector2.Distance(b.transform.position, r.transform.position) < 0.95f) != null);
             List<Ball> chain = Paint(3, BallType.Yellow, b => Plain(b) && Vector2.Distance(b.transform.position, rock.transform.position) < 0.95f);
             // Each rock within reach of a linked ball (its body touching a 0.6 circle) takes the hit.
             int hit = Board().Count(b => b.BallType == BallType.Rock && chain.Any(c => Vector2.Distance(b.transform.position, c.transform.position) <= 1f));
