@@ -26,6 +26,7 @@ public partial class GameMaster : MonoBehaviour
 
         SetBallTypePercent();
         yield return StartCoroutine(CreateBalls());
+        CreateFirstDropBall();
 
         AnalyticsManager.getInstance.SendAnalyticsEvent(AnalyticsManager.AnalyticsType.stage_Start, PlayerInfoManager.getInstance.StageNum);
         PlayGameMusic();
@@ -98,12 +99,25 @@ public partial class GameMaster : MonoBehaviour
 
         SetBallTypePercent();
         yield return StartCoroutine(CreateBalls());
+        CreateFirstDropBall();
 
         isGameMode = true;
 
         if (!isLesson)
         {
             yield return StartCoroutine(PlayStartUI());
+        }
+    }
+
+    /// <summary>
+    /// The first drop falls onto the new board; each collected drop sends the next one
+    /// (OnColEnterDropBall).
+    /// </summary>
+    private void CreateFirstDropBall()
+    {
+        if (dropGoalCountAll > 0)
+        {
+            CreateDropBall();
         }
     }
 
