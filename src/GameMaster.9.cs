@@ -526,6 +526,12 @@ public partial class GameMaster : MonoBehaviour
             AnalyticsManager.getInstance.SendAnalyticsEvent(AnalyticsManager.AnalyticsType.Stage_Continue_UI_ad, PlayerInfoManager.getInstance.StageNum);
         }
 
+        // The five rank continue events follow the RankGameType order.
+        if (rankGameType != DataMaster.RankGameType.End)
+        {
+            AnalyticsManager.getInstance.SendAnalyticsEvent(AnalyticsManager.AnalyticsType.Stage_Rank_MoveScore_Continue + (int)rankGameType, 0);
+        }
+
         UIManager.getInstance.HideGameContinueUI();
         UIManager.getInstance.SetActiveAllBlackFrame(false);
 

@@ -213,6 +213,7 @@ namespace Game.Tests
             Assert.True(WaitFor(() => UIManager.getInstance.IsActivedRankContinuePopup(), 3f));
 
             ContinueForGold(200);
+            Assert.Contains("analytics: stage_Event Stage_Rank_MoveScore_Continue=1", SdkLog.Lines);
 
             // One continue a rank game: when the turns run out again, the result follows.
             SpendAllTurns(5);
