@@ -12,11 +12,13 @@ public partial class GameMaster : MonoBehaviour
     /// <summary>
     /// 스테이지 시작 처리</br>
     /// The board of step 0 is built, then play starts. A lesson that StartGame started just before
-    /// has already set isTutorialMission, and such a lesson enables play and its counters itself.
+    /// has already set isTutorialMission and enables play itself; the counters start when it ends,
+    /// unless the lesson started them itself (the guided first links do).
     /// </summary>
     private IEnumerator StartProcess()
     {
         bool isLesson = isTutorialMission;
+        isCounting = false;
 
         PlayerInfoManager.getInstance.SetScore(0);
         UIManager.getInstance.SetActiveAllMissionClearMark(false);
@@ -24,16 +26,29 @@ public partial class GameMaster : MonoBehaviour
 
         SetBallTypePercent();
         yield return StartCoroutine(CreateBalls());
+        CreateFirstDropBall();
 
         AnalyticsManager.getInstance.SendAnalyticsEvent(AnalyticsManager.AnalyticsType.stage_Start, PlayerInfoManager.getInstance.StageNum);
         PlayGameMusic();
 
         if (isLesson)
         {
-            yield break;
-        }
+            while (isTutorialMission)
+            {
+                yield return null;
+            }
 
-        yield return StartCoroutine(PlayStartUI());
+            if (isCounting)
+            {
+                yield break;
+            }
+
+            isGameMode = true;
+        }
+        else
+        {
+            yield return StartCoroutine(PlayStartUI());
+        }
 
         StartCoroutine(ScoreCounter());
         StartCoroutine(TimeCounter());
@@ -84,12 +99,25 @@ public partial class GameMaster : MonoBehaviour
 
         SetBallTypePercent();
         yield return StartCoroutine(CreateBalls());
+        CreateFirstDropBall();
 
         isGameMode = true;
 
         if (!isLesson)
         {
             yield return StartCoroutine(PlayStartUI());
+        }
+    }
+
+    /// <summary>
+    /// The first drop falls onto the new board; each collected drop sends the next one
+    /// (OnColEnterDropBall).
+    /// </summary>
+    private void CreateFirstDropBall()
+    {
+        if (dropGoalCountAll > 0)
+        {
+            CreateDropBall();
         }
     }
 
@@ -272,6 +300,7 @@ public partial class GameMaster : MonoBehaviour
     /// </summary>
     private IEnumerator ScoreCounter()
     {
+        isCounting = true;
         WaitForSeconds delay = new WaitForSeconds(0.05f);
         int tick = 0;
 
@@ -495,6 +524,12 @@ public partial class GameMaster : MonoBehaviour
         if (isAd)
         {
             AnalyticsManager.getInstance.SendAnalyticsEvent(AnalyticsManager.AnalyticsType.Stage_Continue_UI_ad, PlayerInfoManager.getInstance.StageNum);
+        }
+
+        // The five rank continue events follow the RankGameType order.
+        if (rankGameType != DataMaster.RankGameType.End)
+        {
+            AnalyticsManager.getInstance.SendAnalyticsEvent(AnalyticsManager.AnalyticsType.Stage_Rank_MoveScore_Continue + (int)rankGameType, 0);
         }
 
         UIManager.getInstance.HideGameContinueUI();
