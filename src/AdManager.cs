@@ -107,6 +107,7 @@ public class AdManager : MonoBehaviour
         PreLoadBannerAD();
         PreLoadInterstitialAD();
         PreLoadInterstitialRankAD();
+        PreLoadInterstitialTitleAD();
         PreLoadRewardAD();
     }
 

@@ -159,6 +159,9 @@ public class MenuManager : MonoBehaviour
         AnalyticsManager.getInstance.SendAnalyticsEvent(AnalyticsManager.AnalyticsType.start_button);
 
         objTitleUI.SetActive(false);
+        // 타이틀 터치 시 전면 광고 (광고 제거 시 로드되지 않음).
+        if (AdManager.getInstance.IsLoadedInterstitialTitleAD())
+            AdManager.getInstance.LoadInterstitialTitleAD();
         PlayerInfoManager.getInstance.ShowHeartUI();
         AudioManager.getInstance.PlayMainMenuBgm();
 
@@ -299,6 +302,8 @@ public class MenuManager : MonoBehaviour
     public void ShowExitGamePopup()
     {
         objExitPopup.SetActive(true);
+        // 종료 팝업 배너: 로드되면 보여짐 (타이틀, 게임 중에는 AdManager가 숨김).
+        AdManager.getInstance.PreLoadQuitBannerAD();
     }
 
     public bool IsActivedExitPopup()
@@ -309,6 +314,7 @@ public class MenuManager : MonoBehaviour
     public void OnClickedCloseQuitPopupButton()
     {
         objExitPopup.SetActive(false);
+        AdManager.getInstance.HideQuitBannerAD();
     }
 
     public void OnClickedQuitGameButton()

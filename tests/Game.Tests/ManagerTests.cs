@@ -214,9 +214,10 @@ namespace Game.Tests
             Assert.Equal(new[] { "ads: banner requested (YOUR_BANNER_AD_UNIT_ID)", "ads: banner loaded (YOUR_BANNER_AD_UNIT_ID)", "ads: banner hidden (YOUR_BANNER_AD_UNIT_ID)" },
                 SdkLog.Lines.Where(l => l.EndsWith("(YOUR_BANNER_AD_UNIT_ID)")));
             Play(9);
+            Assert.Contains("ads: interstitial shown (YOUR_INTERSTITIAL_TITLE_AD_UNIT_ID)", SdkLog.Lines);
             Assert.Equal("ads: banner hidden (YOUR_BANNER_AD_UNIT_ID)", SdkLog.Lines.Last(l => l.EndsWith("(YOUR_BANNER_AD_UNIT_ID)")));
             ClearStage();
-            Assert.DoesNotContain(SdkLog.Lines, l => l.StartsWith("ads: interstitial shown"));
+            Assert.DoesNotContain("ads: interstitial shown (YOUR_INTERSTITIAL_AD_UNIT_ID)", SdkLog.Lines);
             Click("GameMaster.OnClickedNextStageButton");
             Assert.Contains("ads: interstitial shown (YOUR_INTERSTITIAL_AD_UNIT_ID)", SdkLog.Lines);
             Assert.Empty(Engine.Exceptions);

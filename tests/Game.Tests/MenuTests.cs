@@ -195,10 +195,13 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void TheExitPopupsOkQuitsTheGame()
+        public void TheExitPopupShowsItsBannerInTheMenuAndItsOkQuitsTheGame()
         {
             Game.ToMainScene();
+            Click("MenuManager.OnClickedTitleButton");
             Click("MenuManager.ShowExitGamePopup");
+            Game.Wait(0.1f);
+            Assert.Equal("ads: banner loaded (YOUR_QUIT_BANNER_AD_UNIT_ID)", SdkLog.Lines.Last(l => l.EndsWith("(YOUR_QUIT_BANNER_AD_UNIT_ID)")));
             Click("MenuManager.OnClickedQuitGameButton");
             Assert.True(Application.QuitRequested);
         }
