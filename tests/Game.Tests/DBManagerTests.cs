@@ -6,11 +6,9 @@ namespace Game.Tests
 {
     public class DBManagerTests
     {
-        // MainScene has no builder yet: the stage database is built on its own object as a scene load does.
         static DBManager Start()
         {
-            Game.Start();
-            Engine.Build(() => new GameObject("DBManager").AddComponent<DBManager>());
+            Game.ToMainScene();
             return DBManager.getInstance;
         }
 

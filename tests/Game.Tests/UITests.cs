@@ -15,15 +15,20 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void RefilledSixthItemShowsItsCountOnTheJumpButton()
+        public void TheHudShowsAnItemsCountAfterItIsUsedAndTheSixthOnTheJumpButton()
         {
-            Game.ToMainScene(("Gold", 2000), ("Item6", 0));
+            Game.ToMainScene(("Item1", 2), ("Item6", 3));
+            Game.StartStage(4);
+            Assert.Equal("2", Shown("textItemCount[0]"));
+            Assert.Equal("3", Shown("JumpCount"));
 
-            Host.Program.Run("click PlayerInfoManager.ShowItemAddPopup End");
-            Host.Program.Run("click PlayerInfoManager.OnClickedReChargeButton");
-            Engine.Frame();
+            GameMaster.getInstance.OnClickedUseItemButton((int)DataMaster.ItemType.Hammer);
+            Game.Tap(Game.Balls().First(b => b.BallType < DataMaster.BallType.End && b.Hp == 0 && b.gameObject.layer == 8 && b.BallNum > 0));
+            Assert.Equal("1", Shown("textItemCount[0]"));
 
-            Assert.Equal("5", Shown("JumpCount"));
+            Game.Wait(1f);
+            Host.Program.Run("click GameMaster.OnClickedAddForceButton False");
+            Assert.Equal("2", Shown("JumpCount"));
             Assert.Empty(Engine.Exceptions);
         }
 
