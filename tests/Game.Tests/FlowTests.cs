@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
-using System.Text.RegularExpressions;
 using DataMaster;
 using UnityEngine;
 using Xunit;
@@ -12,18 +11,6 @@ namespace Game.Tests
     /// <summary>A stage from its start to its end: limits, score, goals, mission steps, fever and clear, continue, give-up and retry.</summary>
     public class FlowTests
     {
-        static T Field<T>(string name)
-        {
-            return (T)typeof(GameMaster).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(GameMaster.getInstance);
-        }
-
-        /// <summary>The text a HUD label shows on the screen.</summary>
-        static string Shown(string label)
-        {
-            Match m = Regex.Match(Game.Screen(), @"^text .*? " + Regex.Escape(label) + @": (.*)$", RegexOptions.Multiline);
-            return m.Success ? m.Groups[1].Value.Trim() : null;
-        }
-
         /// <summary>Opens MainScene with these prefs and starts the stage.</summary>
         static void Play(int stage, params (string key, int value)[] prefs)
         {
@@ -31,11 +18,11 @@ namespace Game.Tests
             Game.StartStage(stage);
         }
 
-        static int Turns() { return int.Parse(Shown("leftTurn")); }
+        static int Turns() { return int.Parse(Game.Shown("leftTurn")); }
 
-        static int Score() { return int.Parse(Shown("scoreValue")); }
+        static int Score() { return int.Parse(Game.Shown("scoreValue")); }
 
-        static List<Ball> Board() { return Field<List<Ball>>("ballList").Where(b => b && !b.IsDead && b.gameObject.activeInHierarchy).ToList(); }
+        static List<Ball> Board() { return Game.Field<List<Ball>>("ballList").Where(b => b && !b.IsDead && b.gameObject.activeInHierarchy).ToList(); }
 
         /// <summary>Links three touching balls of one colour (of the given colours, if any) and waits for the board to settle.</summary>
         static bool LinkThree(params BallType[] colours)
@@ -105,13 +92,13 @@ namespace Game.Tests
             Assert.True(Score() > 0);
 
             int gold = PlayerInfoManager.getInstance.Gold;
-            LinkUntil(() => Field<bool>("isStageClear"), 19, BallType.Yellow, BallType.Green, BallType.Blue);
-            Assert.True(WaitFor(() => Field<bool>("isFeverTime"), 10f));
+            LinkUntil(() => Game.Field<bool>("isStageClear"), 19, BallType.Yellow, BallType.Green, BallType.Blue);
+            Assert.True(WaitFor(() => Game.Field<bool>("isFeverTime"), 10f));
             Assert.True(WaitFor(() => UIManager.getInstance.IsActivedClearPopup(), 15f));
 
             Assert.Equal(3, PlayerPrefs.GetInt("Stage_4_Star", 0));
             Assert.Equal(gold + 3 + 5, PlayerInfoManager.getInstance.Gold);
-            Assert.Equal("8", Shown("textGetFeverCoin"));
+            Assert.Equal("8", Game.Shown("textGetFeverCoin"));
             Assert.Empty(Engine.Exceptions);
         }
 
@@ -136,21 +123,21 @@ namespace Game.Tests
         {
             Play(50, ("Gold", 500));
 
-            int first = int.Parse(Shown("timeValue"));
+            int first = int.Parse(Game.Shown("timeValue"));
             Assert.InRange(first, 55, 60);
             Game.Wait(10f);
-            Assert.Equal(first - 10, int.Parse(Shown("timeValue")));
+            Assert.Equal(first - 10, int.Parse(Game.Shown("timeValue")));
             Assert.False(UIManager.getInstance.IsActivedContinuePopup());
 
             Assert.True(WaitFor(() => UIManager.getInstance.IsActivedContinuePopup(), first));
-            Assert.Equal("0", Shown("timeValue"));
-            Assert.False(Field<bool>("isPlayable"));
+            Assert.Equal("0", Game.Shown("timeValue"));
+            Assert.False(Game.Field<bool>("isPlayable"));
 
             GameMaster.getInstance.OnClickedContinueButton();
             Assert.Equal(0, PlayerInfoManager.getInstance.Gold);
-            Assert.Equal("15", Shown("timeValue"));
+            Assert.Equal("15", Game.Shown("timeValue"));
             Game.Wait(3f);
-            Assert.Equal("12", Shown("timeValue"));
+            Assert.Equal("12", Game.Shown("timeValue"));
             Assert.Empty(Engine.Exceptions);
         }
 
@@ -192,14 +179,14 @@ namespace Game.Tests
             Play(7);
             Assert.DoesNotContain(Board(), b => b.BallType == BallType.Rock);
 
-            LinkUntil(() => Field<int>("missionStep") == 1, 25, BallType.Yellow, BallType.Green);
+            LinkUntil(() => Game.Field<int>("missionStep") == 1, 25, BallType.Yellow, BallType.Green);
             Game.Wait(5f);
 
-            Assert.Equal(1, Field<int>("missionStep"));
+            Assert.Equal(1, Game.Field<int>("missionStep"));
             Assert.False(UIManager.getInstance.IsActivedClearPopup());
             Assert.Equal(25, Turns());
             Assert.Equal(6, Board().Count(b => b.BallType == BallType.Rock));
-            Assert.True(Field<bool>("isPlayable"));
+            Assert.True(Game.Field<bool>("isPlayable"));
             Assert.Empty(Engine.Exceptions);
         }
 

@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
@@ -55,7 +57,7 @@ namespace Game.Tests
         /// <summary>GameMaster draws boards with a System.Random of its own: seeded, every run plays alike.</summary>
         public static void Seed()
         {
-            typeof(GameMaster).GetField("rand", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+            typeof(GameMaster).GetField("rand", BindingFlags.Instance | BindingFlags.NonPublic)
                 .SetValue(GameMaster.getInstance, new System.Random(1));
             UnityEngine.Random.InitState(1);
         }
@@ -88,6 +90,22 @@ namespace Game.Tests
         }
 
         public static void Tap(Ball ball) { Link(ball); }
+
+        /// <summary>The text a label shows on the screen, or null when it is not shown.</summary>
+        public static string Shown(string label)
+        {
+            Match m = Regex.Match(Screen(), @"\) " + Regex.Escape(label) + @": (.*)");
+            return m.Success ? m.Groups[1].Value : null;
+        }
+
+        /// <summary>A GameMaster field the player sees only drawn (goals, turns, lesson step).</summary>
+        public static T Field<T>(string name)
+        {
+            return (T)typeof(GameMaster).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(GameMaster.getInstance);
+        }
+
+        /// <summary>A scene button's press, through the host's click command.</summary>
+        public static void Click(string target) { Host.Program.Run("click " + target); }
 
         public static T Find<T>() where T : UnityEngine.Object { return UnityEngine.Object.FindObjectOfType<T>(); }
 

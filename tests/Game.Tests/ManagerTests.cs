@@ -13,7 +13,6 @@ namespace Game.Tests
     {
         static PlayerInfoManager Player { get { return PlayerInfoManager.getInstance; } }
 
-        static void Click(string target) { Host.Program.Run("click " + target); }
 
         /// <summary>Each effect the audio pool played, with its volume.</summary>
         static (string clip, float volume)[] Effects()
@@ -37,7 +36,7 @@ namespace Game.Tests
         /// <summary>From the title through the menu into the stage.</summary>
         static void Play(int stageNum)
         {
-            Click("MenuManager.OnClickedTitleButton");
+            Game.Click("MenuManager.OnClickedTitleButton");
             Game.StartStage(stageNum);
         }
 
@@ -93,13 +92,13 @@ namespace Game.Tests
         {
             Game.ToMainScene(("Gold", 600));
             Play(9);
-            Click("GameMaster.OnClickedUseItemButton 0");
+            Game.Click("GameMaster.OnClickedUseItemButton 0");
             Assert.True(Player.IsActivedItemAddPopup());
-            Click("PlayerInfoManager.OnClickedReChargeButton");
+            Game.Click("PlayerInfoManager.OnClickedReChargeButton");
             Assert.Equal((100, 3), (Player.Gold, Player.Item1Count));
 
-            Click("GameMaster.OnClickedUseItemButton 1");
-            Click("PlayerInfoManager.OnClickedReChargeButton");
+            Game.Click("GameMaster.OnClickedUseItemButton 1");
+            Game.Click("PlayerInfoManager.OnClickedReChargeButton");
             Assert.Equal((100, 0), (Player.Gold, Player.Item2Count));
             Assert.True(Player.IsActivedChargePopup());
             Assert.Empty(Engine.Exceptions);
@@ -113,22 +112,22 @@ namespace Game.Tests
         public void StarsFromAClearFillTheStarBoxWhichOpensAtItsThresholdWithTwoRewards()
         {
             Game.ToMainScene(("StarReward", 4));
-            Click("PlayerInfoManager.OnClickedGetStarReward");
+            Game.Click("PlayerInfoManager.OnClickedGetStarReward");
             Assert.False(Player.IsActivedStarRewardPopup());
 
             Play(9);
             ClearStage();
-            Click("MenuManager.OnClickStageEndButton");
+            Game.Click("MenuManager.OnClickStageEndButton");
             int stars = PlayerPrefs.GetInt("StarReward", 0), gold = Player.Gold;
             Assert.InRange(stars, 5, 7);
-            Click("PlayerInfoManager.OnClickedGetStarReward");
+            Game.Click("PlayerInfoManager.OnClickedGetStarReward");
             Game.Wait(1f);
-            Click("PlayerInfoManager.OnClickedOpenStarReward");
+            Game.Click("PlayerInfoManager.OnClickedOpenStarReward");
             Game.Wait(2f);
             Assert.Equal(2, Items() + (Player.Gold - gold) / 100);
             Assert.Equal(1, PlayerPrefs.GetInt("StarRewardNum", 0));
             Assert.Contains("textstarRewardMain: " + (stars - 5) + " /15", Game.Screen());
-            Click("PlayerInfoManager.OnClickedCloseStarReward");
+            Game.Click("PlayerInfoManager.OnClickedCloseStarReward");
             Assert.False(Player.IsActivedStarRewardPopup());
             Assert.Empty(Engine.Exceptions);
         }
@@ -137,12 +136,12 @@ namespace Game.Tests
         public void BillingAnswersUnpaidSoNothingIsGrantedUntilAProductIsBought()
         {
             Game.ToMainScene(("Gold", 300));
-            Click("PlayerInfoManager.ShowChargePopup");
+            Game.Click("PlayerInfoManager.ShowChargePopup");
             Buy("gold_01");
             Buy("remove_ads");
             Assert.Contains("iap: purchase gold_01 failed", SdkLog.Lines);
             Assert.Equal(300, Player.Gold);
-            Click("PlayerInfoManager.OnClickedRestoreBuyButton");
+            Game.Click("PlayerInfoManager.OnClickedRestoreBuyButton");
             Assert.False(Player.IsRemovedAds);
             Assert.False(Player.IsActivedErrorPopup());
             Assert.DoesNotContain(SdkLog.Lines, l => l.StartsWith("appsflyer"));
@@ -166,11 +165,11 @@ namespace Game.Tests
         {
             Game.ToMainScene();
             ResourceManager.getInstance.RewardCoinSprite.rect = new Rect(0f, 0f, 120f, 90f);
-            Click("MenuManager.OnClickedTitleButton");
-            Click("PlayerInfoManager.ShowChargePopup");
-            Click("PlayerInfoManager.OnClickedRewardToGoldButton");
+            Game.Click("MenuManager.OnClickedTitleButton");
+            Game.Click("PlayerInfoManager.ShowChargePopup");
+            Game.Click("PlayerInfoManager.OnClickedRewardToGoldButton");
             Assert.True(Player.IsActivedRewardStepPopup());
-            Click("PlayerInfoManager.OnClickedRewardToBonusGoldButton");
+            Game.Click("PlayerInfoManager.OnClickedRewardToBonusGoldButton");
             Game.Wait(0.5f);
             Assert.Equal(200, Player.Gold);
             Assert.True(Player.IsActivedGoldRewardPopup());
@@ -180,10 +179,10 @@ namespace Game.Tests
             Assert.False(Player.IsActivedGoldRewardPopup());
 
             Game.StartStage(9);
-            Click("GameMaster.OnClickedUseItemButton 2");
-            Click("PlayerInfoManager.OnClickedReChargeButton");
-            Click("PlayerInfoManager.OnClickedRewardToGoldButton");
-            Click("PlayerInfoManager.OnClickedRewardToBonusGoldButton");
+            Game.Click("GameMaster.OnClickedUseItemButton 2");
+            Game.Click("PlayerInfoManager.OnClickedReChargeButton");
+            Game.Click("PlayerInfoManager.OnClickedRewardToGoldButton");
+            Game.Click("PlayerInfoManager.OnClickedRewardToBonusGoldButton");
             Game.Wait(0.5f);
             Assert.Equal(500, Player.Gold);
             Assert.Equal("RewardCoin2Sprite", icon.sprite.name);
@@ -194,10 +193,10 @@ namespace Game.Tests
         public void TheContinuePopupsVideoContinuesTheStage()
         {
             Game.ToMainScene();
-            Click("MenuManager.OnClickedTitleButton");
+            Game.Click("MenuManager.OnClickedTitleButton");
             RunOutOfTime();
             Assert.Equal(0, SecondsLeft());
-            Click("PlayerInfoManager.OnClickedRewardToContinueButton");
+            Game.Click("PlayerInfoManager.OnClickedRewardToContinueButton");
             Game.Wait(0.5f);
             Assert.False(UIManager.getInstance.IsActivedContinuePopup());
             int left = SecondsLeft();
@@ -218,7 +217,7 @@ namespace Game.Tests
             Assert.Equal("ads: banner hidden (YOUR_BANNER_AD_UNIT_ID)", SdkLog.Lines.Last(l => l.EndsWith("(YOUR_BANNER_AD_UNIT_ID)")));
             ClearStage();
             Assert.DoesNotContain("ads: interstitial shown (YOUR_INTERSTITIAL_AD_UNIT_ID)", SdkLog.Lines);
-            Click("GameMaster.OnClickedNextStageButton");
+            Game.Click("GameMaster.OnClickedNextStageButton");
             Assert.Contains("ads: interstitial shown (YOUR_INTERSTITIAL_AD_UNIT_ID)", SdkLog.Lines);
             Assert.Empty(Engine.Exceptions);
         }
@@ -227,9 +226,9 @@ namespace Game.Tests
         public void AClearReportsItsBoardsAndAchievementsAndTheLeaderboardButtonsOpenThem()
         {
             Game.ToMainScene(("TotalRescueStar", 99));
-            Click("MenuManager.OnClickedLeaderBoardButton");
+            Game.Click("MenuManager.OnClickedLeaderBoardButton");
             Assert.Equal(new[] { "gpg: signed in", "gpg: leaderboards shown" }, SdkLog.Lines.Where(l => l.StartsWith("gpg")));
-            Click("GPGManager.ShowLeaderBoardStage");
+            Game.Click("GPGManager.ShowLeaderBoardStage");
             Assert.Contains("gpg: leaderboard leaderboardStage shown", SdkLog.Lines);
 
             Play(9);
@@ -245,7 +244,7 @@ namespace Game.Tests
         public void TheCloudSaveHoldsTheProgressAsGameProgressText()
         {
             Game.ToMainScene(("Stage_1_Star", 3), ("Stage_2_Star", 2), ("Gold", 700), ("Item3", 2), ("StarReward", 4), ("RankRecordCombo", 12));
-            Click("MenuManager.OnClickSaveGameButton");
+            Game.Click("MenuManager.OnClickSaveGameButton");
             Game.Wait(0.2f);
             Assert.Equal("GPv3?0!3?1!2?9981!700?9982!0?9983!0?9984!2?9985!0?9986!0?9987!0?9988!11111?9989!0?9990!4?9991!0?9994!0?9995!0?9996!0?9997!0?9998!12",
                 File.ReadAllText(Path.Combine(Application.persistentDataPath, "SavedGames", "autosave")));
@@ -257,7 +256,7 @@ namespace Game.Tests
         {
             Game.ToMainScene(("Item1", 1));
             Play(9);
-            Click("GameMaster.OnClickedUseItemButton 0");
+            Game.Click("GameMaster.OnClickedUseItemButton 0");
             Game.Tap(Chain()[0]);
             Game.Wait(1f);
             ClearStage();
@@ -265,9 +264,9 @@ namespace Game.Tests
                 "analytics: Stage_item Stage_item_01Hammer=0009Stage_item_01Hammer" },
                 SdkLog.Lines.Where(l => l.Contains("stage_Event") || l.Contains("Stage_item")));
 
-            Click("MenuManager.OnClickStageEndButton");
+            Game.Click("MenuManager.OnClickStageEndButton");
             RunOutOfTime();
-            Click("GameMaster.OnClickedGiveUpButton");
+            Game.Click("GameMaster.OnClickedGiveUpButton");
             Assert.Contains("analytics: Stage_Continue_UI Stage_Continue_UI_GiveUp=0050Stage_Continue_UI_GiveUp", SdkLog.Lines);
             Assert.Empty(Engine.Exceptions);
         }
@@ -276,18 +275,18 @@ namespace Game.Tests
         public void TheStageStartsTheGameMusicAndEffectsFollowTheEffectSetting()
         {
             Game.ToMainScene(("StarReward", 5));
-            Click("MenuManager.OnClickedTitleButton");
-            Click("PlayerInfoManager.OnClickedGetStarReward");
+            Game.Click("MenuManager.OnClickedTitleButton");
+            Game.Click("PlayerInfoManager.OnClickedGetStarReward");
             Game.Wait(1f);
             Assert.Contains(("giftBoxIn", 1f), Effects());
-            Click("PlayerInfoManager.OnClickedCloseStarReward");
+            Game.Click("PlayerInfoManager.OnClickedCloseStarReward");
             Game.StartStage(9);
             Assert.Equal("Audio/mainsound", Game.Object("bgmSource").GetComponent<AudioSource>().Played.Last());
 
-            Click("MenuManager.OnClickedOptionSEButton");
+            Game.Click("MenuManager.OnClickedOptionSEButton");
             Game.Restart();
             Game.Wait(3f);
-            Click("PlayerInfoManager.OnClickedGetStarReward");
+            Game.Click("PlayerInfoManager.OnClickedGetStarReward");
             Game.Wait(1f);
             Assert.Equal(new[] { ("giftBoxIn", 0f) }, Effects());
         }

@@ -13,7 +13,6 @@ namespace Game.Tests
 
         static AudioSource Music() { return Game.Object("bgmSource").GetComponent<AudioSource>(); }
 
-        static void Click(string line) { Host.Program.Run("click " + line); }
 
         /// <summary>The back key, then the half second the player's back key waits before it answers again.</summary>
         static void Back()
@@ -29,7 +28,7 @@ namespace Game.Tests
             Assert.Contains("TitleButton: btn_touch_start", Game.Screen());
             Assert.Equal("intro_sound", System.IO.Path.GetFileName(Music().clip.name));
 
-            Click("MenuManager.OnClickedTitleButton");
+            Game.Click("MenuManager.OnClickedTitleButton");
             string menu = Game.Screen();
             Assert.DoesNotContain("TitleButton", menu);
             Assert.Equal("menumusic", System.IO.Path.GetFileName(Music().clip.name));
@@ -64,14 +63,14 @@ namespace Game.Tests
         public void AReadySlotShowsItsGoalsAndStartPlaysTheStageUntilItIsLeftWithItsStars()
         {
             Game.ToMainScene(Enumerable.Range(1, 3).Select(n => ("Stage_" + n + "_Star", 1)).ToArray());
-            Click("MenuManager.OnClickedTitleButton");
+            Game.Click("MenuManager.OnClickedTitleButton");
             Slot(4).OnClickedOpenPopupInfoButton();
             Engine.Frame();
             string info = Game.Screen();
             Assert.Contains("StageInfoPopupBack: popup_stage_info", info);
             Assert.Contains("GoalIcon: clearTypeTurnSprites[" + (int)DataMaster.GoalType.Star + "]", info);
 
-            Click("PlayerInfoManager.OnClickedStageStartButton");
+            Game.Click("PlayerInfoManager.OnClickedStageStartButton");
             Game.Wait(4f);
             Assert.True(PlayerInfoManager.getInstance.IsGaming);
             Assert.Equal(4, PlayerInfoManager.getInstance.StageNum);
@@ -87,14 +86,14 @@ namespace Game.Tests
             Game.Wait(5f);
             Assert.True(UIManager.getInstance.IsActivedClearPopup());
 
-            Click("GameMaster.OnClickedNextStageButton");
+            Game.Click("GameMaster.OnClickedNextStageButton");
             Game.Wait(1f);
             Assert.True(MenuManager.getInstance.IsActivedEventPopup());
-            Click("MenuManager.OnClickedCloseReviewPopup");
+            Game.Click("MenuManager.OnClickedCloseReviewPopup");
             Assert.Contains("StageInfoGoal: stageUnlockSprites[0]", Game.Screen());
             Assert.Equal(5, PlayerInfoManager.getInstance.StageNum);
 
-            Click("PlayerInfoManager.OnClickedCloseReadyInfoButton");
+            Game.Click("PlayerInfoManager.OnClickedCloseReadyInfoButton");
             Assert.False(PlayerInfoManager.getInstance.IsGaming);
             Assert.False(PlayerInfoManager.getInstance.IsBackKeyBlock);
             Assert.False(UIManager.getInstance.IsActivedClearPopup());
@@ -110,12 +109,12 @@ namespace Game.Tests
         public void ARankModePickedInTheSelectPopupStartsItsRankStage()
         {
             Game.ToMainScene();
-            Click("MenuManager.OnClickedTitleButton");
-            Click("MenuManager.OnClickedShowRankGameSelectButton");
-            Click("MenuManager.OnClickedRankGameButton 2");
+            Game.Click("MenuManager.OnClickedTitleButton");
+            Game.Click("MenuManager.OnClickedShowRankGameSelectButton");
+            Game.Click("MenuManager.OnClickedRankGameButton 2");
             Assert.Contains("RankModeTitle: rankModeTitleENSprites[2]", Game.Screen());
 
-            Click("PlayerInfoManager.OnClickedStageStartButton");
+            Game.Click("PlayerInfoManager.OnClickedStageStartButton");
             Game.Wait(1f);
             Assert.Equal(9903, PlayerInfoManager.getInstance.StageNum);
             Assert.True(PlayerInfoManager.getInstance.IsGaming);
@@ -128,29 +127,29 @@ namespace Game.Tests
         public void MusicOffIsStoredAndStopsTheMusicAndTheLanguagePickedIsStoredAndShown()
         {
             Game.ToMainScene();
-            Click("MenuManager.OnClickedTitleButton");
+            Game.Click("MenuManager.OnClickedTitleButton");
             Assert.Contains("OptionMusicButton: bgmOnSprite", ShownOption());
 
-            Click("MenuManager.OnClickedOptionMusicButton");
+            Game.Click("MenuManager.OnClickedOptionMusicButton");
             Assert.Equal(0f, PlayerPrefs.GetFloat("MusicOn", 1f));
             Assert.Equal(0f, Music().volume);
             Assert.Contains("OptionMusicButton: bgmOffSprite", ShownOption());
 
             DataMaster.LanguageType korean = DataMaster.LanguageType.Korean;
-            Click("MenuManager.OnClickedLanguageButton " + (int)korean);
+            Game.Click("MenuManager.OnClickedLanguageButton " + (int)korean);
             Assert.Equal((int)korean, PlayerPrefs.GetInt("Language", -1));
             Assert.Contains("RankButton: rankButtonTextKR", Game.Screen());
 
-            Click("MenuManager.OnClickedShowRankGameSelectButton");
-            Click("MenuManager.OnClickedRankGameButton " + (int)DataMaster.RankGameType.TimeScore);
-            Click("PlayerInfoManager.OnClickedStageStartButton");
+            Game.Click("MenuManager.OnClickedShowRankGameSelectButton");
+            Game.Click("MenuManager.OnClickedRankGameButton " + (int)DataMaster.RankGameType.TimeScore);
+            Game.Click("PlayerInfoManager.OnClickedStageStartButton");
             Game.Wait(DBManager.getInstance.GetTimeCount(9903) + 8f);
             Assert.Contains("textRankModeContinueDesc: " + TextMaster.getInstance.GetText(TextMaster.TextCode.RankModeDesc3, korean), Game.Screen());
 
             Game.Restart();
             Game.Wait(2f);
             Assert.Equal(0f, Music().volume);
-            Click("MenuManager.OnClickedTitleButton");
+            Game.Click("MenuManager.OnClickedTitleButton");
             Game.StartStage(1);
             Assert.Contains(TextMaster.getInstance.GetText(TextMaster.TextCode.Tutorial34, korean), Game.Screen());
             Assert.Empty(Engine.Exceptions);
@@ -159,9 +158,9 @@ namespace Game.Tests
         /// <summary>The screen with the player's option popup open.</summary>
         static string ShownOption()
         {
-            Click("PlayerInfoManager.ShowOptionPopup");
+            Game.Click("PlayerInfoManager.ShowOptionPopup");
             string shown = Game.Screen();
-            Click("PlayerInfoManager.HideOptionPopup");
+            Game.Click("PlayerInfoManager.HideOptionPopup");
             return shown;
         }
 
@@ -174,9 +173,9 @@ namespace Game.Tests
             Back();
             Assert.False(MenuManager.getInstance.IsActivedExitPopup());
 
-            Click("MenuManager.OnClickedTitleButton");
-            Click("MenuManager.OnClickedShowRankGameSelectButton");
-            Click("MenuManager.OnClickedRankGameButton 0");
+            Game.Click("MenuManager.OnClickedTitleButton");
+            Game.Click("MenuManager.OnClickedShowRankGameSelectButton");
+            Game.Click("MenuManager.OnClickedRankGameButton 0");
             Back();
             Assert.False(MenuManager.getInstance.IsActivedInfoRankPopup());
             Assert.True(MenuManager.getInstance.IsActivedRankSelectPopup());
@@ -198,11 +197,11 @@ namespace Game.Tests
         public void TheExitPopupShowsItsBannerInTheMenuAndItsOkQuitsTheGame()
         {
             Game.ToMainScene();
-            Click("MenuManager.OnClickedTitleButton");
-            Click("MenuManager.ShowExitGamePopup");
+            Game.Click("MenuManager.OnClickedTitleButton");
+            Game.Click("MenuManager.ShowExitGamePopup");
             Game.Wait(0.1f);
             Assert.Equal("ads: banner loaded (YOUR_QUIT_BANNER_AD_UNIT_ID)", SdkLog.Lines.Last(l => l.EndsWith("(YOUR_QUIT_BANNER_AD_UNIT_ID)")));
-            Click("MenuManager.OnClickedQuitGameButton");
+            Game.Click("MenuManager.OnClickedQuitGameButton");
             Assert.True(Application.QuitRequested);
         }
 
@@ -210,8 +209,8 @@ namespace Game.Tests
         public void ACloudSaveLoadedOnAFreshStartBringsBackTheStarsGoldAndItems()
         {
             Game.ToMainScene(("Stage_1_Star", 3), ("Stage_2_Star", 2), ("Gold", 1234), ("Item1", 3));
-            Click("MenuManager.OnClickedTitleButton");
-            Click("MenuManager.OnClickSaveGameButton");
+            Game.Click("MenuManager.OnClickedTitleButton");
+            Game.Click("MenuManager.OnClickSaveGameButton");
             Game.Wait(0.5f);
             Assert.Contains("gpg: saved game autosave written", string.Join("\n", SdkLog.Lines));
 
@@ -219,10 +218,10 @@ namespace Game.Tests
             PlayerPrefs.SetInt("SkipIntro", 1);
             Game.Restart();
             Game.Wait(2f);
-            Click("MenuManager.OnClickedTitleButton");
+            Game.Click("MenuManager.OnClickedTitleButton");
             Assert.Contains("SlotStage1: stageUnlockSprites[1]", Game.Screen());
 
-            Click("MenuManager.OnClickLoadGameButton");
+            Game.Click("MenuManager.OnClickLoadGameButton");
             Game.Wait(0.5f);
             Assert.Equal(3, PlayerPrefs.GetInt("Stage_1_Star", 0));
             Assert.Equal(2, PlayerPrefs.GetInt("Stage_2_Star", 0));

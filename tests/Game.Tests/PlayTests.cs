@@ -13,15 +13,9 @@ namespace Game.Tests
     {
         static GameMaster Master { get { return GameMaster.getInstance; } }
 
-        /// <summary>A GameMaster field the player sees only drawn (goals, turns, lesson step).</summary>
-        static T Field<T>(string name)
-        {
-            return (T)typeof(GameMaster).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(Master);
-        }
-
         static List<Ball> Board()
         {
-            return Field<List<Ball>>("ballList").Where(b => b && !b.IsDead).ToList();
+            return Game.Field<List<Ball>>("ballList").Where(b => b && !b.IsDead).ToList();
         }
 
         static bool Touching(Ball a, Ball b)
@@ -96,15 +90,15 @@ namespace Game.Tests
             List<Ball> chain = FindChain(3, b => b.BallType <= BallType.Blue);
             BallType colour = chain[0].BallType;
             int[] numbers = Numbers(chain);
-            int turns = Field<int>("leftTurn");
-            int goal = Field<int[]>("starGoalCounts")[(int)colour];
+            int turns = Game.Field<int>("leftTurn");
+            int goal = Game.Field<int[]>("starGoalCounts")[(int)colour];
 
             Game.Link(chain.ToArray());
 
             AssertGone(numbers);
             Assert.True(PlayerInfoManager.getInstance.Score > 0);
-            Assert.Equal(goal - 3, Field<int[]>("starGoalCounts")[(int)colour]);
-            Assert.Equal(turns - 1, Field<int>("leftTurn"));
+            Assert.Equal(goal - 3, Game.Field<int[]>("starGoalCounts")[(int)colour]);
+            Assert.Equal(turns - 1, Game.Field<int>("leftTurn"));
 
             // Two balls are no match: nothing goes and no turn is spent.
             Game.Wait(1f);
@@ -112,7 +106,7 @@ namespace Game.Tests
             int score = PlayerInfoManager.getInstance.Score;
             Game.Link(pair.ToArray());
             Assert.Equal(score, PlayerInfoManager.getInstance.Score);
-            Assert.Equal(turns - 1, Field<int>("leftTurn"));
+            Assert.Equal(turns - 1, Game.Field<int>("leftTurn"));
             Assert.All(pair, b => Assert.False(b.IsDead));
 
             // Moving back over the chain takes its last ball off.
@@ -124,7 +118,7 @@ namespace Game.Tests
             Assert.True(three[1].IsMarked);
             Input.ReleaseTouch();
             Engine.RunFrames(2);
-            Assert.Equal(turns - 1, Field<int>("leftTurn"));
+            Assert.Equal(turns - 1, Game.Field<int>("leftTurn"));
             Assert.Empty(Engine.Exceptions);
         }
 
@@ -150,7 +144,7 @@ namespace Game.Tests
 
             AssertGone(inArea);
             Assert.NotEqual(BallType.Bomb, bomb.BallType);
-            Assert.Equal(0, Field<int[]>("bombGoalCounts")[(int)BombType.BombM]);
+            Assert.Equal(0, Game.Field<int[]>("bombGoalCounts")[(int)BombType.BombM]);
             Assert.Empty(Engine.Exceptions);
         }
 
@@ -190,7 +184,7 @@ namespace Game.Tests
             }
             PlayerInfoManager player = PlayerInfoManager.getInstance;
             Assert.Equal(0, (int)typeof(PlayerInfoManager).GetProperty("Item" + (index + 1) + "Count").GetValue(player));
-            Assert.False(Field<bool>("isUseItemMode"));
+            Assert.False(Game.Field<bool>("isUseItemMode"));
 
             // With none left the item button opens the refill popup.
             Master.OnClickedUseItemButton(index);
@@ -204,15 +198,15 @@ namespace Game.Tests
         {
             Game.ToMainScene(("Item1", 1));
             Game.StartStage(51);
-            int jelly = Field<int>("jellyGoalCount");
-            int rocks = Field<int>("rockGoalCount");
+            int jelly = Game.Field<int>("jellyGoalCount");
+            int rocks = Game.Field<int>("rockGoalCount");
 
             // The hammer takes a covered ball in one tap: its jelly, then the ball.
             Ball covered = Board().First(b => b.BallType < BallType.End && b.Hp > 0);
             int number = covered.BallNum;
             Master.OnClickedUseItemButton((int)ItemType.Hammer);
             Game.Tap(covered);
-            Assert.Equal(jelly - 1, Field<int>("jellyGoalCount"));
+            Assert.Equal(jelly - 1, Game.Field<int>("jellyGoalCount"));
             AssertGone(new[] { number });
 
             // A link beside a rock breaks it.
@@ -223,7 +217,7 @@ namespace Game.Tests
             // Each rock within reach of a linked ball (its body touching a 0.6 circle) takes the hit.
             int hit = Board().Count(b => b.BallType == BallType.Rock && chain.Any(c => Vector2.Distance(b.transform.position, c.transform.position) <= 1f));
             Game.Link(chain.ToArray());
-            Assert.Equal(rocks - hit, Field<int>("rockGoalCount"));
+            Assert.Equal(rocks - hit, Game.Field<int>("rockGoalCount"));
             Assert.NotEqual(BallType.Rock, rock.BallType);
             Assert.Empty(Engine.Exceptions);
         }
@@ -233,30 +227,30 @@ namespace Game.Tests
         {
             Game.ToMainScene();
             Game.StartStage(16);
-            int ufos = Field<int>("leftUFO");
+            int ufos = Game.Field<int>("leftUFO");
 
             // Five balls of its colour linked with a UFO take its five hit points.
             Ball ufo = Board().First(b => b.BallType == BallType.UFO && b.Hp == 5);
             List<Ball> chain = Paint(5, ufo.UFOType, b => Plain(b) && Touching(b, ufo));
             chain.Reverse();
             Game.Link(chain.Concat(new[] { ufo }).ToArray());
-            Assert.Equal(ufos - 1, Field<int>("leftUFO"));
+            Assert.Equal(ufos - 1, Game.Field<int>("leftUFO"));
             Assert.Empty(Engine.Exceptions);
 
             // The boss lesson: a link, then the six bombs it hands out, then the last blow.
             Game.ToMainScene();
             Game.StartStage(12, 4f);
             Game.Link(FindChain(3).ToArray());
-            Assert.Equal(52, Field<int>("tutorialStep"));
-            for (int i = 0; i < 40 && Field<int>("tutorialStep") < 58; i++)
+            Assert.Equal(52, Game.Field<int>("tutorialStep"));
+            for (int i = 0; i < 40 && Game.Field<int>("tutorialStep") < 58; i++)
             {
                 Game.Wait(1f);
                 Ball bomb = Board().FirstOrDefault(b => b.BallType == BallType.Bomb);
                 if (bomb) Game.Tap(bomb);
             }
             Game.Wait(2f);
-            Assert.Equal(0, Field<int>("bossHp"));
-            Assert.True(Field<bool>("isClearBossGoal"));
+            Assert.Equal(0, Game.Field<int>("bossHp"));
+            Assert.True(Game.Field<bool>("isClearBossGoal"));
             Assert.Empty(Engine.Exceptions);
         }
 
@@ -269,10 +263,10 @@ namespace Game.Tests
             // The panel first, then the hand over balls 23 to 25, then over balls 2 to 8.
             Master.OnClickedTutoFrameButton();
             Game.Wait(3f);
-            Assert.Equal(91, Field<int>("tutorialStep"));
+            Assert.Equal(91, Game.Field<int>("tutorialStep"));
             Game.Link(Lesson(23, 24, 25));
             Game.Wait(2f);
-            Assert.Equal(92, Field<int>("tutorialStep"));
+            Assert.Equal(92, Game.Field<int>("tutorialStep"));
             Game.Link(Lesson(2, 3, 4, 5, 6, 7, 8));
             Game.Wait(2f);
 
@@ -281,7 +275,7 @@ namespace Game.Tests
             Game.Tap(bomb);
             Game.Wait(3f);
             Assert.False(Master.IsTutorialMission);
-            Assert.True(Field<bool>("isPlayable"));
+            Assert.True(Game.Field<bool>("isPlayable"));
             Assert.Empty(Engine.Exceptions);
         }
 

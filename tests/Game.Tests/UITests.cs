@@ -1,5 +1,4 @@
 using System.Linq;
-using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
@@ -7,28 +6,21 @@ namespace Game.Tests
 {
     public class UITests
     {
-        /// <summary>The text a label shows on the screen, or null when it is not shown.</summary>
-        static string Shown(string label)
-        {
-            Match m = Regex.Match(Game.Screen(), @"\) " + Regex.Escape(label) + @": (.*)");
-            return m.Success ? m.Groups[1].Value : null;
-        }
-
         [Fact]
         public void TheHudShowsAnItemsCountAfterItIsUsedAndTheSixthOnTheJumpButton()
         {
             Game.ToMainScene(("Item1", 2), ("Item6", 3));
             Game.StartStage(4);
-            Assert.Equal("2", Shown("textItemCount[0]"));
-            Assert.Equal("3", Shown("JumpCount"));
+            Assert.Equal("2", Game.Shown("textItemCount[0]"));
+            Assert.Equal("3", Game.Shown("JumpCount"));
 
             GameMaster.getInstance.OnClickedUseItemButton((int)DataMaster.ItemType.Hammer);
             Game.Tap(Game.Balls().First(b => b.BallType < DataMaster.BallType.End && b.Hp == 0 && b.gameObject.layer == 8 && b.BallNum > 0));
-            Assert.Equal("1", Shown("textItemCount[0]"));
+            Assert.Equal("1", Game.Shown("textItemCount[0]"));
 
             Game.Wait(1f);
             Host.Program.Run("click GameMaster.OnClickedAddForceButton False");
-            Assert.Equal("2", Shown("JumpCount"));
+            Assert.Equal("2", Game.Shown("JumpCount"));
             Assert.Empty(Engine.Exceptions);
         }
 
@@ -41,10 +33,10 @@ namespace Game.Tests
 
             Host.Program.Run("click GameMaster.OnClickedShowTip");
             Assert.True(UIManager.getInstance.IsActivedTipPopup());
-            Assert.Equal("tipSprites[0]", Shown("imageTipFrame"));
+            Assert.Equal("tipSprites[0]", Game.Shown("imageTipFrame"));
 
             Host.Program.Run("click GameMaster.OnClickedChangeTip");
-            Assert.Equal("tipSprites[1]", Shown("imageTipFrame"));
+            Assert.Equal("tipSprites[1]", Game.Shown("imageTipFrame"));
 
             Host.Program.Run("click GameMaster.OnClickedCloseTip");
             Assert.False(UIManager.getInstance.IsActivedTipPopup());
@@ -59,11 +51,11 @@ namespace Game.Tests
             UIManager.getInstance.ShowStageClearUI(12345, 20000, 0, 2, 0);
             Assert.True(UIManager.getInstance.IsActivedClearPopup());
             Game.Wait(0.5f);
-            int midway = int.Parse(Shown("gameClearScore"));
+            int midway = int.Parse(Game.Shown("gameClearScore"));
             Assert.InRange(midway, 1, 12344);
             Game.Wait(2.5f);
 
-            Assert.Equal("12345", Shown("gameClearScore"));
+            Assert.Equal("12345", Game.Shown("gameClearScore"));
             Assert.Empty(Engine.Exceptions);
         }
     }
