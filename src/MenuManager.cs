@@ -215,8 +215,8 @@ public class MenuManager : MonoBehaviour
         objStageMenu.SetActive(false);
         PlayerInfoManager.getInstance.HideHeartUI();
 
+        // 게임 음악은 GameMaster의 시작 처리가 틀어줌.
         GameMaster.getInstance.StartGame();
-        AudioManager.getInstance.PlayMainGameBgm();
     }
 
     /// <summary>
