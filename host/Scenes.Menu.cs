@@ -20,6 +20,7 @@ namespace Host
                 slots[i] = LobbySlot("SlotStage" + (i + 1), scroll.transform, new Vector3(-330f + 220f * (i % 4), 600f - 250f * (i / 4), 0f));
             Image rankButtonText = LobbyImage("RankButton", stageMenu.transform, null, new Vector3(-300f, -800f, 0f));
             GameObject adButton = LobbyImage("AdButton", stageMenu.transform, "btn_ad", new Vector3(300f, -800f, 0f)).gameObject;
+            Set(menu, "imageGoogleButton", LobbyImage("GoogleButton", stageMenu.transform, null, new Vector3(0f, -800f, 0f)));
             Set(menu, "shootingStar", Make<ShootingStarRandomizer>("ShootingStar", stageMenu.transform));
             Set(menu, "eyeBlink", Make<EyeBlink>("EyeBlink", stageMenu.transform));
 

@@ -81,6 +81,8 @@ public class MenuManager : MonoBehaviour
     private Image imagePauseMusic; // 일시정지 팝업 음악 버튼.
     [SerializeField]
     private Image imagePauseSE; // 일시정지 팝업 효과음 버튼.
+    [SerializeField]
+    private Image imageGoogleButton; // 로비 구글 로그인 버튼.
     #endregion
 
     public static MenuManager getInstance
@@ -116,6 +118,14 @@ public class MenuManager : MonoBehaviour
         AudioManager.getInstance.PlayTitleBgm();
 
         AdManager.getInstance.Init();
+
+        // 구글 로그인: 결과를 로비 구글 버튼에 표시 (로그아웃 중에는 로그인, 로그인 중에는 로그아웃 이미지).
+        imageGoogleButton.sprite = ResourceManager.getInstance.LoginSprite;
+        GPGManager.getInstance.LoginEventConnect((bool isSuccess) =>
+        {
+            imageGoogleButton.sprite = isSuccess ? ResourceManager.getInstance.LogoutSprite : ResourceManager.getInstance.LoginSprite;
+        });
+        GPGManager.getInstance.LoginGooglePlayGames();
 
         shootingStar.Init();
         eyeBlink.StartBlink();
@@ -249,6 +259,7 @@ public class MenuManager : MonoBehaviour
         UIManager.getInstance.HideStageClearUI();
         UIManager.getInstance.HideRankStageClearUI();
         UIManager.getInstance.HideGameOverUI();
+        UIManager.getInstance.HideGamePauseUI();
         UIManager.getInstance.SetActiveMainUI(false);
     }
     #endregion
@@ -399,6 +410,23 @@ public class MenuManager : MonoBehaviour
     {
         AnalyticsManager.getInstance.SendAnalyticsEvent(AnalyticsManager.AnalyticsType.Lobby_Google_Ach);
         GPGManager.getInstance.ShowAchievements();
+    }
+
+    /// <summary>
+    /// 로비 구글 버튼: 로그아웃 중이면 로그인, 로그인 중이면 로그아웃.
+    /// </summary>
+    public void OnClickedGoogleButton()
+    {
+        if (GPGManager.getInstance.Authenticated)
+        {
+            GPGManager.getInstance.LogoutGooglePlayGames();
+            imageGoogleButton.sprite = ResourceManager.getInstance.LoginSprite;
+        }
+        else
+        {
+            AnalyticsManager.getInstance.SendAnalyticsEvent(AnalyticsManager.AnalyticsType.Google_login);
+            GPGManager.getInstance.LoginGooglePlayGames();
+        }
     }
     #endregion
 

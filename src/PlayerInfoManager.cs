@@ -1708,6 +1708,7 @@ public class PlayerInfoManager : MonoBehaviour
 
     public void BuyItemFailed()
     {
+        ShowErrorPopup();
     }
 
     public void BuyItem(Product product)

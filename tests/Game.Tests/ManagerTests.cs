@@ -138,7 +138,11 @@ namespace Game.Tests
             Game.ToMainScene(("Gold", 300));
             Game.Click("PlayerInfoManager.ShowChargePopup");
             Buy("gold_01");
+            Assert.Contains("imageErrorText: errorTextEN", Game.Screen());
+            Game.Click("PlayerInfoManager.HideErrorPopup");
             Buy("remove_ads");
+            Assert.True(Player.IsActivedErrorPopup());
+            Game.Click("PlayerInfoManager.HideErrorPopup");
             Assert.Contains("iap: purchase gold_01 failed", SdkLog.Lines);
             Assert.Equal(300, Player.Gold);
             Game.Click("PlayerInfoManager.OnClickedRestoreBuyButton");

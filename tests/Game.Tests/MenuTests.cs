@@ -194,6 +194,22 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void HomeFromThePauseReturnsToTheStageMenuWithThePauseClosed()
+        {
+            Game.ToMainScene();
+            Game.Click("MenuManager.OnClickedTitleButton");
+            Game.StartStage(4);
+            Game.Click("GameMaster.OnClickedPauseButton");
+            Game.Click("MenuManager.OnClickStageEndButton");
+            Engine.Frame();
+            Assert.False(UIManager.getInstance.IsActivedPausePopup());
+            string menu = Game.Screen();
+            Assert.DoesNotContain("PauseMusicButton", menu);
+            Assert.Contains("SlotStage4: ", menu);
+            Assert.Empty(Engine.Exceptions);
+        }
+
+        [Fact]
         public void TheExitPopupShowsItsBannerInTheMenuAndItsOkQuitsTheGame()
         {
             Game.ToMainScene();
@@ -203,6 +219,25 @@ namespace Game.Tests
             Assert.Equal("ads: banner loaded (YOUR_QUIT_BANNER_AD_UNIT_ID)", SdkLog.Lines.Last(l => l.EndsWith("(YOUR_QUIT_BANNER_AD_UNIT_ID)")));
             Game.Click("MenuManager.OnClickedQuitGameButton");
             Assert.True(Application.QuitRequested);
+        }
+
+        [Fact]
+        public void TheLobbySignsInToGooglePlayAndItsGoogleButtonSignsOutAndInAgain()
+        {
+            Game.ToMainScene();
+            Assert.Equal(new[] { "gpg: signed in" }, SdkLog.Lines.Where(l => l.StartsWith("gpg")));
+            Assert.Contains("GoogleButton: LogoutSprite", Game.Screen());
+
+            Game.Click("MenuManager.OnClickedGoogleButton");
+            Assert.False(GPGManager.getInstance.Authenticated);
+            Assert.Contains("GoogleButton: LoginSprite", Game.Screen());
+
+            Game.Click("MenuManager.OnClickedGoogleButton");
+            Game.Wait(0.1f);
+            Assert.True(GPGManager.getInstance.Authenticated);
+            Assert.Contains("GoogleButton: LogoutSprite", Game.Screen());
+            Assert.Contains("analytics: ETC Google_login=1", SdkLog.Lines);
+            Assert.Empty(Engine.Exceptions);
         }
 
         [Fact]
