@@ -8,6 +8,7 @@ using System.Linq;
 using System.Reflection;
 using System.Text;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using UnityEngine.UI;
 
 namespace Host
@@ -19,7 +20,7 @@ namespace Host
             Console.OutputEncoding = Encoding.UTF8;
             Debug.Enabled = Environment.GetEnvironmentVariable("GAME_DEBUG_LOG") == "1";
             Scenes.Boot();
-            Console.WriteLine("started: scene " + Engine.ActiveScene + " (commands: wait S, frames N, touch X Y, release, key NAME, click Type.Method [args], screen, prefs, log, quit)");
+            Console.WriteLine("started: scene " + Engine.ActiveScene + " (commands: wait S, frames N, touch X Y, release, drag X1 Y1 X2 Y2, key NAME, click [Object/]Type.Method [args], screen, prefs, log, quit)");
             string line;
             while ((line = Console.ReadLine()) != null)
             {
@@ -56,6 +57,8 @@ namespace Host
                     Input.ReleaseTouch();
                     Engine.Frame();
                     return "";
+                case "drag":
+                    return Drag(new Vector2(float.Parse(parts[1], inv), float.Parse(parts[2], inv)), new Vector2(float.Parse(parts[3], inv), float.Parse(parts[4], inv)));
                 case "key":
                     Input.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), parts[1]));
                     Engine.Frame();
@@ -75,16 +78,20 @@ namespace Host
             }
         }
 
-        /// <summary>Calls a public method on the live component of that type, as a scene button's onClick does.</summary>
+        /// <summary>Calls a public method on the live component of that type (on the object of that name, when one is
+        /// given before a slash), as a scene button's onClick does.</summary>
         public static string Click(string target, string[] args)
         {
+            int slash = target.LastIndexOf('/');
+            string objectName = slash < 0 ? null : target.Substring(0, slash);
+            target = target.Substring(slash + 1);
             int dot = target.LastIndexOf('.');
             string typeName = target.Substring(0, dot), methodName = target.Substring(dot + 1);
             Type type = typeof(HeadScene).Assembly.GetTypes().Concat(typeof(Engine).Assembly.GetTypes())
                 .FirstOrDefault(t => t.Name == typeName && typeof(Component).IsAssignableFrom(t));
             if (type == null) return "no component type " + typeName + "\n";
-            Component component = UnityEngine.Object.FindObjectOfType(type) as Component;
-            if (component == null) return "no live " + typeName + "\n";
+            Component component = UnityEngine.Object.FindObjectsOfType(type).Cast<Component>().FirstOrDefault(c => objectName == null || c.name == objectName);
+            if (component == null) return "no live " + (objectName == null ? "" : objectName + "/") + typeName + "\n";
             MethodInfo method = type.GetMethods(BindingFlags.Instance | BindingFlags.Public)
                 .FirstOrDefault(m => m.Name == methodName && m.GetParameters().Length == args.Length);
             if (method == null) return typeName + " has no public " + methodName + " with " + args.Length + " arguments\n";
@@ -93,13 +100,32 @@ namespace Host
             return method.ReturnType == typeof(void) ? "" : returned + "\n";
         }
 
+        /// <summary>Hands a drag from one screen pixel to another to the scroll view under its start, as the engine's
+        /// event system does (begin, drag, end), and runs a frame.</summary>
+        public static string Drag(Vector2 from, Vector2 to)
+        {
+            ScrollRect scroll = UnityEngine.Object.FindObjectsOfType<ScrollRect>()
+                .FirstOrDefault(s => s.content != null && ((RectTransform)s.transform).rect.Contains(from - ScreenPosition(s)));
+            if (scroll == null) return "no scroll view at " + Pixel(from) + "\n";
+            PointerEventData data = new PointerEventData { delta = to - from };
+            scroll.OnBeginDrag(data);
+            scroll.OnDrag(data);
+            scroll.OnEndDrag(data);
+            Engine.Frame();
+            return "";
+        }
+
         static object Convert(string text, Type type)
         {
             if (type.IsEnum) return Enum.Parse(type, text);
             return System.Convert.ChangeType(text, type, inv);
         }
 
-        /// <summary>The scene name, each active label with its text, each active image or sprite with its sprite name and screen position.</summary>
+        /// <summary>How many clips each source had started at the last screen.</summary>
+        static readonly Dictionary<AudioSource, int> heard = new Dictionary<AudioSource, int>();
+
+        /// <summary>The scene name, each active label with its text, each active image or sprite with its sprite name and screen position,
+        /// each playing sound source's clip and volume, and every clip started since the last screen.</summary>
         public static string Screen()
         {
             StringBuilder sb = new StringBuilder();
@@ -112,6 +138,14 @@ namespace Host
                     string shown = Shown(c);
                     if (shown != null) sb.Append(shown).Append('\n');
                 }
+            }
+            foreach (AudioSource a in Engine.AllObjects.SelectMany(g => g.GetComponents<AudioSource>()))
+            {
+                if (a.isPlaying && a.isActiveAndEnabled) sb.Append("sound ").Append(a.name).Append(": ").Append(a.clip?.name).Append(", volume ").Append(a.volume.ToString("0.##", inv)).Append('\n');
+                heard.TryGetValue(a, out int seen);
+                for (int i = seen; i < a.Played.Count; i++)
+                    sb.Append("played ").Append(a.name).Append(": ").Append(a.Played[i]).Append(", volume ").Append(a.Volumes[i].ToString("0.##", inv)).Append('\n');
+                heard[a] = a.Played.Count;
             }
             return sb.ToString();
         }
@@ -135,11 +169,11 @@ namespace Host
 
         static string Pixel(Vector2 p) { return "(" + Math.Round(p.x).ToString(inv) + "," + Math.Round(p.y).ToString(inv) + ")"; }
 
-        /// <summary>UI graphics are laid out in pixels from the screen centre; sprites in world units, 100 pixels a unit, centred.</summary>
+        /// <summary>UI graphics and scroll views are laid out in pixels from the screen centre; sprites in world units, 100 pixels a unit, centred.</summary>
         public static Vector2 ScreenPosition(Component c)
         {
             Vector3 p = c.transform.position;
-            if (c is Graphic) return new Vector2(UnityEngine.Screen.width / 2f + p.x, UnityEngine.Screen.height / 2f + p.y);
+            if (c is Graphic || c is ScrollRect) return new Vector2(UnityEngine.Screen.width / 2f + p.x, UnityEngine.Screen.height / 2f + p.y);
             return new Vector2(UnityEngine.Screen.width / 2f + p.x * 100f, UnityEngine.Screen.height / 2f + p.y * 100f);
         }
     }

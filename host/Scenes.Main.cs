@@ -35,7 +35,10 @@ namespace Host
             Transform prefabs = Make("Prefabs", null, false).transform;
 
             PlayerInfoManager player = Make<PlayerInfoManager>("PlayerInfoManager");
-            Make<ResourceManager>("ResourceManager");
+            ResourceManager resources = Make<ResourceManager>("ResourceManager");
+            // The scene's goal icons run to the boss stages' types B and C, 20 and 21.
+            resources.clearTypeTurnSprites = new Sprite[22];
+            resources.clearTypeTimeSprites = new Sprite[22];
             AudioManager audio = Make<AudioManager>("AudioManager");
             Make<GameProgress>("GameProgress");
             MenuManager menu = Make<MenuManager>("MenuManager");
@@ -71,6 +74,13 @@ namespace Host
         static void Hidden(object target, params string[] fields)
         {
             foreach (string field in fields) Set(target, field, Make(field, null, false));
+        }
+
+        /// <summary>A frame's graphics, each on an object under it named after its field.</summary>
+        static void Inside(object target, GameObject frame, params string[] fields)
+        {
+            foreach (string field in fields)
+                Set(target, field, Make(field, frame.transform).AddComponent(target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).FieldType));
         }
 
         static T Child<T>(GameObject parent, string name, bool active = true) where T : Component
@@ -169,7 +179,9 @@ namespace Host
             Ball ball = g.AddComponent<Ball>();
             CircleCollider2D body = g.AddComponent<CircleCollider2D>();
             body.radius = 0.4f;
-            g.AddComponent<Rigidbody2D>().gravityScale = 2f;
+            Rigidbody2D rigid = g.AddComponent<Rigidbody2D>();
+            rigid.gravityScale = 2f;
+            rigid.mass = 0.01f; // light enough that the shake's AddForce throws the balls up
 
             CircleCollider2D touch = Child<CircleCollider2D>(g, "CheckCol");
             touch.gameObject.layer = 10;
@@ -181,7 +193,7 @@ namespace Host
             GameObject line = Make("Line", g.transform);
             Set(ball, "col", body);
             Set(ball, "checkCol", touch);
-            Set(ball, "rigid", g.GetComponent<Rigidbody2D>());
+            Set(ball, "rigid", rigid);
             Set(ball, "aniHitBall", hit);
             Set(ball, "aniFocusBall", focus);
             Set(ball, "spriteBall", Child<SpriteRenderer>(hit.gameObject, "SpriteBall"));
@@ -219,9 +231,10 @@ namespace Host
             ui.starPool = Pool("StarPool", StarPrefab(prefabs), 40, canvas);
             Set(ui.starPool, "isResizable", true);
 
-            // The tutorial hand: a hand image that its position tween moves, under a frame Init hides.
-            GameObject hand = Make("TutorialHandFrame", canvas);
+            // The tutorial hand: a hand image that its position tween moves, under a frame hidden until a lesson shows it.
+            GameObject hand = Make("TutorialHandFrame", canvas, false);
             Image handImage = Make<Image>("TutorialHand", hand.transform);
+            handImage.sprite = Sprite("tutorial_hand");
             Set(ui, "tweenPosTutorialHand", handImage.gameObject.AddComponent<uTweenPosition>());
             handImage.GetComponent<uTweenPosition>().enabled = false;
             GameObject jumpSlot = Make("JumpCountSlot", canvas);
@@ -239,7 +252,14 @@ namespace Host
             Set(ui, "targetUFOHpDamages", ufoDamages);
 
             Hidden(ui, "objGamePauseFrame", "objGameClearFrame", "objGameContinueFrame", "objRankGameClearFrame",
-                "objRankGameContinueFrame", "objGameOverFrame", "objGameTutorialFrame", "objTipPopUp", "objItemInfoFrame");
+                "objRankGameContinueFrame", "objGameOverFrame", "objGameTutorialFrame", "objTipPopUp", "objItemInfoFrame", "objMissionFailText");
+            // What the frames hold, under them: a closed frame shows nothing of itself. The code opens no frame
+            // for the no-link and challenge banners, so theirs stay closed.
+            Inside(ui, Field(ui, "objGameTutorialFrame"), "imageTutorialText", "textTutorialDesc");
+            Inside(ui, Field(ui, "objTipPopUp"), "imageTipFrame");
+            Inside(ui, Field(ui, "objMissionFailText"), "imageMultiLangMissonFail");
+            Inside(ui, Make("NoLinkText", canvas, false), "imageMultiLangNoLink");
+            Inside(ui, Make("ChallengeText", canvas, false), "imageMultiRankChallange");
         }
 
         /// <summary>A star that flies from a piece to its goal (ReleaseEffect with its tweens and trail).</summary>
@@ -265,6 +285,8 @@ namespace Host
             Hidden(player, "objChargePopup", "objItemAddPopup", "objOptionPopup", "objOptionLangPopup", "objErrorPopup",
                 "objRewardStepPopup", "objGoldRewardPopup", "objStarRewardPopup", "objErrorWall");
             Transform store = ((GameObject)typeof(PlayerInfoManager).GetField("objChargePopup", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(player)).transform;
+            Inside(player, Field(player, "objErrorPopup"), "imageErrorText");
+            Inside(player, Field(player, "objGoldRewardPopup"), "imageRewardGoldIcon");
             foreach (string id in ProductIds)
             {
                 IAPButton button = Purchase(player, store, id);
@@ -277,7 +299,7 @@ namespace Host
 
         static IAPButton Purchase(PlayerInfoManager player, Transform parent, string productId)
         {
-            IAPButton iap = Make<IAPButton>("IAP " + productId, parent);
+            IAPButton iap = Make<IAPButton>("IAP_" + productId, parent);
             iap.productId = productId;
             iap.onPurchaseComplete.AddListener(player.BuyItem);
             iap.onPurchaseFailed.AddListener((product, reason) => player.BuyItemFailed());

@@ -15,9 +15,13 @@ namespace Host
         {
             GameObject stageMenu = Make("StageMenu", canvas);
             StageScroll scroll = Make<StageScroll>("StageScroll", stageMenu.transform);
+            // The view is the screen; its content, which holds the slots, reaches twelve rows below it.
+            ((RectTransform)scroll.transform).sizeDelta = new Vector2(1080f, 1920f);
+            scroll.content = (RectTransform)Make("StageSlots", scroll.transform).transform;
+            scroll.content.sizeDelta = new Vector2(1080f, 1920f + 250f * 12);
             SlotStage[] slots = new SlotStage[StageCount];
             for (int i = 0; i < slots.Length; i++)
-                slots[i] = LobbySlot("SlotStage" + (i + 1), scroll.transform, new Vector3(-330f + 220f * (i % 4), 600f - 250f * (i / 4), 0f));
+                slots[i] = LobbySlot("SlotStage" + (i + 1), scroll.content, new Vector3(-330f + 220f * (i % 4), 600f - 250f * (i / 4), 0f));
             Image rankButtonText = LobbyImage("RankButton", stageMenu.transform, null, new Vector3(-300f, -800f, 0f));
             GameObject adButton = LobbyImage("AdButton", stageMenu.transform, "btn_ad", new Vector3(300f, -800f, 0f)).gameObject;
             Set(menu, "shootingStar", Make<ShootingStarRandomizer>("ShootingStar", stageMenu.transform));

@@ -54,6 +54,7 @@ namespace UnityEngine
     public sealed class Rigidbody2D : Component
     {
         public float gravityScale = 1f;
+        public float mass = 1f;
         public RigidbodyConstraints2D constraints;
 
         [NonSerialized] internal Vector2 position, start, force;
@@ -64,7 +65,7 @@ namespace UnityEngine
 
         public float rotation { get { return transform.eulerAngles.z; } }
 
-        public void AddForce(Vector2 f) { force += f; }
+        public void AddForce(Vector2 f) { force += f / mass; }
 
         public void MoveRotation(float angle) { transform.rotation = Quaternion.Euler(0f, 0f, angle); }
     }

@@ -29,8 +29,8 @@ namespace Game.Tests
         /// <summary>Taps the store's purchase button for this product, and waits for the store's answer.</summary>
         static void Buy(string productId)
         {
-            Object.FindObjectsOfType<IAPButton>().First(b => b.productId == productId && b.transform.parent != null).PurchaseProduct();
-            Engine.RunFrames(2);
+            Game.Click("IAP_" + productId + "/IAPButton.PurchaseProduct");
+            Engine.Frame();
         }
 
         /// <summary>From the title through the menu into the stage.</summary>
@@ -177,6 +177,7 @@ namespace Game.Tests
             Assert.Equal(("RewardCoinSprite", new Vector2(120f, 90f)), (icon.sprite.name, icon.rectTransform.sizeDelta));
             Game.Wait(2f);
             Assert.False(Player.IsActivedGoldRewardPopup());
+            Assert.Null(Game.Shown("imageRewardGoldIcon"));
 
             Game.StartStage(9);
             Game.Click("GameMaster.OnClickedUseItemButton 2");
@@ -289,6 +290,22 @@ namespace Game.Tests
             Game.Click("PlayerInfoManager.OnClickedGetStarReward");
             Game.Wait(1f);
             Assert.Equal(new[] { ("giftBoxIn", 0f) }, Effects());
+        }
+
+        [Fact]
+        public void TheScreenShowsThePlayingMusicWithItsVolumeAndTheEffectsPlayedSinceTheLastScreen()
+        {
+            Game.ToMainScene(("StarReward", 5));
+            Game.Click("MenuManager.OnClickedTitleButton");
+            Assert.Contains("played bgmSource: Audio/menumusic, volume 0.7\n", Game.Screen());
+
+            Game.Click("MenuManager.OnClickedOptionMusicButton");
+            Game.Click("PlayerInfoManager.OnClickedGetStarReward");
+            Game.Wait(1f);
+            string shown = Game.Screen();
+            Assert.Contains("sound bgmSource: Audio/menumusic, volume 0\n", shown);
+            Assert.Contains("played AudioSource(Clone): giftBoxIn, volume 1\n", shown);
+            Assert.DoesNotContain("played bgmSource", shown);
         }
     }
 }

@@ -9,8 +9,6 @@ namespace Game.Tests
     /// <summary>The lobby of MainScene: title overlay, stage menu, info and rank popups, options, back key, cloud save.</summary>
     public class MenuTests
     {
-        static SlotStage Slot(int stageNum) { return Game.Object("SlotStage" + stageNum).GetComponent<SlotStage>(); }
-
         static AudioSource Music() { return Game.Object("bgmSource").GetComponent<AudioSource>(); }
 
 
@@ -36,8 +34,7 @@ namespace Game.Tests
             Assert.Contains("SlotStage2: stageUnlockSprites[1]", menu);
             Assert.Contains("SlotStage3: stageUnlockSprites[0]", menu);
 
-            Slot(3).OnClickedOpenPopupInfoButton();
-            Engine.Frame();
+            Game.Click("SlotStage3/SlotStage.OnClickedOpenPopupInfoButton");
             Assert.DoesNotContain("StageInfoPopupBack", Game.Screen());
             Assert.Empty(Engine.Exceptions);
         }
@@ -64,8 +61,7 @@ namespace Game.Tests
         {
             Game.ToMainScene(Enumerable.Range(1, 3).Select(n => ("Stage_" + n + "_Star", 1)).ToArray());
             Game.Click("MenuManager.OnClickedTitleButton");
-            Slot(4).OnClickedOpenPopupInfoButton();
-            Engine.Frame();
+            Game.Click("SlotStage4/SlotStage.OnClickedOpenPopupInfoButton");
             string info = Game.Screen();
             Assert.Contains("StageInfoPopupBack: popup_stage_info", info);
             Assert.Contains("GoalIcon: clearTypeTurnSprites[" + (int)DataMaster.GoalType.Star + "]", info);
@@ -102,6 +98,22 @@ namespace Game.Tests
             Assert.DoesNotContain("Ball", menu);
             Assert.Contains("SlotStage4: stageUnlockChar5Sprites[" + (PlayerPrefs.GetInt("Stage_4_Star", 0) - 1) + "]", menu);
             Assert.Contains("SlotStage5: stageUnlockSprites[1]", menu);
+            Assert.Empty(Engine.Exceptions);
+        }
+
+        [Fact]
+        public void DragsUpTheStageMenuBringTheLastSlotsOnScreenWithTheBossGoalIcons()
+        {
+            Game.ToMainScene();
+            Game.Click("MenuManager.OnClickedTitleButton");
+            Assert.Contains("(430,-2690) SlotStage70", Game.Screen());
+
+            Host.Program.Run("drag 540 100 540 1800");
+            Host.Program.Run("drag 540 100 540 1800");
+            string menu = Game.Screen();
+            Assert.Contains("(430,310) SlotStage70", menu);
+            Assert.Contains("(430,1850) GoalIcon: clearTypeTurnSprites[20]", menu);
+            Assert.Contains("(650,850) GoalIcon: clearTypeTurnSprites[21]", menu);
             Assert.Empty(Engine.Exceptions);
         }
 

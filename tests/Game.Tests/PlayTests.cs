@@ -264,6 +264,10 @@ namespace Game.Tests
             Master.OnClickedTutoFrameButton();
             Game.Wait(3f);
             Assert.Equal(91, Game.Field<int>("tutorialStep"));
+            string shown = Game.Screen();
+            Assert.Contains("TutorialHand: tutorial_hand", shown);
+            Assert.DoesNotContain("imageTutorialText", shown);
+            Assert.DoesNotContain("levelFailText", shown);
             Game.Link(Lesson(23, 24, 25));
             Game.Wait(2f);
             Assert.Equal(92, Game.Field<int>("tutorialStep"));

@@ -25,6 +25,20 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void TheShakeThrowsTheBallsUpAndTheySettleBack()
+        {
+            Game.ToMainScene(("Item6", 1));
+            Game.StartStage(4);
+            float[] before = Game.Balls().Select(b => b.transform.position.y).ToArray();
+
+            Game.Click("GameMaster.OnClickedAddForceButton False");
+            Engine.RunFrames(12);
+            Assert.All(Game.Balls().Select((b, i) => b.transform.position.y - before[i]), rise => Assert.InRange(rise, 1f, 3f));
+            Game.Wait(3f);
+            Assert.All(Game.Balls().Select((b, i) => b.transform.position.y - before[i]), rise => Assert.InRange(rise, -0.05f, 0.05f));
+        }
+
+        [Fact]
         public void TipPopupOpensTurnsAPageAndCloses()
         {
             Game.ToMainScene();
@@ -40,6 +54,7 @@ namespace Game.Tests
 
             Host.Program.Run("click GameMaster.OnClickedCloseTip");
             Assert.False(UIManager.getInstance.IsActivedTipPopup());
+            Assert.Null(Game.Shown("imageTipFrame"));
             Assert.Empty(Engine.Exceptions);
         }
 

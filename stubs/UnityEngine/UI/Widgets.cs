@@ -1,6 +1,6 @@
 // Stand-in for the engine's canvas and UI controls (Canvas, UnityEngine.UI Button and ScrollRect):
-// they hold what the game sets; nothing is drawn. A ScrollRect's position moves with the drags and
-// scrolls handed to it, one view height of drag over the whole range.
+// they hold what the game sets; nothing is drawn. A ScrollRect's content moves with the drags and
+// scrolls handed to it, pixel for pixel, from its top (position 1) until its bottom meets the view's.
 using UnityEngine.EventSystems;
 
 namespace UnityEngine
@@ -14,6 +14,7 @@ namespace UnityEngine.UI
 
     public class ScrollRect : MonoBehaviour
     {
+        public RectTransform content;
         public float verticalNormalizedPosition = 1f;
 
         [System.NonSerialized] bool dragging;
@@ -28,8 +29,9 @@ namespace UnityEngine.UI
 
         void Move(float up)
         {
-            float height = ((RectTransform)transform).rect.height;
-            verticalNormalizedPosition = Mathf.Clamp01(verticalNormalizedPosition - up / height);
+            float range = content.rect.height - ((RectTransform)transform).rect.height;
+            verticalNormalizedPosition = Mathf.Clamp01(verticalNormalizedPosition - up / range);
+            content.anchoredPosition = new Vector2(content.anchoredPosition.x, (1f - verticalNormalizedPosition) * range);
         }
     }
 }
