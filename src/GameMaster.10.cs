@@ -314,14 +314,14 @@ public partial class GameMaster : MonoBehaviour
 
     /// <summary>
     /// Sparks where the ball was, and the same object comes back as a new numbered ball of a random
-    /// colour falling from the top of the board.
+    /// colour falling from the top of the board, above the place it left.
     /// </summary>
     void RebornBall(Ball ball)
     {
         PlaySparkEffect(ball);
 
         ball.InitBall(GetRandomBallType(true, DataMaster.BallType.End), ++ballCreateCount);
-        ball.transform.localPosition = GetSpawnPosition();
+        ball.transform.localPosition = new Vector2(ball.transform.localPosition.x, boardSpawnY);
     }
 
     void PlaySparkEffect(Ball ball)

@@ -327,7 +327,11 @@ public partial class GameMaster : MonoBehaviour
 
             if (ball.BallType == BallType.UFO)
             {
-                DamageToUFO(ball, linkCount);
+                // A jail opens only to a link as long as its number; a shorter one leaves it.
+                if (ball.lockCount == 0 || linkCount >= ball.Hp)
+                {
+                    DamageToUFO(ball, linkCount);
+                }
             }
             else if (ball.isReaperBall)
             {

@@ -309,6 +309,7 @@ public partial class GameMaster : MonoBehaviour {
         {
             clearAllStarGoalCount = PlayerInfoManager.getInstance.StageNum == 1 ? 30 : 40;
             isClearStarGoal = false;
+            UIManager.getInstance.SetTutoAllClear();
         }
         else
         {

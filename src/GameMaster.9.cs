@@ -28,6 +28,12 @@ public partial class GameMaster : MonoBehaviour
         yield return StartCoroutine(CreateBalls());
         CreateFirstDropBall();
 
+        // The first boss falls onto the new board; HitBoss sends each next one.
+        if (leftBoss > 0)
+        {
+            CreateBossBall();
+        }
+
         AnalyticsManager.getInstance.SendAnalyticsEvent(AnalyticsManager.AnalyticsType.stage_Start, PlayerInfoManager.getInstance.StageNum);
         PlayGameMusic();
 
@@ -348,7 +354,8 @@ public partial class GameMaster : MonoBehaviour
 
     /// <summary>
     /// 자동 힌트: the first group of one colour whose balls lie within link distance (1.2) of one
-    /// another and that is long enough to match glows until the next touch.
+    /// another and that is long enough to match glows until the next touch. With none, the force
+    /// button lights up for a shake that costs nothing.
     /// </summary>
     private void ShowRecommandBalls()
     {
@@ -386,6 +393,11 @@ public partial class GameMaster : MonoBehaviour
         for (int i = 0; i < recommandList.Count; i++)
         {
             recommandList[i].ShowGlowEffect(false);
+        }
+
+        if (recommandList.Count == 0)
+        {
+            UIManager.getInstance.SetActiveForceButtonEffect(true);
         }
     }
 

@@ -223,8 +223,8 @@ public partial class GameMaster : MonoBehaviour
 			yield return delayWait;
 		}
 		// Ordinary play begins here: score and time counters start only after the lesson, and the
-		// auto-hint timer is reset to its normal value.
-		isTutorialMission = false;
+		// auto-hint timer is reset to its normal value. The lesson ends after its closing panel, so
+		// the bomb lesson waiting for it (PlayTutorialBombLater) keeps its hand.
 		UIManager.getInstance.HideTutorialHand();
 		UIManager.getInstance.HideTutorialDesc();
 		UIManager.getInstance.SetActiveForceButton(true);
@@ -235,6 +235,7 @@ public partial class GameMaster : MonoBehaviour
 		yield return new WaitForSeconds(1f);
 		UIManager.getInstance.ShowStartUI();
 		UIManager.getInstance.ShowTutoSmallObject(1);
+		isTutorialMission = false;
 	}
 
 	/// <summary>
@@ -760,6 +761,7 @@ public partial class GameMaster : MonoBehaviour
 		bombList.Push(bombBall);
 		SetBombArea(bombBall);
 		StartCoroutine(BombPlay());
+		UIManager.getInstance.HideTutorialHand();
 		UIManager.getInstance.SetActiveTutorialFrame(false);
 		UIManager.getInstance.SetActiveBlackFrame(false);
 		SetGamePlayable(true);

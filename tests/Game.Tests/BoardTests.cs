@@ -53,6 +53,25 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void ARebornBallFallsIntoTheColumnItLeft()
+        {
+            Game.ToMainScene();
+            Game.StartStage(4);
+
+            // The three lowest balls of the right-hand column, linked: they come back into that column.
+            float right = Board().Max(b => b.transform.localPosition.x);
+            Ball[] column = Board().Where(b => b.transform.localPosition.x > right - 0.1f).OrderBy(b => b.transform.localPosition.y).Take(3).ToArray();
+            foreach (Ball b in column) b.ChangeBallType(BallType.Green);
+            Game.Link(column);
+            Game.Wait(2f);
+
+            Assert.All(column, b => Assert.True(b.BallNum > 50));
+            Assert.All(column, b => Assert.Equal(right, b.transform.localPosition.x, 0.1f));
+            Assert.Equal(Enumerable.Repeat(7, 7), Board().GroupBy(b => Mathf.RoundToInt(b.transform.localPosition.x / 0.8f)).OrderBy(g => g.Key).Select(g => g.Count()));
+            Assert.Empty(Engine.Exceptions);
+        }
+
+        [Fact]
         public void DestroyedBallGoesBackToThePoolAndComesOutAgainAsANewBall()
         {
             Game.ToMainScene();

@@ -28,7 +28,7 @@ namespace Game.Tests
         static bool LinkThree(params BallType[] colours)
         {
             List<Ball> balls = Board().Where(b => b.BallType < BallType.End && b.Hp == 0 && b.lockCount == 0 && (colours.Length == 0 || colours.Contains(b.BallType))).ToList();
-            Func<Ball, Ball, bool> near = (x, y) => x != y && x.BallType == y.BallType && Vector2.Distance(x.transform.localPosition, y.transform.localPosition) <= 1.1f;
+            Func<Ball, Ball, bool> near = (x, y) => x != y && x.BallType == y.BallType && Vector2.Distance(x.transform.localPosition, y.transform.localPosition) <= 1.15f;
             foreach (Ball a in balls)
                 foreach (Ball b in balls.Where(b => near(a, b)))
                     foreach (Ball c in balls.Where(c => c != a && near(b, c)))
@@ -115,6 +115,27 @@ namespace Game.Tests
 
             Game.Tap(Board().First(b => !Glowing(b)));
             Assert.DoesNotContain(Board(), Glowing);
+            Assert.Empty(Engine.Exceptions);
+        }
+
+        [Fact]
+        public void AnIdleBoardWithNoLinkLightsTheForceButtonForAShakeThatCostsNothing()
+        {
+            Play(9);
+            // Four colours in two-by-two blocks: no ball touches another of its colour.
+            foreach (Ball b in Board())
+            {
+                Vector3 at = b.transform.localPosition / 0.8f;
+                b.ChangeBallType((BallType)((Mathf.RoundToInt(at.x) & 1) + 2 * (Mathf.RoundToInt(at.y) & 1)));
+            }
+            Game.Wait(7f);
+            Assert.DoesNotContain(Board(), Glowing);
+            Assert.Equal("buttonJumpSpriteOrange", Game.Shown("imageJumpButton"));
+
+            // Without an eraser item the shake is free: no refill popup, and play goes on.
+            GameMaster.getInstance.OnClickedAddForceButton();
+            Assert.Equal("buttonJumpSpriteYellow", Game.Shown("imageJumpButton"));
+            Assert.True(Game.Field<bool>("isPlayable"));
             Assert.Empty(Engine.Exceptions);
         }
 

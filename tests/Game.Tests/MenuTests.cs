@@ -52,7 +52,7 @@ namespace Game.Tests
                 var chain = new List<Ball> { first };
                 Ball next;
                 while ((next = balls.FirstOrDefault(b => b.BallType == first.BallType && !chain.Contains(b)
-                    && Vector2.Distance(b.transform.localPosition, chain[chain.Count - 1].transform.localPosition) <= 1.1f)) != null)
+                    && Vector2.Distance(b.transform.localPosition, chain[chain.Count - 1].transform.localPosition) <= 1.15f)) != null)
                     chain.Add(next);
                 if (chain.Count > best.Count) best = chain;
             }

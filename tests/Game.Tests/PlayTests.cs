@@ -231,9 +231,7 @@ namespace Game.Tests
 
             // Five balls of its colour linked with a UFO take its five hit points.
             Ball ufo = Board().First(b => b.BallType == BallType.UFO && b.Hp == 5);
-            List<Ball> chain = Paint(5, ufo.UFOType, b => Plain(b) && Touching(b, ufo));
-            chain.Reverse();
-            Game.Link(chain.Concat(new[] { ufo }).ToArray());
+            Game.Link(LinkedWith(ufo, 5));
             Assert.Equal(ufos - 1, Game.Field<int>("leftUFO"));
             Assert.Empty(Engine.Exceptions);
 
@@ -255,10 +253,60 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void ABossStageStartsWithItsBossAndALinkBesideItHitsIt()
+        {
+            Game.ToMainScene();
+            Game.StartStage(13);
+
+            // Stage 13 asks for one boss of 20 hit points; it falls onto the board at the start.
+            Ball boss = Game.Field<Ball>("bossBall");
+            Assert.Equal(BallType.Boss, boss.BallType);
+            Assert.Contains("SpriteBall(Clone): bossASprites[0]", Game.Screen());
+            Assert.Equal(20, Game.Field<int>("bossHp"));
+
+            Game.Link(Paint(3, BallType.Yellow, b => Plain(b) && Vector2.Distance(b.transform.position, boss.transform.position) < 1.1f).ToArray());
+            Assert.Equal(17, Game.Field<int>("bossHp"));
+            Assert.Empty(Engine.Exceptions);
+        }
+
+        [Fact]
+        public void AJailOpensOnlyToALinkAsLongAsItsNumber()
+        {
+            Game.ToMainScene();
+            // Stage 64's jails hold 4.
+            Game.StartStage(64);
+            int jails = Game.Field<int>("leftJailCount");
+            int turns = Game.Field<int>("leftTurn");
+            Ball jail = Board().First(b => b.lockCount > 0);
+
+            // Three balls linked with it go, and the jail stays as it was.
+            Game.Link(LinkedWith(jail, 3));
+            Assert.Equal(turns - 1, Game.Field<int>("leftTurn"));
+            Assert.Equal(4, jail.Hp);
+            Assert.Equal(jails, Game.Field<int>("leftJailCount"));
+
+            // Four open it.
+            Game.Wait(1f);
+            Game.Link(LinkedWith(jail, 4));
+            Assert.Equal(jails - 1, Game.Field<int>("leftJailCount"));
+            Assert.Empty(Engine.Exceptions);
+        }
+
+        /// <summary>Balls of the piece's colour in a path that ends beside it, then the piece.</summary>
+        static Ball[] LinkedWith(Ball piece, int length)
+        {
+            List<Ball> chain = Paint(length, piece.UFOType, b => Plain(b) && Touching(b, piece));
+            chain.Reverse();
+            return chain.Concat(new[] { piece }).ToArray();
+        }
+
+        [Fact]
         public void TheFirstLessonLeadsToFreePlayWhenTheShownBallsAreLinked()
         {
             Game.ToMainScene();
             Game.StartStage(1, 8f);
+            // The lesson's goal: 30 balls of any colour.
+            Assert.Equal("30", Game.Shown("targetAllClearCount"));
 
             // The panel first, then the hand over balls 23 to 25, then over balls 2 to 8.
             Master.OnClickedTutoFrameButton();
@@ -267,6 +315,7 @@ namespace Game.Tests
             Game.Link(Lesson(23, 24, 25));
             Game.Wait(2f);
             Assert.Equal(92, Game.Field<int>("tutorialStep"));
+            Assert.Equal("27", Game.Shown("targetAllClearCount"));
             Game.Link(Lesson(2, 3, 4, 5, 6, 7, 8));
             Game.Wait(2f);
 
@@ -274,6 +323,30 @@ namespace Game.Tests
             Ball bomb = Board().First(b => b.BallType == BallType.Bomb);
             Game.Tap(bomb);
             Game.Wait(3f);
+            Assert.False(Master.IsTutorialMission);
+            Assert.True(Game.Field<bool>("isPlayable"));
+            Assert.Empty(Engine.Exceptions);
+        }
+
+        [Fact]
+        public void TheBombLessonOfStage10KeepsItsHandOverTheBombUntilItIsTapped()
+        {
+            Game.ToMainScene();
+            Game.StartStage(10);
+
+            // Two links of seven, each leaving a small bomb; the lesson then points at the first.
+            Game.Link(Lesson(23, 24, 25, 26, 27, 28, 29));
+            Game.Wait(2f);
+            Game.Link(Lesson(2, 3, 4, 5, 6, 7, 8));
+            Game.Wait(4f);
+            Ball bomb = Lesson(29)[0];
+            Assert.Equal(BallType.Bomb, bomb.BallType);
+            Assert.Equal(121, Game.Field<int>("tutorialStep"));
+            Assert.NotNull(Game.Shown("TutorialHand"));
+
+            Game.Tap(bomb);
+            Game.Wait(2f);
+            Assert.Null(Game.Shown("TutorialHand"));
             Assert.False(Master.IsTutorialMission);
             Assert.True(Game.Field<bool>("isPlayable"));
             Assert.Empty(Engine.Exceptions);
