@@ -287,6 +287,7 @@ namespace Host
             Transform store = ((GameObject)typeof(PlayerInfoManager).GetField("objChargePopup", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(player)).transform;
             Inside(player, Field(player, "objErrorPopup"), "imageErrorText");
             Inside(player, Field(player, "objGoldRewardPopup"), "imageRewardGoldIcon");
+            Inside(player, Field(player, "objRewardStepPopup"), "imageRewardStepBox");
             foreach (string id in ProductIds)
             {
                 IAPButton button = Purchase(player, store, id);

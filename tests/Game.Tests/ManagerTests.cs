@@ -174,6 +174,7 @@ namespace Game.Tests
             Game.Click("PlayerInfoManager.OnClickedRewardToGoldButton");
             Assert.True(Player.IsActivedRewardStepPopup());
             Game.Click("PlayerInfoManager.OnClickedRewardToBonusGoldButton");
+            Assert.Null(Game.Shown("imageRewardStepBox"));
             Game.Wait(0.5f);
             Assert.Equal(200, Player.Gold);
             Assert.True(Player.IsActivedGoldRewardPopup());
