@@ -284,7 +284,7 @@ namespace Host
         {
             Hidden(player, "objChargePopup", "objItemAddPopup", "objOptionPopup", "objOptionLangPopup", "objErrorPopup",
                 "objRewardStepPopup", "objGoldRewardPopup", "objStarRewardPopup", "objErrorWall");
-            Transform store = ((GameObject)typeof(PlayerInfoManager).GetField("objChargePopup", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(player)).transform;
+            Transform store = Field(player, "objChargePopup").transform;
             Inside(player, Field(player, "objErrorPopup"), "imageErrorText");
             Inside(player, Field(player, "objGoldRewardPopup"), "imageRewardGoldIcon");
             Inside(player, Field(player, "objRewardStepPopup"), "imageRewardStepBox");
