@@ -240,6 +240,14 @@ namespace Host
             GameObject jumpSlot = Make("JumpCountSlot", canvas);
             Set(ui, "objJumpCountSlot", jumpSlot);
             Set(ui, "textJumpCount", Make<Text>("JumpCount", jumpSlot.transform));
+            // The move-minus mark: its text image under it, and its tween, whose end puts the mark away.
+            GameObject minusMark = Make("MoveMinusEffect", canvas);
+            Set(ui, "transMoveMinusEffect", minusMark.transform);
+            Inside(ui, minusMark, "imageShuffleText");
+            uTweenPosition minusTween = minusMark.AddComponent<uTweenPosition>();
+            minusTween.enabled = false;
+            minusTween.onFinished.AddListener(ui.OnFinishedMoveMinusEffect);
+            Set(ui, "tweenPosMoveMinusEffect", minusTween);
 
             // The hit-point losses over UFOs and reapers: each text rises and fades with its own tweens.
             Text[] ufoDamages = new Text[5];

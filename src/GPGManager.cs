@@ -154,10 +154,10 @@ public class GPGManager : MonoBehaviour
         // Authentication
         UnityEngine.Social.localUser.Authenticate((bool success) =>
         {
-            // Called before isAuthenticating is cleared, so a handler that immediately calls a
-            // Show or Save method is ignored by its isAuthenticating check.
-            loginSucces(success);
+            // Cleared before the handler is called, so a handler that immediately calls a Show or
+            // Save method is not ignored by its isAuthenticating check.
             isAuthenticating = false;
+            loginSucces(success);
             // Authentication Succes
             if (success)
             {
@@ -578,6 +578,10 @@ public class GPGManager : MonoBehaviour
 
             GooglePlayGames.PlayGamesPlatform.Instance.SavedGame.CommitUpdate(game, updatedMetadata, saveData, SavedGameWritten);
         }
+        else
+        {
+            save(string.Empty, string.Empty, false);
+        }
     }
 
     void SavedGameOpenedToReadInfo(SavedGameRequestStatus status, GooglePlayGames.BasicApi.SavedGame.ISavedGameMetadata game)
@@ -627,6 +631,7 @@ public class GPGManager : MonoBehaviour
     {
         // Must run after rendering (for example at end of frame) for ReadPixels to capture the
         // screen contents.
+        if (mScreenImage) Destroy(mScreenImage);
         mScreenImage = new Texture2D(Screen.width, Screen.height);
         mScreenImage.ReadPixels(new Rect(0, 0, Screen.width, Screen.height), 0, 0);
         mScreenImage.Apply();

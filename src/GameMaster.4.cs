@@ -1056,7 +1056,7 @@ public partial class GameMaster : MonoBehaviour
                             ShowBombArea();
                         }
                     }
-                    else if (touchBall.BallType < BallType.End)
+                    else if (touchBall.BallType < BallType.End || (isFeverTime && (touchBall.BallType == BallType.Link || touchBall.BallType == BallType.UFO)))
                     {
                         if (isFeverTime)
                         {

@@ -67,6 +67,12 @@ public class GameProgress : MonoBehaviour
     {
         GameProgress progress = FromString(Encoding.Default.GetString(data));
 
+        // Data that is not a save keeps the local records.
+        if (progress == null)
+        {
+            return;
+        }
+
         // Replaces local stage records with the incoming ones rather than merging by maximum;
         // gold, items and prefs are already overwritten inside FromString.
         stageRecords.Clear();
@@ -150,12 +156,12 @@ public class GameProgress : MonoBehaviour
 
         if (ss.Length > 0)
         {
-            // A missing or different header returns an empty progress without touching player
-            // values, so the caller then clears all stage records.
+            // A missing or different header returns null without touching player values, so the
+            // caller keeps its stage records.
             if (!ss[0].StartsWith("GPv3", StringComparison.Ordinal))
             {
                 Debug.LogError("Failed to parse game progress from: " + input);
-                return progress;
+                return null;
             }
 
             if (ss.Length > 1)

@@ -361,6 +361,11 @@ public class ReleaseEffect : MonoBehaviour {
 	public void ShowGetCoinEffect(GameObjectPool pool, Vector2 fromPos, Vector3 toPos) {
 		
 		this.pool = pool;
+		// End reports nothing when the flight finishes, and the image and finish effect left by an
+		// earlier flight of this pooled object are reset.
+		ballType = DataMaster.BallType.End;
+		imageBall.enabled = true;
+		finishEffect.SetActive(false);
 		// The start point sits 125 units above fromPos. The size is 1.5 times the native size of
 		// frame 1, and the animated frames keep that size.
 		fromPos += Vector2.up * 125f;

@@ -1094,8 +1094,8 @@ public class TextMaster : MonoBehaviour
                     {
                         case DataMaster.LanguageType.English: return "New item now available";
                         case DataMaster.LanguageType.Korean: return "새로운 아이템을 사용할 수 있습니다";
-                        case DataMaster.LanguageType.ChineseSm: return "无法使用新的道具";
-                        case DataMaster.LanguageType.ChineseTr: return "無法使用新的道具";
+                        case DataMaster.LanguageType.ChineseSm: return "可以使用新的道具";
+                        case DataMaster.LanguageType.ChineseTr: return "可以使用新的道具";
                         case DataMaster.LanguageType.Japanese: return "新しいアイテムを使用することができます";
                         case DataMaster.LanguageType.Spanish: return "Nuevo artículo disponible";
                         case DataMaster.LanguageType.Portuguese: return "Um novo item está disponível";
@@ -1330,7 +1330,7 @@ public class TextMaster : MonoBehaviour
                         case DataMaster.LanguageType.French: return "Si vous en reliez 8ou9 de la même couleur, vous pouvez créer une bombe Orange!";
                         case DataMaster.LanguageType.Indonesian: return "Jika kamu menghubungkan 8 atau 9 warna yang sama, kamu bisa membuat bom Jingga!";
                         case DataMaster.LanguageType.Thai: return "หากคุณเชื่อมโยงได้ 8 หรือ 9 ของสีเดียวกัน คุณสามารถสร้างระเบิด ส้ม  ได้!";
-                        case DataMaster.LanguageType.Arabic: return "إذا وصلت 8 أو 9 من نفس اللون، يمكنك إنشاء أرجواني قنبلة!";
+                        case DataMaster.LanguageType.Arabic: return "إذا وصلت 8 أو 9 من نفس اللون، يمكنك إنشاء برتقالي قنبلة!";
                         case DataMaster.LanguageType.Vietnamese: return "Nếu kết nối được 8 hoặc 9 ô cùng màu, bạn có thể tạo một quả bom Cam!";
                         default: return "If you connect 8~9 of the same color, you can create a Orange Magic Marble!";
                     }
@@ -1354,7 +1354,7 @@ public class TextMaster : MonoBehaviour
                         case DataMaster.LanguageType.German: return "Wenn du 10 oder 14 der gleichen Farbe verbindest, kannst du die folgende Art Bomben herstellen: Lila…";
                         case DataMaster.LanguageType.French: return "Si vous en reliez 10ou14 de la même couleur, vous pouvez créer une bombe Violette!";
                         case DataMaster.LanguageType.Indonesian: return "Jika kamu menghubungkan 10 atau 14 warna yang sama, kamu bisa membuat bom Ungu!";
-                        case DataMaster.LanguageType.Thai: return "หากคุณเชื่อมโยงได้ 10 หรือ 14 ของสีเดียวกัน คุณสามารถสร้างระเบิด ม่วง ได้!";                        case DataMaster.LanguageType.Arabic: return "إذا وصلت 10 أو 14 من نفس اللون، يمكنك إنشاء  برتقالي قنبلة!";
+                        case DataMaster.LanguageType.Thai: return "หากคุณเชื่อมโยงได้ 10 หรือ 14 ของสีเดียวกัน คุณสามารถสร้างระเบิด ม่วง ได้!";                        case DataMaster.LanguageType.Arabic: return "إذا وصلت 10 أو 14 من نفس اللون، يمكنك إنشاء  أرجواني قنبلة!";
                         case DataMaster.LanguageType.Vietnamese: return "Nếu kết nối được 10 hoặc 14 ô cùng màu, bạn có thể tạo một quả bom Tím!"; default: return "If you connect 10~14 of the same color, you can create a Purple Magic Marble!";
                     }
 

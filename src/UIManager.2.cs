@@ -487,9 +487,10 @@ public partial class UIManager : MonoBehaviour
 		this.imageChainEffect.sprite = ResourceManager.getInstance.chainEffectSprites[Convert.ToInt32(type)];
         imageChainEffect.SetNativeSize();
 
-		// Each call starts a new coroutine without stopping earlier ones. An older coroutine's
-		// ClearChainEffect can hide a newer effect before its 1.5 seconds are up.
-		StartCoroutine(PlayChainEffect());
+		// Each call stops the earlier run, so its ClearChainEffect cannot hide the newer effect
+		// before its 1.5 seconds are up.
+		StopCoroutine("PlayChainEffect");
+		StartCoroutine("PlayChainEffect");
     }
 
     IEnumerator PlayChainEffect()

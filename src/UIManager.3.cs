@@ -203,6 +203,7 @@ public partial class UIManager : MonoBehaviour
         objGoalUFO.SetActive(false);
         objGoalOver.SetActive(false);
         objGoalCombo.SetActive(false);
+        objGoalDrop.SetActive(false);
 
         // Every ball slot except the last is hidden. The tutorial all-clear goal reuses only the
         // final ball slot, so objTargetBallSlots must hold at least one entry.
@@ -382,11 +383,11 @@ public partial class UIManager : MonoBehaviour
         tweenPosHitBoss.to = tweenPosHitBoss.from + Vector3.up * 100f;
         targetBossHpDamage.text = string.Format("-{0}", damage);
 
-        // The string overload stops only coroutines started by name, but this one is started from
-        // an IEnumerator. A hit that comes while the popup is still running therefore starts a
-        // second run, and the earlier run's one-second timer can hide the new popup early.
+        // The string overload stops only coroutines started by name, so this one is started by
+        // name too: a hit that comes while the popup is still running ends the earlier run, whose
+        // one-second timer would otherwise hide the new popup early.
         StopCoroutine("PlayBossDamage");
-        StartCoroutine(PlayBossDamage());
+        StartCoroutine("PlayBossDamage");
     }
 
     /// <summary>

@@ -47,9 +47,8 @@ public partial class UIManager : MonoBehaviour
 	{
 		// 現在数を初期化してゲージを初期状態に差し戻す
 		this.uiOverCount = 0;
-		// There is no clamp here. If uiOverCountMax is 0, the division is 0/0 and gives NaN as a
-		// float rather than throwing.
-		this.imageOverGoalGauge.fillAmount = Convert.ToSingle(this.uiOverCount) / Convert.ToSingle(this.uiOverCountMax);
+		// The max is clamped to 1 as in SetOverLinkGauge, so a max of 0 gives an empty gauge, not NaN.
+		this.imageOverGoalGauge.fillAmount = Convert.ToSingle(this.uiOverCount) / Convert.ToSingle(Math.Max(this.uiOverCountMax, 1));
 		
 		// テキストリセット
 		this.textOverLinkGauge.text = this.uiOverCount.ToString();

@@ -488,12 +488,12 @@ public partial class UIManager : MonoBehaviour
         imageShuffleGaugeRed.fillAmount = tempValue;
 
         // While the gauge is below full, the main gauge is emptied and the move-minus mark is
-        // shown at its small resting scale of 0.4, reset to the start of its tween.
+        // hidden at its small resting scale of 0.4, reset to the start of its tween.
         if( tempValue < 1f )
         {
             imageShuffleGauge.fillAmount = 0f;
 
-            SetVisibleMoveMinusMark( true );
+            SetVisibleMoveMinusMark( false );
             tweenPosMoveMinusEffect.enabled = false;
             transMoveMinusEffect.localScale = Vector2.one * 0.4f;
             tweenPosMoveMinusEffect.ResetToBeginning();

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
@@ -278,6 +279,13 @@ namespace Game.Tests
             Assert.Contains("SlotStage1: stageUnlockChar2Sprites[2]", menu);
             Assert.Contains("SlotStage3: stageUnlockSprites[1]", menu);
             Assert.DoesNotContain("WaitFrameBack", menu);
+
+            // A slot that holds no saved progress leaves the stars as they are.
+            File.WriteAllText(Path.Combine(Application.persistentDataPath, "SavedGames", "autosave"), "not a save");
+            Game.Click("MenuManager.OnClickLoadGameButton");
+            Game.Wait(0.5f);
+            Assert.Equal(3, PlayerPrefs.GetInt("Stage_1_Star", 0));
+            Assert.Contains("SlotStage1: stageUnlockChar2Sprites[2]", Game.Screen());
             Assert.Empty(Engine.Exceptions);
         }
     }

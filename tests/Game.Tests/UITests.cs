@@ -34,8 +34,15 @@ namespace Game.Tests
             Game.Click("GameMaster.OnClickedAddForceButton False");
             Engine.RunFrames(12);
             Assert.All(Game.Balls().Select((b, i) => b.transform.position.y - before[i]), rise => Assert.InRange(rise, 1f, 3f));
+            Assert.Equal("shuffleMinisSprite", Game.Shown("imageShuffleText"));
             Game.Wait(3f);
             Assert.All(Game.Balls().Select((b, i) => b.transform.position.y - before[i]), rise => Assert.InRange(rise, -0.05f, 0.05f));
+            Assert.Null(Game.Shown("imageShuffleText"));
+
+            // A new start draws the empty gauge with the move-minus mark put away.
+            GameMaster.getInstance.OnClickedRetryButton();
+            Game.Wait(5f);
+            Assert.Null(Game.Shown("imageShuffleText"));
         }
 
         [Fact]
