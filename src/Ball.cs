@@ -58,7 +58,7 @@ public class Ball : MonoBehaviour
     private DataMaster.BallType ballType;
     private DataMaster.BombType bombType;
     private float dist;
-    private int depthTemp;
+    private int baseSortingOrder;
     private int focusIndex;
     [SerializeField]
     private int ballNum;
@@ -129,7 +129,7 @@ public class Ball : MonoBehaviour
     private void Init()
     {
         dist = 0f;
-        depthTemp = 0;
+        baseSortingOrder = 0;
         focusIndex = 0;
         hp = 0;
         timeCount = 0;
@@ -1008,11 +1008,11 @@ public class Ball : MonoBehaviour
     }
 
     /// <summary>
-    /// Every layer's order is taken from depthTemp = 203 + the given index.
+    /// Every layer's order is taken from baseSortingOrder = 203 + the given index.
     /// </summary>
     private void SetSortingOrder(int ballIndex)
     {
-        depthTemp = 203 + ballIndex;
+        baseSortingOrder = 203 + ballIndex;
 
         SetSortingOrderDefault();
     }
@@ -1023,12 +1023,12 @@ public class Ball : MonoBehaviour
     /// </summary>
     private void SetSortingOrderDefault()
     {
-        spriteBall.sortingOrder = depthTemp + 1;
-        spriteBallFront.sortingOrder = depthTemp + 2;
-        spriteGlow.sortingOrder = depthTemp;
-        spriteLine.sortingOrder = depthTemp + 203;
+        spriteBall.sortingOrder = baseSortingOrder + 1;
+        spriteBallFront.sortingOrder = baseSortingOrder + 2;
+        spriteGlow.sortingOrder = baseSortingOrder;
+        spriteLine.sortingOrder = baseSortingOrder + 203;
         spriteMark.sortingOrder = 600;
-        spriteMarkBack.sortingOrder = depthTemp + 102;
+        spriteMarkBack.sortingOrder = baseSortingOrder + 102;
     }
 
     /// <summary>
@@ -1036,12 +1036,12 @@ public class Ball : MonoBehaviour
     /// </summary>
     private void SetSortingOrderFront()
     {
-        spriteBall.sortingOrder = 320 + depthTemp + 1;
-        spriteBallFront.sortingOrder = 320 + depthTemp + 2;
-        spriteGlow.sortingOrder = 320 + depthTemp;
-        spriteLine.sortingOrder = 320 + depthTemp + 203;
+        spriteBall.sortingOrder = 320 + baseSortingOrder + 1;
+        spriteBallFront.sortingOrder = 320 + baseSortingOrder + 2;
+        spriteGlow.sortingOrder = 320 + baseSortingOrder;
+        spriteLine.sortingOrder = 320 + baseSortingOrder + 203;
         spriteMark.sortingOrder = 700;
-        spriteMarkBack.sortingOrder = 320 + depthTemp + 102;
+        spriteMarkBack.sortingOrder = 320 + baseSortingOrder + 102;
     }
 
     /// <summary>
