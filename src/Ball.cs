@@ -1498,9 +1498,9 @@ public class Ball : MonoBehaviour
 
     public void ChangeBallType(DataMaster.BallType type)
     {
-        // A colour piece (enum below 5) with hp left counts as covered, and after the reset it is
+        // A colour piece (enum below End) with hp left counts as covered, and after the reset it is
         // given a one-hp cover again.
-        bool isCover = ((int)ballType < 5 && hp > 0);
+        bool isCover = (ballType < DataMaster.BallType.End && hp > 0);
 
         switch (type)
         {
@@ -1555,7 +1555,7 @@ public class Ball : MonoBehaviour
     public void ChangeBallType(DataMaster.BombType type)
     {
         // Only the first four bomb types are built; other values do nothing.
-        if ((int)type < 4)
+        if (type < DataMaster.BombType.End)
         {
             this.InitBomb(type);
         }
@@ -1576,7 +1576,7 @@ public class Ball : MonoBehaviour
             hp = 0;
         }
 
-        if((int)ballType < 5)
+        if(ballType < DataMaster.BallType.End)
         {
             preBallType = ballType;
         }
