@@ -190,7 +190,6 @@ public class Ball : MonoBehaviour
         this.spriteBallFront.gameObject.SetActive(false);
         this.objBombEffect.SetActive(false);
         this.objTimeWarnEffect.SetActive(false);
-        this.objTimeWarnEffect.SetActive(false);
         
         spriteBall.color = Color.white;
         rigid.gravityScale = 2;
