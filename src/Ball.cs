@@ -824,7 +824,7 @@ public class Ball : MonoBehaviour
             
             dist = Vector3.Distance(this.gameObject.transform.position, objLineTarget.transform.position);
 
-            spriteLine.transform.localScale = new Vector3(dist * 1.0f, 0.8f, 1f);
+            spriteLine.transform.localScale = new Vector3(dist, 0.8f, 1f);
             spriteLine.transform.localPosition = new Vector3(0, 0, dist * 0.5f);
         }
     }
