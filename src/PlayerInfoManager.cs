@@ -1597,7 +1597,7 @@ public class PlayerInfoManager : MonoBehaviour
         tweenPositionPopupItemAdd.ResetToBeginning();
         tweenPositionPopupItemAdd.PlayForward();
         selectedItem = type;
-        int num = (int)type;
+        int itemIndex = (int)type;
 
 
         switch (type)
@@ -1629,12 +1629,12 @@ public class PlayerInfoManager : MonoBehaviour
         }
         for (int i = 0; i < textItemName.Length; i++)
         {
-            textItemName[i].gameObject.SetActive(num == i);
-            textItemText[i].gameObject.SetActive(num == i);
+            textItemName[i].gameObject.SetActive(itemIndex == i);
+            textItemText[i].gameObject.SetActive(itemIndex == i);
         }
-        if (num < ResourceManager.getInstance.itemIcons.Length)
+        if (itemIndex < ResourceManager.getInstance.itemIcons.Length)
         {
-            imageItemIcon.sprite = ResourceManager.getInstance.itemIcons[num];
+            imageItemIcon.sprite = ResourceManager.getInstance.itemIcons[itemIndex];
         }
 
         imageItemName.SetNativeSize();
