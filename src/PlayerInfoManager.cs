@@ -1172,66 +1172,66 @@ public class PlayerInfoManager : MonoBehaviour
         PlayerPrefs.Save();
         SetStarReward(starRewardCount - maxValue);
 
-        int[] items = new int[2]; // 아이템 랜덤
+        int[] rewardCards = new int[2]; // 아이템 랜덤
 
-        int randomV = UnityEngine.Random.Range(0, 6200);
+        int roll = UnityEngine.Random.Range(0, 6200);
 
-        if (randomV < 200)
+        if (roll < 200)
         {
-            items[0] = 0;
+            rewardCards[0] = 0;
         }
-        else if (randomV >= 200 && randomV < 700)
+        else if (roll >= 200 && roll < 700)
         {
-            items[0] = 1;
+            rewardCards[0] = 1;
         }
-        else if (randomV >= 700 && randomV < 1700)
+        else if (roll >= 700 && roll < 1700)
         {
-            items[0] = 2;
+            rewardCards[0] = 2;
         }
-        else if (randomV >= 1700 && randomV < 3700)
+        else if (roll >= 1700 && roll < 3700)
         {
-            items[0] = 3;
+            rewardCards[0] = 3;
         }
         else
         {
-            items[0] = 4;
+            rewardCards[0] = 4;
         }
 
-        randomV = UnityEngine.Random.Range(0, 9200);
+        roll = UnityEngine.Random.Range(0, 9200);
 
-        if (randomV < 200)
+        if (roll < 200)
         {
-            items[1] = 0;
+            rewardCards[1] = 0;
         }
-        else if (randomV >= 200 && randomV < 700)
+        else if (roll >= 200 && roll < 700)
         {
-            items[1] = 1;
+            rewardCards[1] = 1;
         }
-        else if (randomV >= 700 && randomV < 1700)
+        else if (roll >= 700 && roll < 1700)
         {
-            items[1] = 2;
+            rewardCards[1] = 2;
         }
-        else if (randomV >= 1700 && randomV < 3700)
+        else if (roll >= 1700 && roll < 3700)
         {
-            items[1] = 3;
+            rewardCards[1] = 3;
         }
-        else if (randomV >= 3700 && randomV < 6200)
+        else if (roll >= 3700 && roll < 6200)
         {
-            items[1] = 4;
+            rewardCards[1] = 4;
         }
         else
         {
-            items[1] = 5;
+            rewardCards[1] = 5;
         }
 
-        if (items[0] == items[1])
+        if (rewardCards[0] == rewardCards[1])
         {
-            items[1]++;
+            rewardCards[1]++;
         }
 
-        for (int i = 0; i < items.Length; i++)
+        for (int i = 0; i < rewardCards.Length; i++)
         {
-            switch (items[i])
+            switch (rewardCards[i])
             {
                 case 0:
                     AddItemCount(DataMaster.ItemType.BombM, 1);
@@ -1254,7 +1254,7 @@ public class PlayerInfoManager : MonoBehaviour
             }
         }
 
-        StartCoroutine(PlayOpenStarRewardPopup(items[0],items[1]));
+        StartCoroutine(PlayOpenStarRewardPopup(rewardCards[0],rewardCards[1]));
     }
 
     /// <summary>
@@ -1313,7 +1313,7 @@ public class PlayerInfoManager : MonoBehaviour
         objStarRewardOKButton.SetActive(true);
     }
 
-    IEnumerator PlayOpenStarRewardPopup(int item1 = 5, int item2 = 6)
+    IEnumerator PlayOpenStarRewardPopup(int firstCard = 5, int secondCard = 6)
     {
         yield return new WaitForSeconds(0.2f);
         AudioManager.getInstance.PlayGiftBoxOpenSE();
@@ -1322,7 +1322,7 @@ public class PlayerInfoManager : MonoBehaviour
         tweenScaleStarRewardBoxEffect.PlayForward();
         for(int i = 0; i < imageStarRewardCards.Length; i++)
         {
-            switch (i == 0 ? item1 : item2)
+            switch (i == 0 ? firstCard : secondCard)
             {
                 case 0:
                     imageStarRewardCards[i].sprite = ResourceManager.getInstance.starRewardCardSprites[0];
