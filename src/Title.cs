@@ -47,7 +47,7 @@ public class Title : MonoBehaviour
 		DataMaster.LanguageType languageType = DataMaster.LanguageType.English;
 		// -1 means no stored language; then only a Korean system language changes the English
 		// default.
-		int languageTypeInt = PlayerPrefs.GetInt("Language", (int)-1);
+		int languageTypeInt = PlayerPrefs.GetInt("Language", -1);
 		if (languageTypeInt == -1)
 		{
 			if (Application.systemLanguage == SystemLanguage.Korean)
