@@ -22,14 +22,14 @@ public class AdManager : MonoBehaviour
     private bool isLoadingAd = false; //광고 로딩중인지 여부(로딩 부하를 줄이고자 할 때 사용)
 
     private string adAppId = "YOUR_ADMOB_APP_ID";
-    private string bannerAdAppId = "YOUR_BANNER_AD_UNIT_ID";
-    private string quitBannerAdAppId = "YOUR_QUIT_BANNER_AD_UNIT_ID";
-    private string interstitialAdAppId = "YOUR_INTERSTITIAL_AD_UNIT_ID";
-    private string interstitialRankAdAppId = "YOUR_INTERSTITIAL_RANK_AD_UNIT_ID";
-    private string interstitialTitleAdAppId = "YOUR_INTERSTITIAL_TITLE_AD_UNIT_ID";
+    private string bannerAdUnitId = "YOUR_BANNER_AD_UNIT_ID";
+    private string quitBannerAdUnitId = "YOUR_QUIT_BANNER_AD_UNIT_ID";
+    private string interstitialAdUnitId = "YOUR_INTERSTITIAL_AD_UNIT_ID";
+    private string interstitialRankAdUnitId = "YOUR_INTERSTITIAL_RANK_AD_UNIT_ID";
+    private string interstitialTitleAdUnitId = "YOUR_INTERSTITIAL_TITLE_AD_UNIT_ID";
 
     // ADMOB - Ad Unit code Reward Video
-    private string rewardVideoAdAppId = "YOUR_REWARD_VIDEO_AD_UNIT_ID";
+    private string rewardVideoAdUnitId = "YOUR_REWARD_VIDEO_AD_UNIT_ID";
 
     // In Unity Editor - Ad App code
     private string adAppIdEditor = "unexpected_platform";
@@ -74,21 +74,21 @@ public class AdManager : MonoBehaviour
         // AdMob AD APP ID
         MobileAds.Initialize(adAppId);
 
-        banner = new BannerView(bannerAdAppId, AdSize.Banner, AdPosition.Top);
+        banner = new BannerView(bannerAdUnitId, AdSize.Banner, AdPosition.Top);
         banner.OnAdLoaded += OnLoadedBannerAD;
 
-        quitBanner = new BannerView(quitBannerAdAppId, AdSize.MediumRectangle, AdPosition.Bottom);
+        quitBanner = new BannerView(quitBannerAdUnitId, AdSize.MediumRectangle, AdPosition.Bottom);
         quitBanner.OnAdLoaded += OnLoadedQuitBannerAD;
 
-        interstitial = new InterstitialAd(interstitialAdAppId);
+        interstitial = new InterstitialAd(interstitialAdUnitId);
         interstitial.OnAdClosed += OnCloseInterstitialAD;
         interstitial.OnAdLeavingApplication += OnCloseInterstitialAD;
         
-        interstitialRank = new InterstitialAd(interstitialRankAdAppId);
+        interstitialRank = new InterstitialAd(interstitialRankAdUnitId);
         interstitialRank.OnAdClosed += OnCloseInterstitialRankAD;
         interstitialRank.OnAdLeavingApplication += OnCloseInterstitialRankAD;
         
-        interstitialTitle = new InterstitialAd(interstitialTitleAdAppId);
+        interstitialTitle = new InterstitialAd(interstitialTitleAdUnitId);
         interstitialTitle.OnAdClosed += OnCloseInterstitialTitleAD;
         interstitialTitle.OnAdLeavingApplication += OnCloseInterstitialTitleAD;
 
@@ -455,7 +455,7 @@ public class AdManager : MonoBehaviour
 
     public void PreLoadRewardAD()
     {
-        rewardBasedVideo.LoadAd(CreateAdRequest(), rewardVideoAdAppId);
+        rewardBasedVideo.LoadAd(CreateAdRequest(), rewardVideoAdUnitId);
     }
 
     public void LoadRewardAD()
