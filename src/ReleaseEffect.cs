@@ -109,9 +109,9 @@ public class ReleaseEffect : MonoBehaviour {
 		}
 
 		imageBall.SetNativeSize();
-		// Only the five plain colour types (enum values below 5) with a target y of exactly 900
+		// Only the five plain colour types (below BallType.End) with a target y of exactly 900
 		// take the side arc; every other call flies straight to toPos.
-		if ((int)ballType < 5 && toPos.y == 900f) {
+		if (ballType < DataMaster.BallType.End && toPos.y == 900f) {
 			if (tweenPosNormal) {
 				// The target is replaced here, so the caller's toPos only selects the branch.
 				// Example: going left lands at (-480, 360..480).
@@ -318,7 +318,7 @@ public class ReleaseEffect : MonoBehaviour {
 		imageBall.SetNativeSize();
 		// Unlike the colour-only overload, this tests y >= 900 after truncating to int, so targets
 		// above 900 also take the side arc.
-		if ((int)ballType < 5 && (int)toPos.y >= 900) {
+		if (ballType < DataMaster.BallType.End && (int)toPos.y >= 900) {
 			if (tweenPosNormal) {
 				toPos.x = isGoToLeft ? -480f : 480f;
 				toPos.y = UnityEngine.Random.Range(360f, 480f);
