@@ -152,23 +152,23 @@ public class GameProgress : MonoBehaviour
             return progress;
         }
 
-        var ss = input.Split('?');
+        var parts = input.Split('?');
 
-        if (ss.Length > 0)
+        if (parts.Length > 0)
         {
             // A missing or different header returns null without touching player values, so the
             // caller keeps its stage records.
-            if (!ss[0].StartsWith("GPv3", StringComparison.Ordinal))
+            if (!parts[0].StartsWith("GPv3", StringComparison.Ordinal))
             {
                 Debug.LogError("Failed to parse game progress from: " + input);
                 return null;
             }
 
-            if (ss.Length > 1)
+            if (parts.Length > 1)
             {
-                for (int i = 1; i < ss.Length; i++)
+                for (int i = 1; i < parts.Length; i++)
                 {
-                    var kvp = ss[i].Split('!');
+                    var kvp = parts[i].Split('!');
                     // Pairs without a '!' are skipped; Convert.ToInt32 throws on non-numeric text
                     // and aborts the rest of the parse.
                     if (kvp.Length >= 2)
