@@ -595,8 +595,8 @@ public class GPGManager : MonoBehaviour
         {
             // Local offset from UTC, applied to the saved game's UTC timestamp so the day and time
             // passed to the handler are local.
-            System.TimeSpan diff = System.DateTime.Now - System.DateTime.UtcNow;
-            System.DateTime lastTime = game.LastModifiedTimestamp.Add(diff);
+            System.TimeSpan utcOffset = System.DateTime.Now - System.DateTime.UtcNow;
+            System.DateTime lastTime = game.LastModifiedTimestamp.Add(utcOffset);
 
             // Example: 2024-03-05 09:07 local gives "2024-03-05" and "09:07"; d4/d2 pad with
             // zeros.
@@ -643,8 +643,8 @@ public class GPGManager : MonoBehaviour
         // otherwise.
         if (status == SavedGameRequestStatus.Success && game != null)
         {
-            System.TimeSpan diff = System.DateTime.Now - System.DateTime.UtcNow;
-            System.DateTime lastTime = game.LastModifiedTimestamp.Add(diff);
+            System.TimeSpan utcOffset = System.DateTime.Now - System.DateTime.UtcNow;
+            System.DateTime lastTime = game.LastModifiedTimestamp.Add(utcOffset);
 
             save(System.String.Format("{0:d4}-{1:d2}-{2:d2}", lastTime.Year, lastTime.Month, lastTime.Day), System.String.Format("{0:d2}:{1:d2}", lastTime.Hour, lastTime.Minute), status == SavedGameRequestStatus.Success);
         }
