@@ -45,21 +45,21 @@ public class GameObjectPool : MonoBehaviour
             return null;
         }
 
-        GameObject newObj = stackPool.Pop();
+        GameObject pooledObj = stackPool.Pop();
 
-        if (newObj)
+        if (pooledObj)
         {
-            newObj.SetActive(true);
+            pooledObj.SetActive(true);
         }
 
-        return newObj;
+        return pooledObj;
     }
 
-    public void Push(GameObject tempObj)
+    public void Push(GameObject pooledObj)
     {
         // Push does not check for duplicates; pushing the same object twice lets Pop hand it out
         // twice.
-        tempObj.SetActive(false);
-        stackPool.Push(tempObj);
+        pooledObj.SetActive(false);
+        stackPool.Push(pooledObj);
     }
 }
