@@ -212,10 +212,10 @@ public class SlotStage : MonoBehaviour
     /// <summary>
     /// 초기화
     /// </summary>
-    public void Init(int index = 0)
+    public void Init(int stageNum = 0)
     {
-        // Indices above 2000 hide the slot and return early, keeping the previous slot state.
-        if (index > 2000)
+        // Stage numbers above 2000 hide the slot and return early, keeping the previous slot state.
+        if (stageNum > 2000)
         {
             this.gameObject.SetActive(false);
             return;
@@ -228,7 +228,7 @@ public class SlotStage : MonoBehaviour
         // Cleared before the data reads so a reused slot never keeps its old lock state.
         this.isUnlock = false;
 
-        this.stageNum = index;
+        this.stageNum = stageNum;
         this.starCount = GameProgress.getInstance.GetData(this.stageNum);
 
         if (this.imageGoalIcon)
