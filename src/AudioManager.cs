@@ -279,36 +279,36 @@ public class AudioManager : MonoBehaviour
     /// Out-of-range indexes clamp to the array bounds. With 12 slots, 15 plays slot 11 and -2 plays
     /// slot 0. An empty array still fails.
     /// </summary>
-    public void PlayBallSE(int num)
+    public void PlayBallSE(int index)
     {
-        if (num >= ballSE.Length)
+        if (index >= ballSE.Length)
         {
-            num = ballSE.Length - 1;
+            index = ballSE.Length - 1;
         }
-        else if (num < 0)
+        else if (index < 0)
         {
-            num = 0;
+            index = 0;
         }
 
-        StartCoroutine(PlaySEOnce(ballSE[num]));
+        StartCoroutine(PlaySEOnce(ballSE[index]));
     }
 
     /// <summary>
     /// Clamped the same way across 15 slots, so every combo past the last one repeats the final
     /// sound.
     /// </summary>
-    public void PlayComboSE(int num)
+    public void PlayComboSE(int index)
     {
-        if (num >= comboSE.Length)
+        if (index >= comboSE.Length)
         {
-            num = comboSE.Length - 1;
+            index = comboSE.Length - 1;
         }
-        else if (num < 0)
+        else if (index < 0)
         {
-            num = 0;
+            index = 0;
         }
 
-        StartCoroutine(PlaySEOnce(comboSE[num]));
+        StartCoroutine(PlaySEOnce(comboSE[index]));
     }
 
     public void PlayPokkiSE()
