@@ -408,14 +408,14 @@ public class GPGManager : MonoBehaviour
     /// Only 1 to 16 map to achievements; any other number does nothing. 100 marks the achievement
     /// fully unlocked.
     /// </summary>
-    public void OnUnlockAchievement(int num)
+    public void OnUnlockAchievement(int achievementNum)
     {
         if (!Authenticated || isAuthenticating)
         {
             return;
         }
 
-        switch (num)
+        switch (achievementNum)
         {
             case 1:
                 UnityEngine.Social.ReportProgress(achievement1, 100.0d, (bool success) => { });
