@@ -210,12 +210,12 @@ public class AnalyticsManager : MonoBehaviour
                 // screen, with the stage number carried in the value string rather than in its own
                 // parameter.
                 AnalyticsClass = "Stage_Mission_UI";
-                AnalyticsKey = string.Format(("stage_Mission_UI_Start"));
+                AnalyticsKey = "stage_Mission_UI_Start";
                 // {0:D4} pads to at least four digits: stage 7 gives "0007stage_Mission_UI_Start"
                 // and stage 123 gives "0123stage_Mission_UI_Start". Stage 12345 is not cut and
                 // gives five digits, and a negative stage gives "-0007...", so string sorting of
                 // these values stays in stage order only for 0 to 9999.
-                AnalyticsParameter = string.Format(("{0:D4}" + "stage_Mission_UI_Start"), stageNum);
+                AnalyticsParameter = string.Format("{0:D4}stage_Mission_UI_Start", stageNum);
                 // This overload logs a string value, while the ETC and ranked cases log the
                 // integer 1, so the same parameter-name slot holds either a string or a number
                 // depending on the group.
@@ -224,57 +224,57 @@ public class AnalyticsManager : MonoBehaviour
 
             case AnalyticsType.stage_Mission_UI_Close:
                 AnalyticsClass = "Stage_Mission_UI";
-                AnalyticsKey = string.Format(("stage_Mission_UI_Close"));
-                AnalyticsParameter = string.Format(("{0:D4}" + "stage_Mission_UI_Close"), stageNum);
+                AnalyticsKey = "stage_Mission_UI_Close";
+                AnalyticsParameter = string.Format("{0:D4}stage_Mission_UI_Close", stageNum);
                 FirebaseAnalytics.LogEvent(AnalyticsClass, AnalyticsKey, AnalyticsParameter);
                 break;
 
             case AnalyticsType.Stage_Clear_UI_Next:
                 AnalyticsClass = "Stage_Clear_UI";
-                AnalyticsKey = string.Format(("Stage_Clear_UI_Next"));
-                AnalyticsParameter = string.Format(("{0:D4}" + "Stage_Clear_UI_Next"), stageNum);
+                AnalyticsKey = "Stage_Clear_UI_Next";
+                AnalyticsParameter = string.Format("{0:D4}Stage_Clear_UI_Next", stageNum);
                 FirebaseAnalytics.LogEvent(AnalyticsClass, AnalyticsKey, AnalyticsParameter);
                 break;
 
             case AnalyticsType.Stage_Clear_UI_Close:
                 AnalyticsClass = "Stage_Clear_UI";
-                AnalyticsKey = string.Format(("Stage_Clear_UI_Close"));
-                AnalyticsParameter = string.Format(("{0:D4}" + "Stage_Clear_UI_Close"), stageNum);
+                AnalyticsKey = "Stage_Clear_UI_Close";
+                AnalyticsParameter = string.Format("{0:D4}Stage_Clear_UI_Close", stageNum);
                 FirebaseAnalytics.LogEvent(AnalyticsClass, AnalyticsKey, AnalyticsParameter);
                 break;
 
             case AnalyticsType.Stage_Continue_UI_GiveUp:
                 AnalyticsClass = "Stage_Continue_UI";
-                AnalyticsKey = string.Format(("Stage_Continue_UI_GiveUp"));
-                AnalyticsParameter = string.Format(("{0:D4}" + "Stage_Continue_UI_GiveUp"), stageNum);
+                AnalyticsKey = "Stage_Continue_UI_GiveUp";
+                AnalyticsParameter = string.Format("{0:D4}Stage_Continue_UI_GiveUp", stageNum);
                 FirebaseAnalytics.LogEvent(AnalyticsClass, AnalyticsKey, AnalyticsParameter);
                 break;
 
             case AnalyticsType.Stage_Continue_UI_gold:
                 AnalyticsClass = "Stage_Continue_UI";
-                AnalyticsKey = string.Format(("Stage_Continue_UI_gold"));
-                AnalyticsParameter = string.Format(("{0:D4}" + "Stage_Continue_UI_gold"), stageNum);
+                AnalyticsKey = "Stage_Continue_UI_gold";
+                AnalyticsParameter = string.Format("{0:D4}Stage_Continue_UI_gold", stageNum);
                 FirebaseAnalytics.LogEvent(AnalyticsClass, AnalyticsKey, AnalyticsParameter);
                 break;
 
             case AnalyticsType.Stage_Continue_UI_ad:
                 AnalyticsClass = "Stage_Continue_UI";
-                AnalyticsKey = string.Format(("Stage_Continue_UI_ad"));
-                AnalyticsParameter = string.Format(("{0:D4}" + "Stage_Continue_UI_ad"), stageNum);
+                AnalyticsKey = "Stage_Continue_UI_ad";
+                AnalyticsParameter = string.Format("{0:D4}Stage_Continue_UI_ad", stageNum);
                 FirebaseAnalytics.LogEvent(AnalyticsClass, AnalyticsKey, AnalyticsParameter);
                 break;
 
             case AnalyticsType.Stage_Fail_UI_Close:
                 AnalyticsClass = "Stage_Fail_UI";
-                AnalyticsKey = string.Format(("Stage_Fail_UI_Close"));
-                AnalyticsParameter = string.Format(("{0:D4}" + "Stage_Fail_UI_Close"), stageNum);
+                AnalyticsKey = "Stage_Fail_UI_Close";
+                AnalyticsParameter = string.Format("{0:D4}Stage_Fail_UI_Close", stageNum);
                 FirebaseAnalytics.LogEvent(AnalyticsClass, AnalyticsKey, AnalyticsParameter);
                 break;
 
             case AnalyticsType.Stage_Fail_UI_ReGame:
                 AnalyticsClass = "Stage_Fail_UI";
-                AnalyticsKey = string.Format(("Stage_Fail_UI_ReGame"));
-                AnalyticsParameter = string.Format(("{0:D4}" + "Stage_Fail_UI_ReGame"), stageNum);
+                AnalyticsKey = "Stage_Fail_UI_ReGame";
+                AnalyticsParameter = string.Format("{0:D4}Stage_Fail_UI_ReGame", stageNum);
                 FirebaseAnalytics.LogEvent(AnalyticsClass, AnalyticsKey, AnalyticsParameter);
                 break;
 
@@ -284,14 +284,14 @@ public class AnalyticsManager : MonoBehaviour
                 // The event name here is "stage_Start_Event", which differs from both the member
                 // name and the "stage_start" key logged by stage_start1; the two refer to
                 // different events.
-                AnalyticsParameter = string.Format(("{0:D4}" + "stage_Start"), stageNum);
+                AnalyticsParameter = string.Format("{0:D4}stage_Start", stageNum);
                 FirebaseAnalytics.LogEvent(AnalyticsClass, AnalyticsKey, AnalyticsParameter);
                 break;
 
             case AnalyticsType.stage_Clear_Event:
                 AnalyticsClass = "stage_Event";
                 AnalyticsKey = "stage_Clear_Event";
-                AnalyticsParameter = string.Format(("{0:D4}" + "stage_Clear_Event"), stageNum);
+                AnalyticsParameter = string.Format("{0:D4}stage_Clear_Event", stageNum);
                 FirebaseAnalytics.LogEvent(AnalyticsClass, AnalyticsKey, AnalyticsParameter);
                 break;
 
@@ -301,7 +301,7 @@ public class AnalyticsManager : MonoBehaviour
                 // "stage_Gameover_Event" and differ only in the text after the four-digit stage,
                 // so telling them apart relies on that text.
                 AnalyticsKey = "stage_Gameover_Event";
-                AnalyticsParameter = string.Format(("{0:D4}" + "stage_Gameover"), stageNum);
+                AnalyticsParameter = string.Format("{0:D4}stage_Gameover", stageNum);
                 FirebaseAnalytics.LogEvent(AnalyticsClass, AnalyticsKey, AnalyticsParameter);
                 break;
 
@@ -310,49 +310,49 @@ public class AnalyticsManager : MonoBehaviour
                 AnalyticsKey = "stage_Gameover_Event";
                 // The value ends in "stage_Continue_Gameover" while the parameter name is shared
                 // with stage_Gameover; keep both strings as they are if reports filter on either.
-                AnalyticsParameter = string.Format(("{0:D4}" + "stage_Continue_Gameover"), stageNum);
+                AnalyticsParameter = string.Format("{0:D4}stage_Continue_Gameover", stageNum);
                 FirebaseAnalytics.LogEvent(AnalyticsClass, AnalyticsKey, AnalyticsParameter);
                 break;
 
             case AnalyticsType.Stage_item_01Hammer:
                 AnalyticsClass = "Stage_item";
-                AnalyticsKey = string.Format(("Stage_item_01Hammer"));
-                AnalyticsParameter = string.Format(("{0:D4}" + "Stage_item_01Hammer"), stageNum);
+                AnalyticsKey = "Stage_item_01Hammer";
+                AnalyticsParameter = string.Format("{0:D4}Stage_item_01Hammer", stageNum);
                 FirebaseAnalytics.LogEvent(AnalyticsClass, AnalyticsKey, AnalyticsParameter);
                 break;
 
             case AnalyticsType.Stage_item_02Rainbow:
                 AnalyticsClass = "Stage_item";
-                AnalyticsKey = string.Format(("Stage_item_02Rainbow"));
-                AnalyticsParameter = string.Format(("{0:D4}" + "Stage_item_02Rainbow"), stageNum);
+                AnalyticsKey = "Stage_item_02Rainbow";
+                AnalyticsParameter = string.Format("{0:D4}Stage_item_02Rainbow", stageNum);
                 FirebaseAnalytics.LogEvent(AnalyticsClass, AnalyticsKey, AnalyticsParameter);
                 break;
 
             case AnalyticsType.Stage_item_03Thunder:
                 AnalyticsClass = "Stage_item";
-                AnalyticsKey = string.Format(("Stage_item_03Thunder"));
-                AnalyticsParameter = string.Format(("{0:D4}" + "Stage_item_03Thunder"), stageNum);
+                AnalyticsKey = "Stage_item_03Thunder";
+                AnalyticsParameter = string.Format("{0:D4}Stage_item_03Thunder", stageNum);
                 FirebaseAnalytics.LogEvent(AnalyticsClass, AnalyticsKey, AnalyticsParameter);
                 break;
 
             case AnalyticsType.Stage_item_04Bomb:
                 AnalyticsClass = "Stage_item";
-                AnalyticsKey = string.Format(("Stage_item_04Bomb"));
-                AnalyticsParameter = string.Format(("{0:D4}" + "Stage_item_04Bomb"), stageNum);
+                AnalyticsKey = "Stage_item_04Bomb";
+                AnalyticsParameter = string.Format("{0:D4}Stage_item_04Bomb", stageNum);
                 FirebaseAnalytics.LogEvent(AnalyticsClass, AnalyticsKey, AnalyticsParameter);
                 break;
 
             case AnalyticsType.Stage_item_05Bomb2:
                 AnalyticsClass = "Stage_item";
-                AnalyticsKey = string.Format(("Stage_item_05Bomb2"));
-                AnalyticsParameter = string.Format(("{0:D4}" + "Stage_item_05Bomb2"), stageNum);
+                AnalyticsKey = "Stage_item_05Bomb2";
+                AnalyticsParameter = string.Format("{0:D4}Stage_item_05Bomb2", stageNum);
                 FirebaseAnalytics.LogEvent(AnalyticsClass, AnalyticsKey, AnalyticsParameter);
                 break;
 
             case AnalyticsType.Stage_item_06Shuffle:
                 AnalyticsClass = "Stage_item";
-                AnalyticsKey = string.Format(("Stage_item_06Shuffle"));
-                AnalyticsParameter = string.Format(("{0:D4}" + "Stage_item_06Shuffle"), stageNum);
+                AnalyticsKey = "Stage_item_06Shuffle";
+                AnalyticsParameter = string.Format("{0:D4}Stage_item_06Shuffle", stageNum);
                 FirebaseAnalytics.LogEvent(AnalyticsClass, AnalyticsKey, AnalyticsParameter);
                 break;
 
@@ -360,37 +360,35 @@ public class AnalyticsManager : MonoBehaviour
 
             case AnalyticsType.Intro_Page01:
                 AnalyticsClass = "ETC";
-                // string.Format with no arguments returns the literal unchanged, so this is the
-                // same as assigning the string directly, unless braces are added to it.
-                AnalyticsKey = string.Format(("Intro_Page01"));
+                AnalyticsKey = "Intro_Page01";
                 AnalyticsValue = 1;
                 FirebaseAnalytics.LogEvent(AnalyticsClass, AnalyticsKey, AnalyticsValue);
                 break;
 
             case AnalyticsType.Intro_Page02:
                 AnalyticsClass = "ETC";
-                AnalyticsKey = string.Format(("Intro_Page02"));
+                AnalyticsKey = "Intro_Page02";
                 AnalyticsValue = 1;
                 FirebaseAnalytics.LogEvent(AnalyticsClass, AnalyticsKey, AnalyticsValue);
                 break;
 
             case AnalyticsType.Intro_Page03:
                 AnalyticsClass = "ETC";
-                AnalyticsKey = string.Format(("Intro_Page03"));
+                AnalyticsKey = "Intro_Page03";
                 AnalyticsValue = 1;
                 FirebaseAnalytics.LogEvent(AnalyticsClass, AnalyticsKey, AnalyticsValue);
                 break;
 
             case AnalyticsType.Intro_Page04:
                 AnalyticsClass = "ETC";
-                AnalyticsKey = string.Format(("Intro_Page04"));
+                AnalyticsKey = "Intro_Page04";
                 AnalyticsValue = 1;
                 FirebaseAnalytics.LogEvent(AnalyticsClass, AnalyticsKey, AnalyticsValue);
                 break;
 
             case AnalyticsType.Intro_PageStart:
                 AnalyticsClass = "ETC";
-                AnalyticsKey = string.Format(("Intro_PageStart"));
+                AnalyticsKey = "Intro_PageStart";
                 AnalyticsValue = 1;
                 FirebaseAnalytics.LogEvent(AnalyticsClass, AnalyticsKey, AnalyticsValue);
                 break;
@@ -403,105 +401,105 @@ public class AnalyticsManager : MonoBehaviour
                 // The parameter name combines mode (MoveScore, MoveLink, TimeScore, TimeLink,
                 // Combo) and phase (Start, Continue, Clear); the fifteen cases cover every pair,
                 // so adding a mode means adding three cases.
-                AnalyticsKey = string.Format(("Stage_Rank_MoveScore_Start"));
+                AnalyticsKey = "Stage_Rank_MoveScore_Start";
                 AnalyticsValue = 1;
                 FirebaseAnalytics.LogEvent(AnalyticsClass, AnalyticsKey, AnalyticsValue);
                 break;
 
             case AnalyticsType.Stage_Rank_MoveLink_Start:
                 AnalyticsClass = "stage_Event";
-                AnalyticsKey = string.Format(("Stage_Rank_MoveLink_Start"));
+                AnalyticsKey = "Stage_Rank_MoveLink_Start";
                 AnalyticsValue = 1;
                 FirebaseAnalytics.LogEvent(AnalyticsClass, AnalyticsKey, AnalyticsValue);
                 break;
 
             case AnalyticsType.Stage_Rank_TimeScore_Start:
                 AnalyticsClass = "stage_Event";
-                AnalyticsKey = string.Format(("Stage_Rank_TimeScore_Start"));
+                AnalyticsKey = "Stage_Rank_TimeScore_Start";
                 AnalyticsValue = 1;
                 FirebaseAnalytics.LogEvent(AnalyticsClass, AnalyticsKey, AnalyticsValue);
                 break;
 
             case AnalyticsType.Stage_Rank_TimeLink_Start:
                 AnalyticsClass = "stage_Event";
-                AnalyticsKey = string.Format(("Stage_Rank_TimeLink_Start"));
+                AnalyticsKey = "Stage_Rank_TimeLink_Start";
                 AnalyticsValue = 1;
                 FirebaseAnalytics.LogEvent(AnalyticsClass, AnalyticsKey, AnalyticsValue);
                 break;
 
             case AnalyticsType.Stage_Rank_Combo_Start:
                 AnalyticsClass = "stage_Event";
-                AnalyticsKey = string.Format(("Stage_Rank_Combo_Start"));
+                AnalyticsKey = "Stage_Rank_Combo_Start";
                 AnalyticsValue = 1;
                 FirebaseAnalytics.LogEvent(AnalyticsClass, AnalyticsKey, AnalyticsValue);
                 break;
 
             case AnalyticsType.Stage_Rank_MoveScore_Continue:
                 AnalyticsClass = "stage_Event";
-                AnalyticsKey = string.Format(("Stage_Rank_MoveScore_Continue"));
+                AnalyticsKey = "Stage_Rank_MoveScore_Continue";
                 AnalyticsValue = 1;
                 FirebaseAnalytics.LogEvent(AnalyticsClass, AnalyticsKey, AnalyticsValue);
                 break;
 
             case AnalyticsType.Stage_Rank_MoveLink_Continue:
                 AnalyticsClass = "stage_Event";
-                AnalyticsKey = string.Format(("Stage_Rank_MoveLink_Continue"));
+                AnalyticsKey = "Stage_Rank_MoveLink_Continue";
                 AnalyticsValue = 1;
                 FirebaseAnalytics.LogEvent(AnalyticsClass, AnalyticsKey, AnalyticsValue);
                 break;
 
             case AnalyticsType.Stage_Rank_TimeScore_Continue:
                 AnalyticsClass = "stage_Event";
-                AnalyticsKey = string.Format(("Stage_Rank_TimeScore_Continue"));
+                AnalyticsKey = "Stage_Rank_TimeScore_Continue";
                 AnalyticsValue = 1;
                 FirebaseAnalytics.LogEvent(AnalyticsClass, AnalyticsKey, AnalyticsValue);
                 break;
 
             case AnalyticsType.Stage_Rank_TimeLink_Continue:
                 AnalyticsClass = "stage_Event";
-                AnalyticsKey = string.Format(("Stage_Rank_TimeLink_Continue"));
+                AnalyticsKey = "Stage_Rank_TimeLink_Continue";
                 AnalyticsValue = 1;
                 FirebaseAnalytics.LogEvent(AnalyticsClass, AnalyticsKey, AnalyticsValue);
                 break;
 
             case AnalyticsType.Stage_Rank_Combo_Continue:
                 AnalyticsClass = "stage_Event";
-                AnalyticsKey = string.Format(("Stage_Rank_Combo_Continue"));
+                AnalyticsKey = "Stage_Rank_Combo_Continue";
                 AnalyticsValue = 1;
                 FirebaseAnalytics.LogEvent(AnalyticsClass, AnalyticsKey, AnalyticsValue);
                 break;
 
             case AnalyticsType.Stage_Rank_MoveScore_Clear:
                 AnalyticsClass = "stage_Event";
-                AnalyticsKey = string.Format(("Stage_Rank_MoveScore_Clear"));
+                AnalyticsKey = "Stage_Rank_MoveScore_Clear";
                 AnalyticsValue = 1;
                 FirebaseAnalytics.LogEvent(AnalyticsClass, AnalyticsKey, AnalyticsValue);
                 break;
 
             case AnalyticsType.Stage_Rank_MoveLink_Clear:
                 AnalyticsClass = "stage_Event";
-                AnalyticsKey = string.Format(("Stage_Rank_MoveLink_Clear"));
+                AnalyticsKey = "Stage_Rank_MoveLink_Clear";
                 AnalyticsValue = 1;
                 FirebaseAnalytics.LogEvent(AnalyticsClass, AnalyticsKey, AnalyticsValue);
                 break;
 
             case AnalyticsType.Stage_Rank_TimeScore_Clear:
                 AnalyticsClass = "stage_Event";
-                AnalyticsKey = string.Format(("Stage_Rank_TimeScore_Clear"));
+                AnalyticsKey = "Stage_Rank_TimeScore_Clear";
                 AnalyticsValue = 1;
                 FirebaseAnalytics.LogEvent(AnalyticsClass, AnalyticsKey, AnalyticsValue);
                 break;
 
             case AnalyticsType.Stage_Rank_TimeLink_Clear:
                 AnalyticsClass = "stage_Event";
-                AnalyticsKey = string.Format(("Stage_Rank_TimeLink_Clear"));
+                AnalyticsKey = "Stage_Rank_TimeLink_Clear";
                 AnalyticsValue = 1;
                 FirebaseAnalytics.LogEvent(AnalyticsClass, AnalyticsKey, AnalyticsValue);
                 break;
 
             case AnalyticsType.Stage_Rank_Combo_Clear:
                 AnalyticsClass = "stage_Event";
-                AnalyticsKey = string.Format(("Stage_Rank_Combo_Clear"));
+                AnalyticsKey = "Stage_Rank_Combo_Clear";
                 AnalyticsValue = 1;
                 FirebaseAnalytics.LogEvent(AnalyticsClass, AnalyticsKey, AnalyticsValue);
                 break;
