@@ -114,94 +114,94 @@ public class AnalyticsManager : MonoBehaviour
         // Event name, parameter name and value are set in each case before the single LogEvent
         // call in that case; a member with no case logs nothing, so a new enum member needs its
         // own case here.
-        string AnalyticsClass = string.Empty;
-        string AnalyticsKey = string.Empty;
-        string AnalyticsParameter = string.Empty;
+        string eventName = string.Empty;
+        string parameterName = string.Empty;
+        string stringValue = string.Empty;
         // Every case that logs a number sets this to 1, so each of those events counts one
         // occurrence and carries no other data.
-        int AnalyticsValue = 1;
+        int intValue = 1;
 
         switch (type)
         {
             case AnalyticsType.login:
                 // All lobby, login, help and intro events share the event name "ETC" and are told
                 // apart only by the parameter name.
-                AnalyticsClass = "ETC";
-                AnalyticsKey = "login";
-                AnalyticsValue = 1;
-                FirebaseAnalytics.LogEvent(AnalyticsClass, AnalyticsKey, AnalyticsValue);
+                eventName = "ETC";
+                parameterName = "login";
+                intValue = 1;
+                FirebaseAnalytics.LogEvent(eventName, parameterName, intValue);
                 break;
 
             case AnalyticsType.start_button:
-                AnalyticsClass = "ETC";
-                AnalyticsKey = "start_button";
-                AnalyticsValue = 1;
-                FirebaseAnalytics.LogEvent(AnalyticsClass, AnalyticsKey, AnalyticsValue);
+                eventName = "ETC";
+                parameterName = "start_button";
+                intValue = 1;
+                FirebaseAnalytics.LogEvent(eventName, parameterName, intValue);
                 break;
 
             case AnalyticsType.stage_start1:
-                AnalyticsClass = "ETC";
+                eventName = "ETC";
                 // The member is stage_start1 but the logged parameter name is "stage_start", so it
                 // reports under a different name than stage_Start below.
-                AnalyticsKey = "stage_start";
-                AnalyticsValue = 1;
-                FirebaseAnalytics.LogEvent(AnalyticsClass, AnalyticsKey, AnalyticsValue);
+                parameterName = "stage_start";
+                intValue = 1;
+                FirebaseAnalytics.LogEvent(eventName, parameterName, intValue);
                 break;
 
             case AnalyticsType.Google_login:
-                AnalyticsClass = "ETC";
-                AnalyticsKey = "Google_login";
-                AnalyticsValue = 1;
-                FirebaseAnalytics.LogEvent(AnalyticsClass, AnalyticsKey, AnalyticsValue);
+                eventName = "ETC";
+                parameterName = "Google_login";
+                intValue = 1;
+                FirebaseAnalytics.LogEvent(eventName, parameterName, intValue);
                 break;
 
             case AnalyticsType.Lobby_moregame:
-                AnalyticsClass = "ETC";
-                AnalyticsKey = "Lobby_moregame";
-                AnalyticsValue = 1;
-                FirebaseAnalytics.LogEvent(AnalyticsClass, AnalyticsKey, AnalyticsValue);
+                eventName = "ETC";
+                parameterName = "Lobby_moregame";
+                intValue = 1;
+                FirebaseAnalytics.LogEvent(eventName, parameterName, intValue);
                 break;
 
             case AnalyticsType.Lobby_share:
-                AnalyticsClass = "ETC";
-                AnalyticsKey = "Lobby_share";
-                AnalyticsValue = 1;
-                FirebaseAnalytics.LogEvent(AnalyticsClass, AnalyticsKey, AnalyticsValue);
+                eventName = "ETC";
+                parameterName = "Lobby_share";
+                intValue = 1;
+                FirebaseAnalytics.LogEvent(eventName, parameterName, intValue);
                 break;
 
             case AnalyticsType.Lobby_Google_Rank:
-                AnalyticsClass = "ETC";
-                AnalyticsKey = "Lobby_Google_Rank";
-                AnalyticsValue = 1;
-                FirebaseAnalytics.LogEvent(AnalyticsClass, AnalyticsKey, AnalyticsValue);
+                eventName = "ETC";
+                parameterName = "Lobby_Google_Rank";
+                intValue = 1;
+                FirebaseAnalytics.LogEvent(eventName, parameterName, intValue);
                 break;
 
             case AnalyticsType.Lobby_Google_Ach:
-                AnalyticsClass = "ETC";
-                AnalyticsKey = "Lobby_Google_Ach";
-                AnalyticsValue = 1;
-                FirebaseAnalytics.LogEvent(AnalyticsClass, AnalyticsKey, AnalyticsValue);
+                eventName = "ETC";
+                parameterName = "Lobby_Google_Ach";
+                intValue = 1;
+                FirebaseAnalytics.LogEvent(eventName, parameterName, intValue);
                 break;
 
             case AnalyticsType.Lobby_Reward_Button:
-                AnalyticsClass = "ETC";
-                AnalyticsKey = "Lobby_Reward_Button";
-                AnalyticsValue = 1;
-                FirebaseAnalytics.LogEvent(AnalyticsClass, AnalyticsKey, AnalyticsValue);
+                eventName = "ETC";
+                parameterName = "Lobby_Reward_Button";
+                intValue = 1;
+                FirebaseAnalytics.LogEvent(eventName, parameterName, intValue);
                 break;
 
             case AnalyticsType.Lobby_Shop_Reward_Button:
-                AnalyticsClass = "ETC";
-                AnalyticsKey = "Lobby_Shop_Reward_Button";
-                AnalyticsValue = 1;
-                FirebaseAnalytics.LogEvent(AnalyticsClass, AnalyticsKey, AnalyticsValue);
+                eventName = "ETC";
+                parameterName = "Lobby_Shop_Reward_Button";
+                intValue = 1;
+                FirebaseAnalytics.LogEvent(eventName, parameterName, intValue);
                 break;
 
             case AnalyticsType.Stage_Help:
-                AnalyticsClass = "ETC";
-                AnalyticsKey = "Stage_Help";
-                AnalyticsValue = 1;
-                FirebaseAnalytics.LogEvent(AnalyticsClass, AnalyticsKey, AnalyticsValue);
+                eventName = "ETC";
+                parameterName = "Stage_Help";
+                intValue = 1;
+                FirebaseAnalytics.LogEvent(eventName, parameterName, intValue);
                 break;
 
 
@@ -209,299 +209,299 @@ public class AnalyticsManager : MonoBehaviour
                 // Mission, clear, continue, fail and item events all group under an event name per
                 // screen, with the stage number carried in the value string rather than in its own
                 // parameter.
-                AnalyticsClass = "Stage_Mission_UI";
-                AnalyticsKey = "stage_Mission_UI_Start";
+                eventName = "Stage_Mission_UI";
+                parameterName = "stage_Mission_UI_Start";
                 // {0:D4} pads to at least four digits: stage 7 gives "0007stage_Mission_UI_Start"
                 // and stage 123 gives "0123stage_Mission_UI_Start". Stage 12345 is not cut and
                 // gives five digits, and a negative stage gives "-0007...", so string sorting of
                 // these values stays in stage order only for 0 to 9999.
-                AnalyticsParameter = string.Format("{0:D4}stage_Mission_UI_Start", stageNum);
+                stringValue = string.Format("{0:D4}stage_Mission_UI_Start", stageNum);
                 // This overload logs a string value, while the ETC and ranked cases log the
                 // integer 1, so the same parameter-name slot holds either a string or a number
                 // depending on the group.
-                FirebaseAnalytics.LogEvent(AnalyticsClass, AnalyticsKey, AnalyticsParameter);
+                FirebaseAnalytics.LogEvent(eventName, parameterName, stringValue);
                 break;
 
             case AnalyticsType.stage_Mission_UI_Close:
-                AnalyticsClass = "Stage_Mission_UI";
-                AnalyticsKey = "stage_Mission_UI_Close";
-                AnalyticsParameter = string.Format("{0:D4}stage_Mission_UI_Close", stageNum);
-                FirebaseAnalytics.LogEvent(AnalyticsClass, AnalyticsKey, AnalyticsParameter);
+                eventName = "Stage_Mission_UI";
+                parameterName = "stage_Mission_UI_Close";
+                stringValue = string.Format("{0:D4}stage_Mission_UI_Close", stageNum);
+                FirebaseAnalytics.LogEvent(eventName, parameterName, stringValue);
                 break;
 
             case AnalyticsType.Stage_Clear_UI_Next:
-                AnalyticsClass = "Stage_Clear_UI";
-                AnalyticsKey = "Stage_Clear_UI_Next";
-                AnalyticsParameter = string.Format("{0:D4}Stage_Clear_UI_Next", stageNum);
-                FirebaseAnalytics.LogEvent(AnalyticsClass, AnalyticsKey, AnalyticsParameter);
+                eventName = "Stage_Clear_UI";
+                parameterName = "Stage_Clear_UI_Next";
+                stringValue = string.Format("{0:D4}Stage_Clear_UI_Next", stageNum);
+                FirebaseAnalytics.LogEvent(eventName, parameterName, stringValue);
                 break;
 
             case AnalyticsType.Stage_Clear_UI_Close:
-                AnalyticsClass = "Stage_Clear_UI";
-                AnalyticsKey = "Stage_Clear_UI_Close";
-                AnalyticsParameter = string.Format("{0:D4}Stage_Clear_UI_Close", stageNum);
-                FirebaseAnalytics.LogEvent(AnalyticsClass, AnalyticsKey, AnalyticsParameter);
+                eventName = "Stage_Clear_UI";
+                parameterName = "Stage_Clear_UI_Close";
+                stringValue = string.Format("{0:D4}Stage_Clear_UI_Close", stageNum);
+                FirebaseAnalytics.LogEvent(eventName, parameterName, stringValue);
                 break;
 
             case AnalyticsType.Stage_Continue_UI_GiveUp:
-                AnalyticsClass = "Stage_Continue_UI";
-                AnalyticsKey = "Stage_Continue_UI_GiveUp";
-                AnalyticsParameter = string.Format("{0:D4}Stage_Continue_UI_GiveUp", stageNum);
-                FirebaseAnalytics.LogEvent(AnalyticsClass, AnalyticsKey, AnalyticsParameter);
+                eventName = "Stage_Continue_UI";
+                parameterName = "Stage_Continue_UI_GiveUp";
+                stringValue = string.Format("{0:D4}Stage_Continue_UI_GiveUp", stageNum);
+                FirebaseAnalytics.LogEvent(eventName, parameterName, stringValue);
                 break;
 
             case AnalyticsType.Stage_Continue_UI_gold:
-                AnalyticsClass = "Stage_Continue_UI";
-                AnalyticsKey = "Stage_Continue_UI_gold";
-                AnalyticsParameter = string.Format("{0:D4}Stage_Continue_UI_gold", stageNum);
-                FirebaseAnalytics.LogEvent(AnalyticsClass, AnalyticsKey, AnalyticsParameter);
+                eventName = "Stage_Continue_UI";
+                parameterName = "Stage_Continue_UI_gold";
+                stringValue = string.Format("{0:D4}Stage_Continue_UI_gold", stageNum);
+                FirebaseAnalytics.LogEvent(eventName, parameterName, stringValue);
                 break;
 
             case AnalyticsType.Stage_Continue_UI_ad:
-                AnalyticsClass = "Stage_Continue_UI";
-                AnalyticsKey = "Stage_Continue_UI_ad";
-                AnalyticsParameter = string.Format("{0:D4}Stage_Continue_UI_ad", stageNum);
-                FirebaseAnalytics.LogEvent(AnalyticsClass, AnalyticsKey, AnalyticsParameter);
+                eventName = "Stage_Continue_UI";
+                parameterName = "Stage_Continue_UI_ad";
+                stringValue = string.Format("{0:D4}Stage_Continue_UI_ad", stageNum);
+                FirebaseAnalytics.LogEvent(eventName, parameterName, stringValue);
                 break;
 
             case AnalyticsType.Stage_Fail_UI_Close:
-                AnalyticsClass = "Stage_Fail_UI";
-                AnalyticsKey = "Stage_Fail_UI_Close";
-                AnalyticsParameter = string.Format("{0:D4}Stage_Fail_UI_Close", stageNum);
-                FirebaseAnalytics.LogEvent(AnalyticsClass, AnalyticsKey, AnalyticsParameter);
+                eventName = "Stage_Fail_UI";
+                parameterName = "Stage_Fail_UI_Close";
+                stringValue = string.Format("{0:D4}Stage_Fail_UI_Close", stageNum);
+                FirebaseAnalytics.LogEvent(eventName, parameterName, stringValue);
                 break;
 
             case AnalyticsType.Stage_Fail_UI_ReGame:
-                AnalyticsClass = "Stage_Fail_UI";
-                AnalyticsKey = "Stage_Fail_UI_ReGame";
-                AnalyticsParameter = string.Format("{0:D4}Stage_Fail_UI_ReGame", stageNum);
-                FirebaseAnalytics.LogEvent(AnalyticsClass, AnalyticsKey, AnalyticsParameter);
+                eventName = "Stage_Fail_UI";
+                parameterName = "Stage_Fail_UI_ReGame";
+                stringValue = string.Format("{0:D4}Stage_Fail_UI_ReGame", stageNum);
+                FirebaseAnalytics.LogEvent(eventName, parameterName, stringValue);
                 break;
 
             case AnalyticsType.stage_Start:
-                AnalyticsClass = "stage_Event";
-                AnalyticsKey = "stage_Start_Event";
+                eventName = "stage_Event";
+                parameterName = "stage_Start_Event";
                 // The event name here is "stage_Start_Event", which differs from both the member
                 // name and the "stage_start" key logged by stage_start1; the two refer to
                 // different events.
-                AnalyticsParameter = string.Format("{0:D4}stage_Start", stageNum);
-                FirebaseAnalytics.LogEvent(AnalyticsClass, AnalyticsKey, AnalyticsParameter);
+                stringValue = string.Format("{0:D4}stage_Start", stageNum);
+                FirebaseAnalytics.LogEvent(eventName, parameterName, stringValue);
                 break;
 
             case AnalyticsType.stage_Clear_Event:
-                AnalyticsClass = "stage_Event";
-                AnalyticsKey = "stage_Clear_Event";
-                AnalyticsParameter = string.Format("{0:D4}stage_Clear_Event", stageNum);
-                FirebaseAnalytics.LogEvent(AnalyticsClass, AnalyticsKey, AnalyticsParameter);
+                eventName = "stage_Event";
+                parameterName = "stage_Clear_Event";
+                stringValue = string.Format("{0:D4}stage_Clear_Event", stageNum);
+                FirebaseAnalytics.LogEvent(eventName, parameterName, stringValue);
                 break;
 
             case AnalyticsType.stage_Gameover:
-                AnalyticsClass = "stage_Event";
+                eventName = "stage_Event";
                 // stage_Gameover and stage_Continue_Gameover log under the same parameter name
                 // "stage_Gameover_Event" and differ only in the text after the four-digit stage,
                 // so telling them apart relies on that text.
-                AnalyticsKey = "stage_Gameover_Event";
-                AnalyticsParameter = string.Format("{0:D4}stage_Gameover", stageNum);
-                FirebaseAnalytics.LogEvent(AnalyticsClass, AnalyticsKey, AnalyticsParameter);
+                parameterName = "stage_Gameover_Event";
+                stringValue = string.Format("{0:D4}stage_Gameover", stageNum);
+                FirebaseAnalytics.LogEvent(eventName, parameterName, stringValue);
                 break;
 
             case AnalyticsType.stage_Continue_Gameover:
-                AnalyticsClass = "stage_Event";
-                AnalyticsKey = "stage_Gameover_Event";
+                eventName = "stage_Event";
+                parameterName = "stage_Gameover_Event";
                 // The value ends in "stage_Continue_Gameover" while the parameter name is shared
                 // with stage_Gameover; keep both strings as they are if reports filter on either.
-                AnalyticsParameter = string.Format("{0:D4}stage_Continue_Gameover", stageNum);
-                FirebaseAnalytics.LogEvent(AnalyticsClass, AnalyticsKey, AnalyticsParameter);
+                stringValue = string.Format("{0:D4}stage_Continue_Gameover", stageNum);
+                FirebaseAnalytics.LogEvent(eventName, parameterName, stringValue);
                 break;
 
             case AnalyticsType.Stage_item_01Hammer:
-                AnalyticsClass = "Stage_item";
-                AnalyticsKey = "Stage_item_01Hammer";
-                AnalyticsParameter = string.Format("{0:D4}Stage_item_01Hammer", stageNum);
-                FirebaseAnalytics.LogEvent(AnalyticsClass, AnalyticsKey, AnalyticsParameter);
+                eventName = "Stage_item";
+                parameterName = "Stage_item_01Hammer";
+                stringValue = string.Format("{0:D4}Stage_item_01Hammer", stageNum);
+                FirebaseAnalytics.LogEvent(eventName, parameterName, stringValue);
                 break;
 
             case AnalyticsType.Stage_item_02Rainbow:
-                AnalyticsClass = "Stage_item";
-                AnalyticsKey = "Stage_item_02Rainbow";
-                AnalyticsParameter = string.Format("{0:D4}Stage_item_02Rainbow", stageNum);
-                FirebaseAnalytics.LogEvent(AnalyticsClass, AnalyticsKey, AnalyticsParameter);
+                eventName = "Stage_item";
+                parameterName = "Stage_item_02Rainbow";
+                stringValue = string.Format("{0:D4}Stage_item_02Rainbow", stageNum);
+                FirebaseAnalytics.LogEvent(eventName, parameterName, stringValue);
                 break;
 
             case AnalyticsType.Stage_item_03Thunder:
-                AnalyticsClass = "Stage_item";
-                AnalyticsKey = "Stage_item_03Thunder";
-                AnalyticsParameter = string.Format("{0:D4}Stage_item_03Thunder", stageNum);
-                FirebaseAnalytics.LogEvent(AnalyticsClass, AnalyticsKey, AnalyticsParameter);
+                eventName = "Stage_item";
+                parameterName = "Stage_item_03Thunder";
+                stringValue = string.Format("{0:D4}Stage_item_03Thunder", stageNum);
+                FirebaseAnalytics.LogEvent(eventName, parameterName, stringValue);
                 break;
 
             case AnalyticsType.Stage_item_04Bomb:
-                AnalyticsClass = "Stage_item";
-                AnalyticsKey = "Stage_item_04Bomb";
-                AnalyticsParameter = string.Format("{0:D4}Stage_item_04Bomb", stageNum);
-                FirebaseAnalytics.LogEvent(AnalyticsClass, AnalyticsKey, AnalyticsParameter);
+                eventName = "Stage_item";
+                parameterName = "Stage_item_04Bomb";
+                stringValue = string.Format("{0:D4}Stage_item_04Bomb", stageNum);
+                FirebaseAnalytics.LogEvent(eventName, parameterName, stringValue);
                 break;
 
             case AnalyticsType.Stage_item_05Bomb2:
-                AnalyticsClass = "Stage_item";
-                AnalyticsKey = "Stage_item_05Bomb2";
-                AnalyticsParameter = string.Format("{0:D4}Stage_item_05Bomb2", stageNum);
-                FirebaseAnalytics.LogEvent(AnalyticsClass, AnalyticsKey, AnalyticsParameter);
+                eventName = "Stage_item";
+                parameterName = "Stage_item_05Bomb2";
+                stringValue = string.Format("{0:D4}Stage_item_05Bomb2", stageNum);
+                FirebaseAnalytics.LogEvent(eventName, parameterName, stringValue);
                 break;
 
             case AnalyticsType.Stage_item_06Shuffle:
-                AnalyticsClass = "Stage_item";
-                AnalyticsKey = "Stage_item_06Shuffle";
-                AnalyticsParameter = string.Format("{0:D4}Stage_item_06Shuffle", stageNum);
-                FirebaseAnalytics.LogEvent(AnalyticsClass, AnalyticsKey, AnalyticsParameter);
+                eventName = "Stage_item";
+                parameterName = "Stage_item_06Shuffle";
+                stringValue = string.Format("{0:D4}Stage_item_06Shuffle", stageNum);
+                FirebaseAnalytics.LogEvent(eventName, parameterName, stringValue);
                 break;
 
 
 
             case AnalyticsType.Intro_Page01:
-                AnalyticsClass = "ETC";
-                AnalyticsKey = "Intro_Page01";
-                AnalyticsValue = 1;
-                FirebaseAnalytics.LogEvent(AnalyticsClass, AnalyticsKey, AnalyticsValue);
+                eventName = "ETC";
+                parameterName = "Intro_Page01";
+                intValue = 1;
+                FirebaseAnalytics.LogEvent(eventName, parameterName, intValue);
                 break;
 
             case AnalyticsType.Intro_Page02:
-                AnalyticsClass = "ETC";
-                AnalyticsKey = "Intro_Page02";
-                AnalyticsValue = 1;
-                FirebaseAnalytics.LogEvent(AnalyticsClass, AnalyticsKey, AnalyticsValue);
+                eventName = "ETC";
+                parameterName = "Intro_Page02";
+                intValue = 1;
+                FirebaseAnalytics.LogEvent(eventName, parameterName, intValue);
                 break;
 
             case AnalyticsType.Intro_Page03:
-                AnalyticsClass = "ETC";
-                AnalyticsKey = "Intro_Page03";
-                AnalyticsValue = 1;
-                FirebaseAnalytics.LogEvent(AnalyticsClass, AnalyticsKey, AnalyticsValue);
+                eventName = "ETC";
+                parameterName = "Intro_Page03";
+                intValue = 1;
+                FirebaseAnalytics.LogEvent(eventName, parameterName, intValue);
                 break;
 
             case AnalyticsType.Intro_Page04:
-                AnalyticsClass = "ETC";
-                AnalyticsKey = "Intro_Page04";
-                AnalyticsValue = 1;
-                FirebaseAnalytics.LogEvent(AnalyticsClass, AnalyticsKey, AnalyticsValue);
+                eventName = "ETC";
+                parameterName = "Intro_Page04";
+                intValue = 1;
+                FirebaseAnalytics.LogEvent(eventName, parameterName, intValue);
                 break;
 
             case AnalyticsType.Intro_PageStart:
-                AnalyticsClass = "ETC";
-                AnalyticsKey = "Intro_PageStart";
-                AnalyticsValue = 1;
-                FirebaseAnalytics.LogEvent(AnalyticsClass, AnalyticsKey, AnalyticsValue);
+                eventName = "ETC";
+                parameterName = "Intro_PageStart";
+                intValue = 1;
+                FirebaseAnalytics.LogEvent(eventName, parameterName, intValue);
                 break;
 
             case AnalyticsType.Stage_Rank_MoveScore_Start:
                 // Ranked-mode events share the "stage_Event" name with the per-stage events but
                 // log the integer 1 with no stage number, so a ranked mode's stage is never
                 // recorded.
-                AnalyticsClass = "stage_Event";
+                eventName = "stage_Event";
                 // The parameter name combines mode (MoveScore, MoveLink, TimeScore, TimeLink,
                 // Combo) and phase (Start, Continue, Clear); the fifteen cases cover every pair,
                 // so adding a mode means adding three cases.
-                AnalyticsKey = "Stage_Rank_MoveScore_Start";
-                AnalyticsValue = 1;
-                FirebaseAnalytics.LogEvent(AnalyticsClass, AnalyticsKey, AnalyticsValue);
+                parameterName = "Stage_Rank_MoveScore_Start";
+                intValue = 1;
+                FirebaseAnalytics.LogEvent(eventName, parameterName, intValue);
                 break;
 
             case AnalyticsType.Stage_Rank_MoveLink_Start:
-                AnalyticsClass = "stage_Event";
-                AnalyticsKey = "Stage_Rank_MoveLink_Start";
-                AnalyticsValue = 1;
-                FirebaseAnalytics.LogEvent(AnalyticsClass, AnalyticsKey, AnalyticsValue);
+                eventName = "stage_Event";
+                parameterName = "Stage_Rank_MoveLink_Start";
+                intValue = 1;
+                FirebaseAnalytics.LogEvent(eventName, parameterName, intValue);
                 break;
 
             case AnalyticsType.Stage_Rank_TimeScore_Start:
-                AnalyticsClass = "stage_Event";
-                AnalyticsKey = "Stage_Rank_TimeScore_Start";
-                AnalyticsValue = 1;
-                FirebaseAnalytics.LogEvent(AnalyticsClass, AnalyticsKey, AnalyticsValue);
+                eventName = "stage_Event";
+                parameterName = "Stage_Rank_TimeScore_Start";
+                intValue = 1;
+                FirebaseAnalytics.LogEvent(eventName, parameterName, intValue);
                 break;
 
             case AnalyticsType.Stage_Rank_TimeLink_Start:
-                AnalyticsClass = "stage_Event";
-                AnalyticsKey = "Stage_Rank_TimeLink_Start";
-                AnalyticsValue = 1;
-                FirebaseAnalytics.LogEvent(AnalyticsClass, AnalyticsKey, AnalyticsValue);
+                eventName = "stage_Event";
+                parameterName = "Stage_Rank_TimeLink_Start";
+                intValue = 1;
+                FirebaseAnalytics.LogEvent(eventName, parameterName, intValue);
                 break;
 
             case AnalyticsType.Stage_Rank_Combo_Start:
-                AnalyticsClass = "stage_Event";
-                AnalyticsKey = "Stage_Rank_Combo_Start";
-                AnalyticsValue = 1;
-                FirebaseAnalytics.LogEvent(AnalyticsClass, AnalyticsKey, AnalyticsValue);
+                eventName = "stage_Event";
+                parameterName = "Stage_Rank_Combo_Start";
+                intValue = 1;
+                FirebaseAnalytics.LogEvent(eventName, parameterName, intValue);
                 break;
 
             case AnalyticsType.Stage_Rank_MoveScore_Continue:
-                AnalyticsClass = "stage_Event";
-                AnalyticsKey = "Stage_Rank_MoveScore_Continue";
-                AnalyticsValue = 1;
-                FirebaseAnalytics.LogEvent(AnalyticsClass, AnalyticsKey, AnalyticsValue);
+                eventName = "stage_Event";
+                parameterName = "Stage_Rank_MoveScore_Continue";
+                intValue = 1;
+                FirebaseAnalytics.LogEvent(eventName, parameterName, intValue);
                 break;
 
             case AnalyticsType.Stage_Rank_MoveLink_Continue:
-                AnalyticsClass = "stage_Event";
-                AnalyticsKey = "Stage_Rank_MoveLink_Continue";
-                AnalyticsValue = 1;
-                FirebaseAnalytics.LogEvent(AnalyticsClass, AnalyticsKey, AnalyticsValue);
+                eventName = "stage_Event";
+                parameterName = "Stage_Rank_MoveLink_Continue";
+                intValue = 1;
+                FirebaseAnalytics.LogEvent(eventName, parameterName, intValue);
                 break;
 
             case AnalyticsType.Stage_Rank_TimeScore_Continue:
-                AnalyticsClass = "stage_Event";
-                AnalyticsKey = "Stage_Rank_TimeScore_Continue";
-                AnalyticsValue = 1;
-                FirebaseAnalytics.LogEvent(AnalyticsClass, AnalyticsKey, AnalyticsValue);
+                eventName = "stage_Event";
+                parameterName = "Stage_Rank_TimeScore_Continue";
+                intValue = 1;
+                FirebaseAnalytics.LogEvent(eventName, parameterName, intValue);
                 break;
 
             case AnalyticsType.Stage_Rank_TimeLink_Continue:
-                AnalyticsClass = "stage_Event";
-                AnalyticsKey = "Stage_Rank_TimeLink_Continue";
-                AnalyticsValue = 1;
-                FirebaseAnalytics.LogEvent(AnalyticsClass, AnalyticsKey, AnalyticsValue);
+                eventName = "stage_Event";
+                parameterName = "Stage_Rank_TimeLink_Continue";
+                intValue = 1;
+                FirebaseAnalytics.LogEvent(eventName, parameterName, intValue);
                 break;
 
             case AnalyticsType.Stage_Rank_Combo_Continue:
-                AnalyticsClass = "stage_Event";
-                AnalyticsKey = "Stage_Rank_Combo_Continue";
-                AnalyticsValue = 1;
-                FirebaseAnalytics.LogEvent(AnalyticsClass, AnalyticsKey, AnalyticsValue);
+                eventName = "stage_Event";
+                parameterName = "Stage_Rank_Combo_Continue";
+                intValue = 1;
+                FirebaseAnalytics.LogEvent(eventName, parameterName, intValue);
                 break;
 
             case AnalyticsType.Stage_Rank_MoveScore_Clear:
-                AnalyticsClass = "stage_Event";
-                AnalyticsKey = "Stage_Rank_MoveScore_Clear";
-                AnalyticsValue = 1;
-                FirebaseAnalytics.LogEvent(AnalyticsClass, AnalyticsKey, AnalyticsValue);
+                eventName = "stage_Event";
+                parameterName = "Stage_Rank_MoveScore_Clear";
+                intValue = 1;
+                FirebaseAnalytics.LogEvent(eventName, parameterName, intValue);
                 break;
 
             case AnalyticsType.Stage_Rank_MoveLink_Clear:
-                AnalyticsClass = "stage_Event";
-                AnalyticsKey = "Stage_Rank_MoveLink_Clear";
-                AnalyticsValue = 1;
-                FirebaseAnalytics.LogEvent(AnalyticsClass, AnalyticsKey, AnalyticsValue);
+                eventName = "stage_Event";
+                parameterName = "Stage_Rank_MoveLink_Clear";
+                intValue = 1;
+                FirebaseAnalytics.LogEvent(eventName, parameterName, intValue);
                 break;
 
             case AnalyticsType.Stage_Rank_TimeScore_Clear:
-                AnalyticsClass = "stage_Event";
-                AnalyticsKey = "Stage_Rank_TimeScore_Clear";
-                AnalyticsValue = 1;
-                FirebaseAnalytics.LogEvent(AnalyticsClass, AnalyticsKey, AnalyticsValue);
+                eventName = "stage_Event";
+                parameterName = "Stage_Rank_TimeScore_Clear";
+                intValue = 1;
+                FirebaseAnalytics.LogEvent(eventName, parameterName, intValue);
                 break;
 
             case AnalyticsType.Stage_Rank_TimeLink_Clear:
-                AnalyticsClass = "stage_Event";
-                AnalyticsKey = "Stage_Rank_TimeLink_Clear";
-                AnalyticsValue = 1;
-                FirebaseAnalytics.LogEvent(AnalyticsClass, AnalyticsKey, AnalyticsValue);
+                eventName = "stage_Event";
+                parameterName = "Stage_Rank_TimeLink_Clear";
+                intValue = 1;
+                FirebaseAnalytics.LogEvent(eventName, parameterName, intValue);
                 break;
 
             case AnalyticsType.Stage_Rank_Combo_Clear:
-                AnalyticsClass = "stage_Event";
-                AnalyticsKey = "Stage_Rank_Combo_Clear";
-                AnalyticsValue = 1;
-                FirebaseAnalytics.LogEvent(AnalyticsClass, AnalyticsKey, AnalyticsValue);
+                eventName = "stage_Event";
+                parameterName = "Stage_Rank_Combo_Clear";
+                intValue = 1;
+                FirebaseAnalytics.LogEvent(eventName, parameterName, intValue);
                 break;
         }
 
