@@ -12,28 +12,28 @@ public partial class GameMaster : MonoBehaviour
         // hp * 0.1f is computed in float and then truncated, so the tens digit can come out one
         // low when the float product lands just under a whole number. The clamps below keep both
         // digits in 0..9, the index range of countSprites used here.
-        var floatHP = Convert.ToInt32(Math.Truncate(Convert.ToDouble(hp * 0.1f)));
+        var tens = (int)(hp * 0.1f);
         // For negative hp, % returns a negative remainder, which the clamp below turns into 0. For
         // hp above 99, the tens digit is capped at 9 while the ones digit still shows hp % 10, so
         // 123 is drawn as "93".
-        var floatHP2 = hp % 10;
-        if (floatHP > 9)
-            floatHP = 9;
-        else if (floatHP < 0) floatHP = 0;
+        var ones = hp % 10;
+        if (tens > 9)
+            tens = 9;
+        else if (tens < 0) tens = 0;
 
-        if (floatHP2 > 9)
-            floatHP2 = 9;
-        else if (floatHP2 < 0) floatHP2 = 0;
+        if (ones > 9)
+            ones = 9;
+        else if (ones < 0) ones = 0;
 
         // A single-digit value hides the tens sprite and centres the ones sprite at x = 0. The
         // activeSelf and position checks skip calls that would change nothing.
-        if (floatHP == 0)
+        if (tens == 0)
         {
             if (spriteBossHPTen.gameObject.activeSelf) spriteBossHPTen.gameObject.SetActive(false);
 
             if (spriteBossHPOne.transform.localPosition.x != 0f)
                 spriteBossHPOne.transform.localPosition = new Vector2(0f, 0.2f);
-            spriteBossHPOne.sprite = ResourceManager.getInstance.countSprites[floatHP2];
+            spriteBossHPOne.sprite = ResourceManager.getInstance.countSprites[ones];
         }
         else
         {
@@ -44,11 +44,11 @@ public partial class GameMaster : MonoBehaviour
             // right.
             if (spriteBossHPTen.transform.localPosition.x != -0.1f)
                 spriteBossHPTen.transform.localPosition = new Vector2(-0.1f, 0.2f);
-            spriteBossHPTen.sprite = ResourceManager.getInstance.countSprites[floatHP];
+            spriteBossHPTen.sprite = ResourceManager.getInstance.countSprites[tens];
 
             if (spriteBossHPOne.transform.localPosition.x != 0.1f)
                 spriteBossHPOne.transform.localPosition = new Vector2(0.1f, 0.2f);
-            spriteBossHPOne.sprite = ResourceManager.getInstance.countSprites[floatHP2];
+            spriteBossHPOne.sprite = ResourceManager.getInstance.countSprites[ones];
         }
     }
 
@@ -62,15 +62,15 @@ public partial class GameMaster : MonoBehaviour
         // ufoIndex selects the slot in spriteUFOHPTens and also indexes spriteUFOHPOnes. Only the
         // tens array length is checked, so both arrays must be the same length.
         if (ufoBall.ufoIndex >= spriteUFOHPTens.Length) return;
-        var floatHP = Convert.ToInt32(Math.Truncate(Convert.ToDouble(ufoBall.Hp * 0.1f)));
-        var floatHP2 = ufoBall.Hp % 10;
-        if (floatHP > 9)
-            floatHP = 9;
-        else if (floatHP < 0) floatHP = 0;
+        var tens = (int)(ufoBall.Hp * 0.1f);
+        var ones = ufoBall.Hp % 10;
+        if (tens > 9)
+            tens = 9;
+        else if (tens < 0) tens = 0;
 
-        if (floatHP2 > 9)
-            floatHP2 = 9;
-        else if (floatHP2 < 0) floatHP2 = 0;
+        if (ones > 9)
+            ones = 9;
+        else if (ones < 0) ones = 0;
 
         // Color rule: red is the default. A UFO-type ball shows black while timeCount > 0, and
         // green only when timeCount, lockCount and reaperLockCount are all 0. Other locked states,
@@ -90,15 +90,15 @@ public partial class GameMaster : MonoBehaviour
 
         // The tens digit is shown only when there is one. The ones digit moves to x = 0 when it is
         // alone and to x = 0.08 when the tens digit is present, always at y = -0.175.
-        spriteUFOHPTens[ufoBall.ufoIndex].gameObject.SetActive(floatHP != 0);
-        if (floatHP != 0)
+        spriteUFOHPTens[ufoBall.ufoIndex].gameObject.SetActive(tens != 0);
+        if (tens != 0)
         {
-            spriteUFOHPTens[ufoBall.ufoIndex].sprite = ResourceManager.getInstance.countSprites[floatHP];
+            spriteUFOHPTens[ufoBall.ufoIndex].sprite = ResourceManager.getInstance.countSprites[tens];
             spriteUFOHPTens[ufoBall.ufoIndex].color = ufoColor;
         }
 
-        spriteUFOHPOnes[ufoBall.ufoIndex].sprite = ResourceManager.getInstance.countSprites[floatHP2];
-        spriteUFOHPOnes[ufoBall.ufoIndex].transform.localPosition = floatHP == 0 ? Vector2.down * 0.175f : new Vector2(0.08f, -0.175f);
+        spriteUFOHPOnes[ufoBall.ufoIndex].sprite = ResourceManager.getInstance.countSprites[ones];
+        spriteUFOHPOnes[ufoBall.ufoIndex].transform.localPosition = tens == 0 ? Vector2.down * 0.175f : new Vector2(0.08f, -0.175f);
 
         spriteUFOHPOnes[ufoBall.ufoIndex].color = ufoColor;
     }
@@ -111,15 +111,15 @@ public partial class GameMaster : MonoBehaviour
     {
         if (!ufoBall) return;
         if (ufoBall.ufoIndex >= spriteUFOHPTens.Length) return;
-        var floatHP = Convert.ToInt32(Math.Truncate(Convert.ToDouble(hp * 0.1f)));
-        var floatHP2 = hp % 10;
-        if (floatHP > 9) 
-            floatHP = 9;
-        else if (floatHP < 0) floatHP = 0;
+        var tens = (int)(hp * 0.1f);
+        var ones = hp % 10;
+        if (tens > 9) 
+            tens = 9;
+        else if (tens < 0) tens = 0;
 
-        if (floatHP2 > 9)
-            floatHP2 = 9;
-        else if (floatHP2 < 0) floatHP2 = 0;
+        if (ones > 9)
+            ones = 9;
+        else if (ones < 0) ones = 0;
 
         Color ufoColor = Color.red;
         if (ufoBall.BallType == DataMaster.BallType.UFO)
@@ -134,15 +134,15 @@ public partial class GameMaster : MonoBehaviour
             }
         }
 
-        spriteUFOHPTens[ufoBall.ufoIndex].gameObject.SetActive(floatHP != 0);
-        if (floatHP != 0)
+        spriteUFOHPTens[ufoBall.ufoIndex].gameObject.SetActive(tens != 0);
+        if (tens != 0)
         {
-            spriteUFOHPTens[ufoBall.ufoIndex].sprite = ResourceManager.getInstance.countSprites[floatHP];
+            spriteUFOHPTens[ufoBall.ufoIndex].sprite = ResourceManager.getInstance.countSprites[tens];
             spriteUFOHPTens[ufoBall.ufoIndex].color = ufoColor;
         }
 
-        spriteUFOHPOnes[ufoBall.ufoIndex].sprite = ResourceManager.getInstance.countSprites[floatHP2];
-        spriteUFOHPOnes[ufoBall.ufoIndex].transform.localPosition = floatHP == 0 ? Vector2.down * 0.175f : new Vector2(0.08f,-0.175f);
+        spriteUFOHPOnes[ufoBall.ufoIndex].sprite = ResourceManager.getInstance.countSprites[ones];
+        spriteUFOHPOnes[ufoBall.ufoIndex].transform.localPosition = tens == 0 ? Vector2.down * 0.175f : new Vector2(0.08f,-0.175f);
 
         spriteUFOHPOnes[ufoBall.ufoIndex].color = ufoColor;
     }
@@ -1028,13 +1028,13 @@ public partial class GameMaster : MonoBehaviour
 
     private void ResetBombTargetCount()
     {
-        var flagger = DBManager.getInstance.GetSpecialGoalList(PlayerInfoManager.getInstance.StageNum, missionStep);
-        UIManager.getInstance.InitBombCountSlots(flagger);
+        var specialGoalCounts = DBManager.getInstance.GetSpecialGoalList(PlayerInfoManager.getInstance.StageNum, missionStep);
+        UIManager.getInstance.InitBombCountSlots(specialGoalCounts);
         for (int i = 0; i < bombGoalCounts.Length; i++)
         {
-            // The flagger array from GetSpecialGoalList must be at least as long as
+            // The array from GetSpecialGoalList must be at least as long as
             // bombGoalCounts. Its index order follows BombType.
-            bombGoalCountsMax[i] = bombGoalCounts[i] = flagger[i];
+            bombGoalCountsMax[i] = bombGoalCounts[i] = specialGoalCounts[i];
             UIManager.getInstance.ChangeBombCount((DataMaster.BombType) i, bombGoalCounts[i]);
         }
     }
@@ -1070,11 +1070,11 @@ public partial class GameMaster : MonoBehaviour
 
     private void ResetFrogTargetCount()
     {
-        int value = DBManager.getInstance.GetFrogGoalCount(PlayerInfoManager.getInstance.StageNum, missionStep);
-        var arrTemp = DBManager.getInstance.GetFrogCount(PlayerInfoManager.getInstance.StageNum, missionStep);
+        int goalCount = DBManager.getInstance.GetFrogGoalCount(PlayerInfoManager.getInstance.StageNum, missionStep);
+        var frogCounts = DBManager.getInstance.GetFrogCount(PlayerInfoManager.getInstance.StageNum, missionStep);
         // The remaining frog count is the sum of the three DB counts. On later mission steps,
         // living balls still covered by a frog are added on top.
-        int sum = arrTemp[0] + arrTemp[1] + arrTemp[2];
+        int sum = frogCounts[0] + frogCounts[1] + frogCounts[2];
         if (missionStep != 0)
         {
             for (int i = 0; i < ballList.Count; i++)
@@ -1084,17 +1084,17 @@ public partial class GameMaster : MonoBehaviour
             }
         }
         leftFrogCount = sum;
-        // When the stage has no frog goal, the slots are drawn from value, which is 0 or less,
+        // When the stage has no frog goal, the slots are drawn from goalCount, which is 0 or less,
         // rather than from leftFrogCount.
-        if (value > 0)
+        if (goalCount > 0)
         {
             UIManager.getInstance.InitFrogCountSlots(leftFrogCount);
             UIManager.getInstance.ChangeFrogGoalCount(leftFrogCount, false);
         }
         else
         {
-            UIManager.getInstance.InitFrogCountSlots(value);
-            UIManager.getInstance.ChangeFrogGoalCount(value, false);
+            UIManager.getInstance.InitFrogCountSlots(goalCount);
+            UIManager.getInstance.ChangeFrogGoalCount(goalCount, false);
         }
     }
 }
