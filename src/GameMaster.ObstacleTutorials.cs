@@ -82,9 +82,9 @@ public partial class GameMaster : MonoBehaviour
 			recommandList.Add(tutoBall[j]);
 		}
 		HideAllGlowBall();
-		for (int l = 0; l < recommandList.Count; l++)
+		for (int i = 0; i < recommandList.Count; i++)
 		{
-			recommandList[l].ShowGlowEffect();
+			recommandList[i].ShowGlowEffect();
 		}
 		yield return new WaitForSeconds(0.5f);
 		SetGamePlayable(true);
@@ -103,9 +103,9 @@ public partial class GameMaster : MonoBehaviour
 			// list is refilled from the fixed tutorial balls so the glow never disappears.
 			if (checkList.Count == 0 && recommandList.Count == 0)
 			{
-				for (int num = 0; num < tutoBall.Length; num++)
+				for (int i = 0; i < tutoBall.Length; i++)
 				{
-					recommandList.Add(tutoBall[num]);
+					recommandList.Add(tutoBall[i]);
 				}
 			}
 			// Glow is redrawn only while no chain is being drawn, so it does not fight with the
@@ -113,9 +113,9 @@ public partial class GameMaster : MonoBehaviour
 			if (checkList.Count == 0 && recommandList.Count > 0)
 			{
 				HideAllGlowBall();
-				for (int num2 = 0; num2 < recommandList.Count; num2++)
+				for (int i = 0; i < recommandList.Count; i++)
 				{
-					recommandList[num2].ShowGlowEffect();
+					recommandList[i].ShowGlowEffect();
 				}
 			}
 			// Kept above autoFindTimeMax every tick so the regular auto-hint never fires during
@@ -184,14 +184,14 @@ public partial class GameMaster : MonoBehaviour
 		}
 		UIManager.getInstance.PlayTutorialHandMove(UIManager.getInstance.ChangeUIVector(tutoBall[0].transform.position + Vector3.down * 0.5f), UIManager.getInstance.ChangeUIVector(tutoBall[6].transform.position + Vector3.down * 0.5f), 3f);
 		recommandList.Clear();
-		for (int n = 0; n < tutoBall.Length; n++)
+		for (int i = 0; i < tutoBall.Length; i++)
 		{
-			recommandList.Add(tutoBall[n]);
+			recommandList.Add(tutoBall[i]);
 		}
 		HideAllGlowBall();
-		for (int m = 0; m < recommandList.Count; m++)
+		for (int i = 0; i < recommandList.Count; i++)
 		{
-			recommandList[m].ShowGlowEffect();
+			recommandList[i].ShowGlowEffect();
 		}
 		yield return new WaitForSeconds(0.5f);
 		SetGamePlayable(true);
@@ -206,17 +206,17 @@ public partial class GameMaster : MonoBehaviour
 			}
 			if (checkList.Count == 0 && recommandList.Count == 0)
 			{
-				for (int num3 = 0; num3 < tutoBall.Length; num3++)
+				for (int i = 0; i < tutoBall.Length; i++)
 				{
-					recommandList.Add(tutoBall[num3]);
+					recommandList.Add(tutoBall[i]);
 				}
 			}
 			if (checkList.Count == 0 && recommandList.Count > 0)
 			{
 				HideAllGlowBall();
-				for (int num4 = 0; num4 < recommandList.Count; num4++)
+				for (int i = 0; i < recommandList.Count; i++)
 				{
-					recommandList[num4].ShowGlowEffect();
+					recommandList[i].ShowGlowEffect();
 				}
 			}
 			autoFindTime = autoFindTimeMax + 2;
@@ -316,9 +316,9 @@ public partial class GameMaster : MonoBehaviour
 			recommandList.Add(tutoBall[k]);
 		}
 		HideAllGlowBall();
-		for (int num = 0; num < recommandList.Count; num++)
+		for (int i = 0; i < recommandList.Count; i++)
 		{
-			recommandList[num].ShowGlowEffect();
+			recommandList[i].ShowGlowEffect();
 		}
 		yield return new WaitForSeconds(0.5f);
 		SetGamePlayable(true);
@@ -333,17 +333,17 @@ public partial class GameMaster : MonoBehaviour
 			}
 			if (checkList.Count == 0 && recommandList.Count == 0)
 			{
-				for (int num2 = 0; num2 < tutoBall.Length; num2++)
+				for (int i = 0; i < tutoBall.Length; i++)
 				{
-					recommandList.Add(tutoBall[num2]);
+					recommandList.Add(tutoBall[i]);
 				}
 			}
 			if (checkList.Count == 0 && recommandList.Count > 0)
 			{
 				HideAllGlowBall();
-				for (int num3 = 0; num3 < recommandList.Count; num3++)
+				for (int i = 0; i < recommandList.Count; i++)
 				{
-					recommandList[num3].ShowGlowEffect();
+					recommandList[i].ShowGlowEffect();
 				}
 			}
 			autoFindTime = autoFindTimeMax + 2;
@@ -425,17 +425,17 @@ public partial class GameMaster : MonoBehaviour
 			}
 			if (checkList.Count == 0 && recommandList.Count == 0)
 			{
-				for (int num = 0; num < tutoBall.Length; num++)
+				for (int i = 0; i < tutoBall.Length; i++)
 				{
-					recommandList.Add(tutoBall[num]);
+					recommandList.Add(tutoBall[i]);
 				}
 			}
 			if (checkList.Count == 0 && recommandList.Count > 0)
 			{
 				HideAllGlowBall();
-				for (int num2 = 0; num2 < recommandList.Count; num2++)
+				for (int i = 0; i < recommandList.Count; i++)
 				{
-					recommandList[num2].ShowGlowEffect();
+					recommandList[i].ShowGlowEffect();
 				}
 			}
 			autoFindTime = autoFindTimeMax + 2;
@@ -524,17 +524,17 @@ public partial class GameMaster : MonoBehaviour
 			}
 			if (checkList.Count == 0 && recommandList.Count == 0)
 			{
-				for (int num = 0; num < tutoBall.Length; num++)
+				for (int i = 0; i < tutoBall.Length; i++)
 				{
-					recommandList.Add(tutoBall[num]);
+					recommandList.Add(tutoBall[i]);
 				}
 			}
 			if (checkList.Count == 0 && recommandList.Count > 0)
 			{
 				HideAllGlowBall();
-				for (int num2 = 0; num2 < recommandList.Count; num2++)
+				for (int i = 0; i < recommandList.Count; i++)
 				{
-					recommandList[num2].ShowGlowEffect();
+					recommandList[i].ShowGlowEffect();
 				}
 			}
 			autoFindTime = autoFindTimeMax + 2;
@@ -612,9 +612,9 @@ public partial class GameMaster : MonoBehaviour
 			recommandList.Add(tutoBall[k]);
 		}
 		HideAllGlowBall();
-		for (int l = 0; l < recommandList.Count; l++)
+		for (int i = 0; i < recommandList.Count; i++)
 		{
-			recommandList[l].ShowGlowEffect();
+			recommandList[i].ShowGlowEffect();
 		}
 		yield return new WaitForSeconds(0.5f);
 		SetGamePlayable(true);
@@ -629,17 +629,17 @@ public partial class GameMaster : MonoBehaviour
 			}
 			if (checkList.Count == 0 && recommandList.Count == 0)
 			{
-				for (int m = 0; m < tutoBall.Length; m++)
+				for (int i = 0; i < tutoBall.Length; i++)
 				{
-					recommandList.Add(tutoBall[m]);
+					recommandList.Add(tutoBall[i]);
 				}
 			}
 			if (checkList.Count == 0 && recommandList.Count > 0)
 			{
 				HideAllGlowBall();
-				for (int n = 0; n < recommandList.Count; n++)
+				for (int i = 0; i < recommandList.Count; i++)
 				{
-					recommandList[n].ShowGlowEffect();
+					recommandList[i].ShowGlowEffect();
 				}
 			}
 			autoFindTime = autoFindTimeMax + 2;
@@ -668,7 +668,7 @@ public partial class GameMaster : MonoBehaviour
 		yield return new WaitForSeconds(0.5f);
 		// A destroyed or missing bomb skips the whole hint; the wait loop then exits on its first
 		// tick.
-		if ((bool)bombBall)
+		if (bombBall)
 		{
 			UIManager.getInstance.SetActiveBlackFrame(false);
 			switch (type)
@@ -715,7 +715,7 @@ public partial class GameMaster : MonoBehaviour
 		while (tutorialStep < 122)
 		{
 			yield return delayWait;
-			if ((bool)bombBall)
+			if (bombBall)
 			{
 				UIManager.getInstance.SetPositionTutorialHandClick(UIManager.getInstance.ChangeUIVector(bombBall.transform.position));
 				if (Input.touchCount > 0 && !isTouched)
@@ -727,10 +727,10 @@ public partial class GameMaster : MonoBehaviour
 					// Layer mask 1024 is bit 10, so only colliders on layer 10 are hit; the Ball
 					// is read from the collider's parent.
 					hit = Physics2D.Raycast(clickPos, Vector2.zero, float.PositiveInfinity, 1024);
-					if ((bool)hit && (bool)hit.collider)
+					if (hit && hit.collider)
 					{
 						touchBall = hit.collider.transform.parent.GetComponent<Ball>();
-						if ((bool)touchBall && touchBall == bombBall)
+						if (touchBall && touchBall == bombBall)
 						{
 							isTouched = true;
 							SetBombArea(bombBall);
@@ -747,7 +747,7 @@ public partial class GameMaster : MonoBehaviour
 						tutorialStep = 122;
 						DisableBombArea(bombBall);
 					}
-					else if ((bool)touchBall && touchBall.BallType == DataMaster.BallType.Bomb)
+					else if (touchBall && touchBall.BallType == DataMaster.BallType.Bomb)
 					{
 						ShowBombArea();
 					}
@@ -770,9 +770,8 @@ public partial class GameMaster : MonoBehaviour
 		// Mirror of the darkening code: plays the reverse clip from the matching point of any
 		// running SelectBlack.
 		aniSelectBlack.Play("SelectBlack_Re", 0, (!aniStateInfo.IsName("SelectBlack") || !(aniStateInfo.normalizedTime < 1f)) ? 0f : (1f - aniStateInfo.normalizedTime));
-		// Comparing type with 0 relies on BombType's first value; ShowStartUI is used for stages 1
-		// and 3 with that type and stage 20 with BombM.
-		if ((PlayerInfoManager.getInstance.StageNum == 1 || PlayerInfoManager.getInstance.StageNum == 3) && type == 0)
+		// ShowStartUI is used for stages 1 and 3 with BombS and stage 20 with BombM.
+		if ((PlayerInfoManager.getInstance.StageNum == 1 || PlayerInfoManager.getInstance.StageNum == 3) && type == DataMaster.BombType.BombS)
 		{
 			autoFindTime = autoFindTimeMax;
 			yield return new WaitForSeconds(1f);
@@ -787,13 +786,13 @@ public partial class GameMaster : MonoBehaviour
 		switch (PlayerInfoManager.getInstance.StageNum)
 		{
 		case 1:
-			if (type == 0)
+			if (type == DataMaster.BombType.BombS)
 			{
 				UIManager.getInstance.ShowTutoSmallObject(0);
 			}
 			break;
 		case 3:
-			if (type == 0)
+			if (type == DataMaster.BombType.BombS)
 			{
 				UIManager.getInstance.ShowTutoSmallObject(18);
 			}
@@ -842,7 +841,7 @@ public partial class GameMaster : MonoBehaviour
 		isGameMode = true;
 		UIManager.getInstance.SetActiveTutorialFrame(false);
 		UIManager.getInstance.SetActiveBlackFrame(false);
-		// The start UI gets 1 when limitType equals 0, otherwise 0.
-		UIManager.getInstance.ShowStartUI((limitType == 0) ? 1 : 0);
+		// The start UI gets 1 when limitType is Unlimited, otherwise 0.
+		UIManager.getInstance.ShowStartUI((limitType == DataMaster.LimitType.Unlimited) ? 1 : 0);
 	}
 }
