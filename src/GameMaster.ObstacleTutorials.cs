@@ -24,7 +24,7 @@ public partial class GameMaster : MonoBehaviour
 			aniStateInfo = aniSelectBlack.GetCurrentAnimatorStateInfo(0);
 			// Resumes the darkening clip mid-way if the reverse clip is still running, so the
 			// overlay does not jump; e.g. reverse at normalizedTime 0.3 starts SelectBlack at 0.7.
-			aniSelectBlack.Play("SelectBlack", 0, (!aniStateInfo.IsName("SelectBlack_Re") || !(aniStateInfo.normalizedTime < 1f)) ? 0f : (1f - aniStateInfo.normalizedTime));
+			aniSelectBlack.Play("SelectBlack", 0, (aniStateInfo.IsName("SelectBlack_Re") && aniStateInfo.normalizedTime < 1f) ? (1f - aniStateInfo.normalizedTime) : 0f);
 		}
 		yield return new WaitForSeconds(0.5f);
 		// Slots are filled by BallNum and any number not found leaves its slot null, which the
@@ -97,7 +97,7 @@ public partial class GameMaster : MonoBehaviour
 			{
 				isSelectBlack = true;
 				aniStateInfo = aniSelectBlack.GetCurrentAnimatorStateInfo(0);
-				aniSelectBlack.Play("SelectBlack", 0, (!aniStateInfo.IsName("SelectBlack_Re") || !(aniStateInfo.normalizedTime < 1f)) ? 0f : (1f - aniStateInfo.normalizedTime));
+				aniSelectBlack.Play("SelectBlack", 0, (aniStateInfo.IsName("SelectBlack_Re") && aniStateInfo.normalizedTime < 1f) ? (1f - aniStateInfo.normalizedTime) : 0f);
 			}
 			// When the player has cleared both the chain being drawn and the hint list, the hint
 			// list is refilled from the fixed tutorial balls so the glow never disappears.
@@ -135,7 +135,7 @@ public partial class GameMaster : MonoBehaviour
 		{
 			isSelectBlack = true;
 			aniStateInfo = aniSelectBlack.GetCurrentAnimatorStateInfo(0);
-			aniSelectBlack.Play("SelectBlack", 0, (!aniStateInfo.IsName("SelectBlack_Re") || !(aniStateInfo.normalizedTime < 1f)) ? 0f : (1f - aniStateInfo.normalizedTime));
+			aniSelectBlack.Play("SelectBlack", 0, (aniStateInfo.IsName("SelectBlack_Re") && aniStateInfo.normalizedTime < 1f) ? (1f - aniStateInfo.normalizedTime) : 0f);
 		}
 		yield return new WaitForSeconds(0.5f);
 		// Reuses the 7-slot array; every slot is overwritten when balls 2–8 all exist, otherwise
@@ -202,7 +202,7 @@ public partial class GameMaster : MonoBehaviour
 			{
 				isSelectBlack = true;
 				aniStateInfo = aniSelectBlack.GetCurrentAnimatorStateInfo(0);
-				aniSelectBlack.Play("SelectBlack", 0, (!aniStateInfo.IsName("SelectBlack_Re") || !(aniStateInfo.normalizedTime < 1f)) ? 0f : (1f - aniStateInfo.normalizedTime));
+				aniSelectBlack.Play("SelectBlack", 0, (aniStateInfo.IsName("SelectBlack_Re") && aniStateInfo.normalizedTime < 1f) ? (1f - aniStateInfo.normalizedTime) : 0f);
 			}
 			if (checkList.Count == 0 && recommandList.Count == 0)
 			{
@@ -257,7 +257,7 @@ public partial class GameMaster : MonoBehaviour
 		{
 			isSelectBlack = true;
 			aniStateInfo = aniSelectBlack.GetCurrentAnimatorStateInfo(0);
-			aniSelectBlack.Play("SelectBlack", 0, (!aniStateInfo.IsName("SelectBlack_Re") || !(aniStateInfo.normalizedTime < 1f)) ? 0f : (1f - aniStateInfo.normalizedTime));
+			aniSelectBlack.Play("SelectBlack", 0, (aniStateInfo.IsName("SelectBlack_Re") && aniStateInfo.normalizedTime < 1f) ? (1f - aniStateInfo.normalizedTime) : 0f);
 		}
 		yield return new WaitForSeconds(0.5f);
 		// Eight slots: balls 2–8 form the swept chain and ball 15 only glows.
@@ -329,7 +329,7 @@ public partial class GameMaster : MonoBehaviour
 			{
 				isSelectBlack = true;
 				aniStateInfo = aniSelectBlack.GetCurrentAnimatorStateInfo(0);
-				aniSelectBlack.Play("SelectBlack", 0, (!aniStateInfo.IsName("SelectBlack_Re") || !(aniStateInfo.normalizedTime < 1f)) ? 0f : (1f - aniStateInfo.normalizedTime));
+				aniSelectBlack.Play("SelectBlack", 0, (aniStateInfo.IsName("SelectBlack_Re") && aniStateInfo.normalizedTime < 1f) ? (1f - aniStateInfo.normalizedTime) : 0f);
 			}
 			if (checkList.Count == 0 && recommandList.Count == 0)
 			{
@@ -374,7 +374,7 @@ public partial class GameMaster : MonoBehaviour
 		{
 			isSelectBlack = true;
 			aniStateInfo = aniSelectBlack.GetCurrentAnimatorStateInfo(0);
-			aniSelectBlack.Play("SelectBlack", 0, (!aniStateInfo.IsName("SelectBlack_Re") || !(aniStateInfo.normalizedTime < 1f)) ? 0f : (1f - aniStateInfo.normalizedTime));
+			aniSelectBlack.Play("SelectBlack", 0, (aniStateInfo.IsName("SelectBlack_Re") && aniStateInfo.normalizedTime < 1f) ? (1f - aniStateInfo.normalizedTime) : 0f);
 		}
 		yield return new WaitForSeconds(0.5f);
 		Ball[] tutoBall = new Ball[3];
@@ -421,7 +421,7 @@ public partial class GameMaster : MonoBehaviour
 			{
 				isSelectBlack = true;
 				aniStateInfo = aniSelectBlack.GetCurrentAnimatorStateInfo(0);
-				aniSelectBlack.Play("SelectBlack", 0, (!aniStateInfo.IsName("SelectBlack_Re") || !(aniStateInfo.normalizedTime < 1f)) ? 0f : (1f - aniStateInfo.normalizedTime));
+				aniSelectBlack.Play("SelectBlack", 0, (aniStateInfo.IsName("SelectBlack_Re") && aniStateInfo.normalizedTime < 1f) ? (1f - aniStateInfo.normalizedTime) : 0f);
 			}
 			if (checkList.Count == 0 && recommandList.Count == 0)
 			{
@@ -467,7 +467,7 @@ public partial class GameMaster : MonoBehaviour
 		{
 			isSelectBlack = true;
 			aniStateInfo = aniSelectBlack.GetCurrentAnimatorStateInfo(0);
-			aniSelectBlack.Play("SelectBlack", 0, (!aniStateInfo.IsName("SelectBlack_Re") || !(aniStateInfo.normalizedTime < 1f)) ? 0f : (1f - aniStateInfo.normalizedTime));
+			aniSelectBlack.Play("SelectBlack", 0, (aniStateInfo.IsName("SelectBlack_Re") && aniStateInfo.normalizedTime < 1f) ? (1f - aniStateInfo.normalizedTime) : 0f);
 		}
 		yield return new WaitForSeconds(0.5f);
 		Ball[] tutoBall = new Ball[5];
@@ -520,7 +520,7 @@ public partial class GameMaster : MonoBehaviour
 			{
 				isSelectBlack = true;
 				aniStateInfo = aniSelectBlack.GetCurrentAnimatorStateInfo(0);
-				aniSelectBlack.Play("SelectBlack", 0, (!aniStateInfo.IsName("SelectBlack_Re") || !(aniStateInfo.normalizedTime < 1f)) ? 0f : (1f - aniStateInfo.normalizedTime));
+				aniSelectBlack.Play("SelectBlack", 0, (aniStateInfo.IsName("SelectBlack_Re") && aniStateInfo.normalizedTime < 1f) ? (1f - aniStateInfo.normalizedTime) : 0f);
 			}
 			if (checkList.Count == 0 && recommandList.Count == 0)
 			{
@@ -566,7 +566,7 @@ public partial class GameMaster : MonoBehaviour
 		{
 			isSelectBlack = true;
 			aniStateInfo = aniSelectBlack.GetCurrentAnimatorStateInfo(0);
-			aniSelectBlack.Play("SelectBlack", 0, (!aniStateInfo.IsName("SelectBlack_Re") || !(aniStateInfo.normalizedTime < 1f)) ? 0f : (1f - aniStateInfo.normalizedTime));
+			aniSelectBlack.Play("SelectBlack", 0, (aniStateInfo.IsName("SelectBlack_Re") && aniStateInfo.normalizedTime < 1f) ? (1f - aniStateInfo.normalizedTime) : 0f);
 		}
 		yield return new WaitForSeconds(0.5f);
 		Ball[] tutoBall = new Ball[5];
@@ -625,7 +625,7 @@ public partial class GameMaster : MonoBehaviour
 			{
 				isSelectBlack = true;
 				aniStateInfo = aniSelectBlack.GetCurrentAnimatorStateInfo(0);
-				aniSelectBlack.Play("SelectBlack", 0, (!aniStateInfo.IsName("SelectBlack_Re") || !(aniStateInfo.normalizedTime < 1f)) ? 0f : (1f - aniStateInfo.normalizedTime));
+				aniSelectBlack.Play("SelectBlack", 0, (aniStateInfo.IsName("SelectBlack_Re") && aniStateInfo.normalizedTime < 1f) ? (1f - aniStateInfo.normalizedTime) : 0f);
 			}
 			if (checkList.Count == 0 && recommandList.Count == 0)
 			{
@@ -769,7 +769,7 @@ public partial class GameMaster : MonoBehaviour
 		aniStateInfo = aniSelectBlack.GetCurrentAnimatorStateInfo(0);
 		// Mirror of the darkening code: plays the reverse clip from the matching point of any
 		// running SelectBlack.
-		aniSelectBlack.Play("SelectBlack_Re", 0, (!aniStateInfo.IsName("SelectBlack") || !(aniStateInfo.normalizedTime < 1f)) ? 0f : (1f - aniStateInfo.normalizedTime));
+		aniSelectBlack.Play("SelectBlack_Re", 0, (aniStateInfo.IsName("SelectBlack") && aniStateInfo.normalizedTime < 1f) ? (1f - aniStateInfo.normalizedTime) : 0f);
 		// ShowStartUI is used for stages 1 and 3 with BombS and stage 20 with BombM.
 		if ((PlayerInfoManager.getInstance.StageNum == 1 || PlayerInfoManager.getInstance.StageNum == 3) && type == DataMaster.BombType.BombS)
 		{
