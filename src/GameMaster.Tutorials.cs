@@ -80,11 +80,11 @@ public partial class GameMaster : MonoBehaviour
         // This UFO gets 9 hp so the three bombs below can hit it while it survives, and the end of
         // the tutorial finishes it with DamageToUFO.
         ufoHpMax = 9;
-        Ball ufoBallTemp = CreateUFOBall(0);
-        ufoBallTemp.transform.localPosition = new Vector2(0, 4);
+        Ball ufoBall = CreateUFOBall(0);
+        ufoBall.transform.localPosition = new Vector2(0, 4);
         yield return new WaitForSeconds(0.5f);
 
-        Ball tempBall = null;
+        Ball targetBall = null;
 
         CreateBomb(new Vector2(-0.7f, 4), DataMaster.BombType.BombS);
         CreateBomb(new Vector2(0, 4), DataMaster.BombType.BombM);
@@ -100,24 +100,24 @@ public partial class GameMaster : MonoBehaviour
         {
             if (ballList[i].BallType == BallType.Bomb && !ballList[i].IsDead)
             {
-                tempBall = ballList[i];
+                targetBall = ballList[i];
                 break;
             }
         }
 
         // If no live bomb is left, the hand is not shown, but the wait below still needs
         // tutorialStep to be raised.
-        if (tempBall)
+        if (targetBall)
         {
-            UIManager.getInstance.PlayTutorialHandClick(UIManager.getInstance.ChangeUIVector(tempBall.transform.position));
+            UIManager.getInstance.PlayTutorialHandClick(UIManager.getInstance.ChangeUIVector(targetBall.transform.position));
         }
         // Moves the hand each 0.1 s, because the bomb can still move while the player is being
         // asked to tap it.
         while (tutorialStep < 44)
         {
-            if (tempBall)
+            if (targetBall)
             {
-                UIManager.getInstance.SetPositionTutorialHandClick(UIManager.getInstance.ChangeUIVector(tempBall.transform.position));
+                UIManager.getInstance.SetPositionTutorialHandClick(UIManager.getInstance.ChangeUIVector(targetBall.transform.position));
             }
             yield return delayWait;
         }
@@ -126,20 +126,20 @@ public partial class GameMaster : MonoBehaviour
         {
             if (ballList[i].BallType == BallType.Bomb && !ballList[i].IsDead)
             {
-                tempBall = ballList[i];
+                targetBall = ballList[i];
                 break;
             }
         }
 
-        if (tempBall)
+        if (targetBall)
         {
-            UIManager.getInstance.PlayTutorialHandClick(UIManager.getInstance.ChangeUIVector(tempBall.transform.position));
+            UIManager.getInstance.PlayTutorialHandClick(UIManager.getInstance.ChangeUIVector(targetBall.transform.position));
         }
         while (tutorialStep < 45)
         {
-            if (tempBall)
+            if (targetBall)
             {
-                UIManager.getInstance.SetPositionTutorialHandClick(UIManager.getInstance.ChangeUIVector(tempBall.transform.position));
+                UIManager.getInstance.SetPositionTutorialHandClick(UIManager.getInstance.ChangeUIVector(targetBall.transform.position));
             }
             yield return delayWait;
         }
@@ -147,20 +147,20 @@ public partial class GameMaster : MonoBehaviour
         {
             if (ballList[i].BallType == BallType.Bomb && !ballList[i].IsDead)
             {
-                tempBall = ballList[i];
+                targetBall = ballList[i];
                 break;
             }
         }
 
-        if (tempBall)
+        if (targetBall)
         {
-            UIManager.getInstance.PlayTutorialHandClick(UIManager.getInstance.ChangeUIVector(tempBall.transform.position));
+            UIManager.getInstance.PlayTutorialHandClick(UIManager.getInstance.ChangeUIVector(targetBall.transform.position));
         }
         while (tutorialStep < 46)
         {
-            if (tempBall)
+            if (targetBall)
             {
-                UIManager.getInstance.SetPositionTutorialHandClick(UIManager.getInstance.ChangeUIVector(tempBall.transform.position));
+                UIManager.getInstance.SetPositionTutorialHandClick(UIManager.getInstance.ChangeUIVector(targetBall.transform.position));
             }
             yield return delayWait;
         }
@@ -172,21 +172,21 @@ public partial class GameMaster : MonoBehaviour
         yield return new WaitForSeconds(0.5f);
         UIManager.getInstance.SetActiveBlackFrame(true);
 
-        // tempBall is cleared first, so a bomb left over from the steps above is never passed to
+        // targetBall is cleared first, so a bomb left over from the steps above is never passed to
         // DamageToUFO.
-        tempBall = null;
+        targetBall = null;
         for (int i = 0; i < ballList.Count; i++)
         {
             if (ballList[i].BallType == BallType.UFO && !ballList[i].IsDead)
             {
-                tempBall = ballList[i];
+                targetBall = ballList[i];
                 break;
             }
         }
 
-        if (tempBall)
+        if (targetBall)
         {
-            DamageToUFO(tempBall, 99);
+            DamageToUFO(targetBall, 99);
         }
 
         isTutorialMission = false;
@@ -248,25 +248,25 @@ public partial class GameMaster : MonoBehaviour
         UIManager.getInstance.ShowTutoObject(9);
         UIManager.getInstance.SetActiveBlackFrame(false);
 
-        Ball tempBall = null;
+        Ball targetBall = null;
         for (int i = 0; i < ballList.Count; i++)
         {
             if (ballList[i].BallType == BallType.Bomb && !ballList[i].IsDead)
             {
-                tempBall = ballList[i];
+                targetBall = ballList[i];
                 break;
             }
         }
 
-        if (tempBall)
+        if (targetBall)
         {
-            UIManager.getInstance.PlayTutorialHandClick(UIManager.getInstance.ChangeUIVector(tempBall.transform.position));
+            UIManager.getInstance.PlayTutorialHandClick(UIManager.getInstance.ChangeUIVector(targetBall.transform.position));
         }
         while (tutorialStep < 53)
         {
-            if (tempBall)
+            if (targetBall)
             {
-                UIManager.getInstance.SetPositionTutorialHandClick(UIManager.getInstance.ChangeUIVector(tempBall.transform.position));
+                UIManager.getInstance.SetPositionTutorialHandClick(UIManager.getInstance.ChangeUIVector(targetBall.transform.position));
             }
             yield return delayWait;
         }
@@ -274,20 +274,20 @@ public partial class GameMaster : MonoBehaviour
         {
             if (ballList[i].BallType == BallType.Bomb && !ballList[i].IsDead)
             {
-                tempBall = ballList[i];
+                targetBall = ballList[i];
                 break;
             }
         }
 
-        if (tempBall)
+        if (targetBall)
         {
-            UIManager.getInstance.PlayTutorialHandClick(UIManager.getInstance.ChangeUIVector(tempBall.transform.position));
+            UIManager.getInstance.PlayTutorialHandClick(UIManager.getInstance.ChangeUIVector(targetBall.transform.position));
         }
         while (tutorialStep < 54)
         {
-            if (tempBall)
+            if (targetBall)
             {
-                UIManager.getInstance.SetPositionTutorialHandClick(UIManager.getInstance.ChangeUIVector(tempBall.transform.position));
+                UIManager.getInstance.SetPositionTutorialHandClick(UIManager.getInstance.ChangeUIVector(targetBall.transform.position));
             }
             yield return delayWait;
         }
@@ -295,20 +295,20 @@ public partial class GameMaster : MonoBehaviour
         {
             if (ballList[i].BallType == BallType.Bomb && !ballList[i].IsDead)
             {
-                tempBall = ballList[i];
+                targetBall = ballList[i];
                 break;
             }
         }
 
-        if (tempBall)
+        if (targetBall)
         {
-            UIManager.getInstance.PlayTutorialHandClick(UIManager.getInstance.ChangeUIVector(tempBall.transform.position));
+            UIManager.getInstance.PlayTutorialHandClick(UIManager.getInstance.ChangeUIVector(targetBall.transform.position));
         }
         while (tutorialStep < 55)
         {
-            if (tempBall)
+            if (targetBall)
             {
-                UIManager.getInstance.SetPositionTutorialHandClick(UIManager.getInstance.ChangeUIVector(tempBall.transform.position));
+                UIManager.getInstance.SetPositionTutorialHandClick(UIManager.getInstance.ChangeUIVector(targetBall.transform.position));
             }
             yield return delayWait;
         }
@@ -326,20 +326,20 @@ public partial class GameMaster : MonoBehaviour
         {
             if (ballList[i].BallType == BallType.Bomb && !ballList[i].IsDead)
             {
-                tempBall = ballList[i];
+                targetBall = ballList[i];
                 break;
             }
         }
 
-        if (tempBall)
+        if (targetBall)
         {
-            UIManager.getInstance.PlayTutorialHandClick(UIManager.getInstance.ChangeUIVector(tempBall.transform.position));
+            UIManager.getInstance.PlayTutorialHandClick(UIManager.getInstance.ChangeUIVector(targetBall.transform.position));
         }
         while (tutorialStep < 56)
         {
-            if (tempBall)
+            if (targetBall)
             {
-                UIManager.getInstance.SetPositionTutorialHandClick(UIManager.getInstance.ChangeUIVector(tempBall.transform.position));
+                UIManager.getInstance.SetPositionTutorialHandClick(UIManager.getInstance.ChangeUIVector(targetBall.transform.position));
             }
             yield return delayWait;
         }
@@ -348,20 +348,20 @@ public partial class GameMaster : MonoBehaviour
         {
             if (ballList[i].BallType == BallType.Bomb && !ballList[i].IsDead)
             {
-                tempBall = ballList[i];
+                targetBall = ballList[i];
                 break;
             }
         }
 
-        if (tempBall)
+        if (targetBall)
         {
-            UIManager.getInstance.PlayTutorialHandClick(UIManager.getInstance.ChangeUIVector(tempBall.transform.position));
+            UIManager.getInstance.PlayTutorialHandClick(UIManager.getInstance.ChangeUIVector(targetBall.transform.position));
         }
         while (tutorialStep < 57)
         {
-            if (tempBall)
+            if (targetBall)
             {
-                UIManager.getInstance.SetPositionTutorialHandClick(UIManager.getInstance.ChangeUIVector(tempBall.transform.position));
+                UIManager.getInstance.SetPositionTutorialHandClick(UIManager.getInstance.ChangeUIVector(targetBall.transform.position));
             }
             yield return delayWait;
         }
@@ -378,20 +378,20 @@ public partial class GameMaster : MonoBehaviour
         {
             if (ballList[i].BallType == BallType.Bomb && !ballList[i].IsDead)
             {
-                tempBall = ballList[i];
+                targetBall = ballList[i];
                 break;
             }
         }
 
-        if (tempBall)
+        if (targetBall)
         {
-            UIManager.getInstance.PlayTutorialHandClick(UIManager.getInstance.ChangeUIVector(tempBall.transform.position));
+            UIManager.getInstance.PlayTutorialHandClick(UIManager.getInstance.ChangeUIVector(targetBall.transform.position));
         }
         while (tutorialStep < 58)
         {
-            if (tempBall)
+            if (targetBall)
             {
-                UIManager.getInstance.SetPositionTutorialHandClick(UIManager.getInstance.ChangeUIVector(tempBall.transform.position));
+                UIManager.getInstance.SetPositionTutorialHandClick(UIManager.getInstance.ChangeUIVector(targetBall.transform.position));
             }
             yield return delayWait;
         }
@@ -506,53 +506,53 @@ public partial class GameMaster : MonoBehaviour
 
         UIManager.getInstance.SetActiveBlackFrame(false);
 
-        Ball tempBall = null;
+        Ball targetBall = null;
 
         for (int i = 0; i < ballList.Count; i++)
         {
             // Looks for a plain ball (type below 5) with BallNum 26 and Hp 0 to place the item on;
             // if none is found the hand is not shown.
-            if ((int)ballList[i].BallType < 5 && ballList[i].BallNum == 26 && !ballList[i].IsDead && ballList[i].Hp == 0)
+            if (ballList[i].BallType < BallType.End && ballList[i].BallNum == 26 && !ballList[i].IsDead && ballList[i].Hp == 0)
             {
-                tempBall = ballList[i];
+                targetBall = ballList[i];
                 break;
             }
         }
 
-        if (tempBall)
+        if (targetBall)
         {
-            UIManager.getInstance.PlayTutorialHandClick(UIManager.getInstance.ChangeUIVector(tempBall.transform.position));
+            UIManager.getInstance.PlayTutorialHandClick(UIManager.getInstance.ChangeUIVector(targetBall.transform.position));
         }
         while (tutorialStep < 63)
         {
-            if (tempBall)
+            if (targetBall)
             {
-                UIManager.getInstance.SetPositionTutorialHandClick(UIManager.getInstance.ChangeUIVector(tempBall.transform.position));
+                UIManager.getInstance.SetPositionTutorialHandClick(UIManager.getInstance.ChangeUIVector(targetBall.transform.position));
             }
             yield return delayWait;
         }
         UIManager.getInstance.HideTutorialHand();
         yield return new WaitForSeconds(0.5f);
 
-        tempBall = null;
+        targetBall = null;
         for (int i = 0; i < ballList.Count; i++)
         {
             if (ballList[i].BallType == BallType.Bomb && !ballList[i].IsDead && ballList[i].Hp == 0)
             {
-                tempBall = ballList[i];
+                targetBall = ballList[i];
                 break;
             }
         }
 
-        if (tempBall)
+        if (targetBall)
         {
-            UIManager.getInstance.PlayTutorialHandClick(UIManager.getInstance.ChangeUIVector(tempBall.transform.position));
+            UIManager.getInstance.PlayTutorialHandClick(UIManager.getInstance.ChangeUIVector(targetBall.transform.position));
         }
         while (tutorialStep < 64)
         {
-            if (tempBall)
+            if (targetBall)
             {
-                UIManager.getInstance.SetPositionTutorialHandClick(UIManager.getInstance.ChangeUIVector(tempBall.transform.position));
+                UIManager.getInstance.SetPositionTutorialHandClick(UIManager.getInstance.ChangeUIVector(targetBall.transform.position));
             }
             yield return delayWait;
         }
@@ -586,40 +586,40 @@ public partial class GameMaster : MonoBehaviour
 
         yield return new WaitForSeconds(0.5f);
 
-        Ball tempBall = null;
+        Ball targetBall = null;
 
         for (int i = 0; i < ballList.Count; i++)
         {
-            if ((int)ballList[i].BallType < 5 && ballList[i].BallNum == 26 && !ballList[i].IsDead && ballList[i].Hp == 0)
+            if (ballList[i].BallType < BallType.End && ballList[i].BallNum == 26 && !ballList[i].IsDead && ballList[i].Hp == 0)
             {
-                tempBall = ballList[i];
+                targetBall = ballList[i];
                 break;
             }
         }
 
         // Fallback: any plain ball with BallNum from 21 to 29 and Hp 0 when no ball 26 is present.
-        if (!tempBall)
+        if (!targetBall)
         {
             for (int i = 0; i < ballList.Count; i++)
             {
-                if ((int)ballList[i].BallType < 5 && ballList[i].BallNum > 20 && ballList[i].BallNum < 30 && !ballList[i].IsDead && ballList[i].Hp == 0)
+                if (ballList[i].BallType < BallType.End && ballList[i].BallNum > 20 && ballList[i].BallNum < 30 && !ballList[i].IsDead && ballList[i].Hp == 0)
                 {
-                    tempBall = ballList[i];
+                    targetBall = ballList[i];
                     break;
                 }
             }
         }
 
-        if (tempBall)
+        if (targetBall)
         {
             AudioManager.getInstance.PlayBombBornSE();
-            tempBall.ChangeBallType(BombType.BombL);
+            targetBall.ChangeBallType(BombType.BombL);
 
             GameObject bombEffect = bombSPool.Pop();
             if (bombEffect)
             {
                 bombSEffectList.Push(bombEffect);
-                bombEffect.transform.position = tempBall.transform.position;
+                bombEffect.transform.position = targetBall.transform.position;
                 // The small-bomb effect is played here even though the ball becomes BombL.
                 StartCoroutine(PlayBombEffect(bombEffect, DataMaster.BombType.BombS));
             }
@@ -627,7 +627,7 @@ public partial class GameMaster : MonoBehaviour
             yield return new WaitForSeconds(0.5f);
             UIManager.getInstance.SetActiveBlackFrame(false);
 
-            UIManager.getInstance.PlayTutorialHandClick(UIManager.getInstance.ChangeUIVector(tempBall.transform.position));
+            UIManager.getInstance.PlayTutorialHandClick(UIManager.getInstance.ChangeUIVector(targetBall.transform.position));
             UIManager.getInstance.ShowTutoFocusHandFrame();
             UIManager.getInstance.HideTutoImageText();
             UIManager.getInstance.HideTutorialDesc();
@@ -641,11 +641,11 @@ public partial class GameMaster : MonoBehaviour
         {
             yield return delayWait;
 
-            if (tempBall)
+            if (targetBall)
             {
-                UIManager.getInstance.SetPositionTutorialHandClick(UIManager.getInstance.ChangeUIVector(tempBall.transform.position));
+                UIManager.getInstance.SetPositionTutorialHandClick(UIManager.getInstance.ChangeUIVector(targetBall.transform.position));
 
-                // Only a touch that begins on tempBall counts. The raycast uses mask 1024, which
+                // Only a touch that begins on targetBall counts. The raycast uses mask 1024, which
                 // is layer 10 only, and expects the Ball on the collider's parent.
                 if (Input.touchCount > 0 && !isTouched)
                 {
@@ -658,10 +658,10 @@ public partial class GameMaster : MonoBehaviour
                     if (hit && hit.collider)
                     {
                         touchBall = hit.collider.transform.parent.GetComponent<Ball>();
-                        if (touchBall && touchBall == tempBall)
+                        if (touchBall && touchBall == targetBall)
                         {
                             isTouched = true;
-                            SetBombArea(tempBall);
+                            SetBombArea(targetBall);
                         }
 
                     }
@@ -675,7 +675,7 @@ public partial class GameMaster : MonoBehaviour
                     {
                         isTouched = false;
                         tutorialStep = 82;
-                        DisableBombArea(tempBall);
+                        DisableBombArea(targetBall);
                     }
                     else
                     {
@@ -695,10 +695,10 @@ public partial class GameMaster : MonoBehaviour
 
         // The bomb goes off only if the ball is still a bomb; it is pushed to bombList before
         // BombPlay runs.
-        if (tempBall && tempBall.BallType == BallType.Bomb)
+        if (targetBall && targetBall.BallType == BallType.Bomb)
         {
-            bombList.Push(tempBall);
-            SetBombArea(tempBall);
+            bombList.Push(targetBall);
+            SetBombArea(targetBall);
             StartCoroutine(BombPlay());
         }
 
@@ -722,7 +722,7 @@ public partial class GameMaster : MonoBehaviour
     /// </summary>
     IEnumerator CreateItemTutorialBalls(int step = 0)
     {
-        Ball tempBall = null;
+        Ball ball = null;
         WaitForSeconds delay = new WaitForSeconds(0f);
 
         if (step == 0)
@@ -731,41 +731,41 @@ public partial class GameMaster : MonoBehaviour
             {
                 if (i != 3)
                 {
-                    tempBall = CreateTypeBall(i < 4 ? BallType.Yellow : BallType.Blue);
+                    ball = CreateTypeBall(i < 4 ? BallType.Yellow : BallType.Blue);
                 }
                 else
                 {
-                    tempBall = CreateLinkBall();
+                    ball = CreateLinkBall();
                 }
 
                 switch (i)
                 {
                     case 0:
-                        tempBall.transform.localPosition = new Vector2(-2.4f, 4);
+                        ball.transform.localPosition = new Vector2(-2.4f, 4);
                         break;
                     case 1:
-                        tempBall.transform.localPosition = new Vector2(-1.7f, 4);
+                        ball.transform.localPosition = new Vector2(-1.7f, 4);
                         break;
                     case 2:
-                        tempBall.transform.localPosition = new Vector2(-1f, 4);
+                        ball.transform.localPosition = new Vector2(-1f, 4);
                         break;
                     case 3:
-                        tempBall.transform.localPosition = new Vector2(0, 4);
+                        ball.transform.localPosition = new Vector2(0, 4);
                         break;
                     case 4:
-                        tempBall.transform.localPosition = new Vector2(1, 4);
+                        ball.transform.localPosition = new Vector2(1, 4);
                         break;
                     case 5:
-                        tempBall.transform.localPosition = new Vector2(1.7f, 4);
+                        ball.transform.localPosition = new Vector2(1.7f, 4);
                         break;
                     case 6:
-                        tempBall.transform.localPosition = new Vector2(2.4f, 4);
+                        ball.transform.localPosition = new Vector2(2.4f, 4);
                         break;
                 }
                 // Each ball is added to ballList only after the one-frame wait, so a search over
                 // ballList in that frame does not see it yet.
                 yield return delay;
-                ballList.Add(tempBall);
+                ballList.Add(ball);
             }
         }
         else if (step == 1)
@@ -774,58 +774,58 @@ public partial class GameMaster : MonoBehaviour
             {
                 if (i < 3)
                 {
-                    tempBall = CreateTypeBall(DataMaster.BallType.Yellow);
+                    ball = CreateTypeBall(DataMaster.BallType.Yellow);
                 }
                 else if (i > 3)
                 {
-                    tempBall = CreateTypeBall(DataMaster.BallType.Blue);
+                    ball = CreateTypeBall(DataMaster.BallType.Blue);
                 }
                 else
                 {
-                    tempBall = CreateTypeBall(DataMaster.BallType.White);
+                    ball = CreateTypeBall(DataMaster.BallType.White);
                 }
 
                 switch (i)
                 {
                     case 0:
-                        tempBall.transform.localPosition = new Vector2(-2.4f, 4);
+                        ball.transform.localPosition = new Vector2(-2.4f, 4);
                         break;
                     case 1:
-                        tempBall.transform.localPosition = new Vector2(-1.7f, 4);
+                        ball.transform.localPosition = new Vector2(-1.7f, 4);
                         break;
                     case 2:
-                        tempBall.transform.localPosition = new Vector2(-1f, 4);
+                        ball.transform.localPosition = new Vector2(-1f, 4);
                         break;
                     case 3:
-                        tempBall.transform.localPosition = new Vector2(0, 4);
+                        ball.transform.localPosition = new Vector2(0, 4);
                         break;
                     case 4:
-                        tempBall.transform.localPosition = new Vector2(1, 4);
+                        ball.transform.localPosition = new Vector2(1, 4);
                         break;
                     case 5:
-                        tempBall.transform.localPosition = new Vector2(1.7f, 4);
+                        ball.transform.localPosition = new Vector2(1.7f, 4);
                         break;
                     case 6:
-                        tempBall.transform.localPosition = new Vector2(2.4f, 4);
+                        ball.transform.localPosition = new Vector2(2.4f, 4);
                         break;
                 }
                 yield return delay;
-                ballList.Add(tempBall);
+                ballList.Add(ball);
             }
         }
     }
     IEnumerator CreateTutorialBalls(int count)
     {
-        Ball tempBall = null;
+        Ball ball = null;
         // Centres the row on X = 0 for odd counts: count 7 gives -trunc(3.5)*0.7 = -2.1, so balls
         // run from -2.1 to 2.1 in 0.7 steps; an even count leans one slot to the left.
-        float posX = -Convert.ToSingle(System.Math.Truncate(count * 0.5f)) * 0.7f;
+        float posX = -(float)Math.Truncate(count * 0.5f) * 0.7f;
         WaitForSeconds delay = new WaitForSeconds(0f);
         for (int i = 0; i < count; i++)
         {
-            tempBall = CreateTypeBall(DataMaster.BallType.Yellow);
-            tempBall.transform.localPosition = new Vector2(posX, 4);
-            ballList.Add(tempBall);
+            ball = CreateTypeBall(DataMaster.BallType.Yellow);
+            ball.transform.localPosition = new Vector2(posX, 4);
+            ballList.Add(ball);
             posX += 0.7f;
             yield return delay;
         }
@@ -833,12 +833,12 @@ public partial class GameMaster : MonoBehaviour
 
     IEnumerator CreateTutorialUFONBalls(int count)
     {
-        Ball tempBall = null;
-        Ball ufoBallTemp = null;
+        Ball ball = null;
+        Ball ufoBall = null;
         // Start X leaves a slot for the UFO: count 3 gives -trunc(2)*0.7 = -1.4, so the yellow
         // balls sit at -1.4, -0.7, 0 and the UFO lands at 0.7; count 4 gives -trunc(2.5)*0.7 =
         // -1.4 as well, five slots from -1.4 to 1.4.
-        float posX = -Convert.ToSingle(System.Math.Truncate((count + 1) * 0.5f)) * 0.7f;
+        float posX = -(float)Math.Truncate((count + 1) * 0.5f) * 0.7f;
         WaitForSeconds delay = new WaitForSeconds(0f);
 
         for (int i = 0; i < count; i++)
@@ -852,15 +852,15 @@ public partial class GameMaster : MonoBehaviour
                     // ufoHpMax is set just before CreateUFOBall, so the new UFO takes its hp from
                     // this value; setting it after the call would give the UFO the previous value.
                     ufoHpMax = 4;
-                    ufoBallTemp = CreateUFOBall(0);
-                    ufoBallTemp.transform.localPosition = new Vector2(posX, 4);
+                    ufoBall = CreateUFOBall(0);
+                    ufoBall.transform.localPosition = new Vector2(posX, 4);
                     posX += 0.7f;
                 }
             }
 
-            tempBall = CreateTypeBall(DataMaster.BallType.Yellow);
-            tempBall.transform.localPosition = new Vector2(posX, 4);
-            ballList.Add(tempBall);
+            ball = CreateTypeBall(DataMaster.BallType.Yellow);
+            ball.transform.localPosition = new Vector2(posX, 4);
+            ballList.Add(ball);
             posX += 0.7f;
             yield return delay;
         }
@@ -870,15 +870,15 @@ public partial class GameMaster : MonoBehaviour
         if (count == 3)
         {
             ufoHpMax = 3;
-            ufoBallTemp = CreateUFOBall(0);
-            ufoBallTemp.transform.localPosition = new Vector2(posX, 4);
+            ufoBall = CreateUFOBall(0);
+            ufoBall.transform.localPosition = new Vector2(posX, 4);
         }
 
         yield return new WaitForSeconds(0.5f);
 
         // The help mark only runs when a UFO was spawned, so counts other than 3 or 4 just create
         // balls and end.
-        if (ufoBallTemp)
+        if (ufoBall)
         {
             yield return new WaitForSeconds(1.5f);
             WaitForSeconds delayUFO = new WaitForSeconds(0.05f);
@@ -887,7 +887,7 @@ public partial class GameMaster : MonoBehaviour
             // the UFO while it moves.
             while (markCount < 20)
             {
-                UIManager.getInstance.SetTargetHelpMark(ufoBallTemp.transform.position);
+                UIManager.getInstance.SetTargetHelpMark(ufoBall.transform.position);
                 markCount++;
                 yield return delayUFO;
             }
