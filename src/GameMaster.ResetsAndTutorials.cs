@@ -75,9 +75,9 @@ public partial class GameMaster : MonoBehaviour {
         timeBombEntry.Clear();
 
 
-        List<int> color1TimeBombList = new List<int>();
-        List<int> color2TimeBombList = new List<int>();
-        List<int> color3TimeBombList = new List<int>();
+        List<int> timeBombGroup1 = new List<int>();
+        List<int> timeBombGroup2 = new List<int>();
+        List<int> timeBombGroup3 = new List<int>();
 
         // Only indices 0 to 14 are read. Indices 0-4 fall in the first group, 5-9 in the second
         // and 10-14 in the third, and any later entry is ignored. Each index is added once per
@@ -93,7 +93,7 @@ public partial class GameMaster : MonoBehaviour {
                 case 4:
                     for (int j = 0; j < timeBombGoalCounts[i]; j++)
                     {
-                        color1TimeBombList.Add(i);
+                        timeBombGroup1.Add(i);
                     }
                     break;
                 case 5:
@@ -103,7 +103,7 @@ public partial class GameMaster : MonoBehaviour {
                 case 9:
                     for (int j = 0; j < timeBombGoalCounts[i]; j++)
                     {
-                        color2TimeBombList.Add(i);
+                        timeBombGroup2.Add(i);
                     }
                     break;
                 case 10:
@@ -113,7 +113,7 @@ public partial class GameMaster : MonoBehaviour {
                 case 14:
                     for (int j = 0; j < timeBombGoalCounts[i]; j++)
                     {
-                        color3TimeBombList.Add(i);
+                        timeBombGroup3.Add(i);
                     }
                     break;
             }
@@ -122,36 +122,36 @@ public partial class GameMaster : MonoBehaviour {
         // Each group is shuffled only within itself before being appended. The entry queue
         // therefore always holds every group-one index before any group-two index, and every
         // group-two index before any group-three index.
-        if (color1TimeBombList.Count > 0)
+        if (timeBombGroup1.Count > 0)
         {
-            Shuffle(color1TimeBombList);
-            Shuffle(color1TimeBombList);
+            Shuffle(timeBombGroup1);
+            Shuffle(timeBombGroup1);
 
-            for (int i = 0; i < color1TimeBombList.Count; i++)
+            for (int i = 0; i < timeBombGroup1.Count; i++)
             {
-                timeBombEntry.Add(color1TimeBombList[i]);
+                timeBombEntry.Add(timeBombGroup1[i]);
             }
         }
 
-        if (color2TimeBombList.Count > 0)
+        if (timeBombGroup2.Count > 0)
         {
-            Shuffle(color2TimeBombList);
-            Shuffle(color2TimeBombList);
+            Shuffle(timeBombGroup2);
+            Shuffle(timeBombGroup2);
 
-            for (int i = 0; i < color2TimeBombList.Count; i++)
+            for (int i = 0; i < timeBombGroup2.Count; i++)
             {
-                timeBombEntry.Add(color2TimeBombList[i]);
+                timeBombEntry.Add(timeBombGroup2[i]);
             }
         }
 
-        if (color3TimeBombList.Count > 0)
+        if (timeBombGroup3.Count > 0)
         {
-            Shuffle(color3TimeBombList);
-            Shuffle(color3TimeBombList);
+            Shuffle(timeBombGroup3);
+            Shuffle(timeBombGroup3);
 
-            for (int i = 0; i < color3TimeBombList.Count; i++)
+            for (int i = 0; i < timeBombGroup3.Count; i++)
             {
-                timeBombEntry.Add(color3TimeBombList[i]);
+                timeBombEntry.Add(timeBombGroup3[i]);
             }
         }
 
