@@ -174,7 +174,7 @@ public partial class GameMaster : MonoBehaviour
                 ball = ballList[i];
                 if (ball == null) continue;
                 if (ball.IsDead) continue;
-                if (ball.BallType >= (DataMaster.BallType)5 || ball.Hp > 0) continue;
+                if (ball.BallType >= DataMaster.BallType.End || ball.Hp > 0) continue;
                 if (ball.BallNum == 26) continue;
 
                 switch (ball.BallNum)
@@ -323,10 +323,10 @@ public partial class GameMaster : MonoBehaviour
 
                 if (ball == null) continue;
                 if (ball.IsDead) continue;
-                // Only plain coloured balls with no hp take an obstacle. Types 5 and above, and
+                // Only plain coloured balls with no hp take an obstacle. Types from End up, and
                 // balls with hp above zero, are skipped. Every placement loop below applies the
                 // same filter.
-                if (ball.BallType >= (DataMaster.BallType)5 || ball.Hp > 0) continue;
+                if (ball.BallType >= DataMaster.BallType.End || ball.Hp > 0) continue;
 
                 //주요 생성 몬스터 등장 규칙은 주요 생성 몬스터 전환 섹터 참고
                 if (PlayerInfoManager.getInstance.StageNum == 5)
@@ -410,7 +410,7 @@ public partial class GameMaster : MonoBehaviour
 
                 ball = ballList[i];
 
-                if (ball.BallType >= (DataMaster.BallType)5 || ball.Hp > 0) continue;
+                if (ball.BallType >= DataMaster.BallType.End || ball.Hp > 0) continue;
 
 
                 if (PlayerInfoManager.getInstance.StageNum == 5)
@@ -462,7 +462,7 @@ public partial class GameMaster : MonoBehaviour
 
                 ball = ballList[i];
 
-                if (ball.BallType >= (DataMaster.BallType)5 || ball.Hp > 0) continue;
+                if (ball.BallType >= DataMaster.BallType.End || ball.Hp > 0) continue;
 
                 if (PlayerInfoManager.getInstance.StageNum == 5 && ball.BallNum < 30) continue;
 
@@ -510,7 +510,7 @@ public partial class GameMaster : MonoBehaviour
 
                 ball = ballList[i];
 
-                if (ball.BallType >= (DataMaster.BallType)5 || ball.Hp > 0) continue;
+                if (ball.BallType >= DataMaster.BallType.End || ball.Hp > 0) continue;
 
                 //주요 생성 몬스터 박스 등장 규칙은 주요 생성 몬스터 전환 섹터 참고
                 if (!IsInConvertibleSectorBat(ball.BallNum))
@@ -565,7 +565,7 @@ public partial class GameMaster : MonoBehaviour
 
                 ball = ballList[i];
 
-                if (ball.BallType >= (DataMaster.BallType)5 || ball.Hp > 0) continue;
+                if (ball.BallType >= DataMaster.BallType.End || ball.Hp > 0) continue;
 
                 if (!IsInConvertibleSectorBat(ball.BallNum))
                     continue;
@@ -607,7 +607,7 @@ public partial class GameMaster : MonoBehaviour
 
                 ball = ballList[i];
 
-                if (ball.BallType >= (DataMaster.BallType)5 || ball.Hp > 0) continue;
+                if (ball.BallType >= DataMaster.BallType.End || ball.Hp > 0) continue;
 
                 if (batACount > 0)
                 {
@@ -653,7 +653,7 @@ public partial class GameMaster : MonoBehaviour
 
                 ball = ballList[i];
 
-                if (ball.BallType >= (DataMaster.BallType)5 || ball.Hp > 0) continue;
+                if (ball.BallType >= DataMaster.BallType.End || ball.Hp > 0) continue;
 
                 //주요 생성 몬스터 유령은 등장 규칙은 주요 생성 몬스터 전환 섹터 참고
                 if (!IsInConvertibleSectorGhost(ball.BallNum))
@@ -708,7 +708,7 @@ public partial class GameMaster : MonoBehaviour
 
                 ball = ballList[i];
 
-                if (ball.BallType >= (DataMaster.BallType)5 || ball.Hp > 0) continue;
+                if (ball.BallType >= DataMaster.BallType.End || ball.Hp > 0) continue;
 
                 if (!IsInConvertibleSectorGhost(ball.BallNum))
                     continue;
@@ -748,7 +748,7 @@ public partial class GameMaster : MonoBehaviour
 
                 ball = ballList[i];
 
-                if (ball.BallType >= (DataMaster.BallType)5 || ball.Hp > 0) continue;
+                if (ball.BallType >= DataMaster.BallType.End || ball.Hp > 0) continue;
 
                 if (ghostACount > 0)
                 {
@@ -823,7 +823,7 @@ public partial class GameMaster : MonoBehaviour
                     if (ballList[i] == null) continue;
                     if (ballList[i].IsDead) continue;
 
-                    if (ballList[i].BallType >= (DataMaster.BallType)5 || ballList[i].Hp > 0) continue;
+                    if (ballList[i].BallType >= DataMaster.BallType.End || ballList[i].Hp > 0) continue;
 
                     if (ufoEntry.Count < 1) break;
 
@@ -892,7 +892,7 @@ public partial class GameMaster : MonoBehaviour
                 if (ballList[i] == null) continue;
                 if (ballList[i].IsDead) continue;
 
-                if (ballList[i].BallType >= (DataMaster.BallType)5 || ballList[i].Hp > 0) continue;
+                if (ballList[i].BallType >= DataMaster.BallType.End || ballList[i].Hp > 0) continue;
 
                 // On stages 3 and 17, the remaining UFOs are kept off balls below 8, where the
                 // fixed ones sit.
@@ -941,7 +941,7 @@ public partial class GameMaster : MonoBehaviour
                 if (ballList[i] == null) continue;
                 if (ballList[i].IsDead) continue;
 
-                if (ballList[i].BallType >= (DataMaster.BallType)5 || ballList[i].Hp > 0) continue;
+                if (ballList[i].BallType >= DataMaster.BallType.End || ballList[i].Hp > 0) continue;
 
                 if (!IsInConvertibleSectorUFO(ballList[i]))
                     continue;
@@ -976,7 +976,7 @@ public partial class GameMaster : MonoBehaviour
                 if (ballList[i] == null) continue;
                 if (ballList[i].IsDead) continue;
 
-                if (ballList[i].BallType >= (DataMaster.BallType)5 || ballList[i].Hp > 0) continue;
+                if (ballList[i].BallType >= DataMaster.BallType.End || ballList[i].Hp > 0) continue;
 
                 if (ufoEntry.Count < 1) break;
 
@@ -1014,7 +1014,7 @@ public partial class GameMaster : MonoBehaviour
                 if (ballList[i] == null) continue;
                 if (ballList[i].IsDead) continue;
 
-                if (ballList[i].BallType >= (DataMaster.BallType)5 || ballList[i].Hp > 0) continue;
+                if (ballList[i].BallType >= DataMaster.BallType.End || ballList[i].Hp > 0) continue;
 
 
                 if (isUseBallSlot)
@@ -1116,7 +1116,7 @@ public partial class GameMaster : MonoBehaviour
                 if (ballList[i] == null) continue;
                 if (ballList[i].IsDead) continue;
 
-                if (ballList[i].BallType >= (DataMaster.BallType)5 || ballList[i].Hp > 0) continue;
+                if (ballList[i].BallType >= DataMaster.BallType.End || ballList[i].Hp > 0) continue;
 
                 // This overload takes the ball itself; the spaced pass above uses its number.
                 if (!IsInConvertibleSectorJelly(ballList[i]))
@@ -1156,7 +1156,7 @@ public partial class GameMaster : MonoBehaviour
                 if (ballList[i] == null) continue;
                 if (ballList[i].IsDead) continue;
 
-                if (ballList[i].BallType >= (DataMaster.BallType)5 || ballList[i].Hp > 0) continue;
+                if (ballList[i].BallType >= DataMaster.BallType.End || ballList[i].Hp > 0) continue;
 
                 for (int j = 0; j < jellyCountList.Length; j++)
                 {
@@ -1192,7 +1192,7 @@ public partial class GameMaster : MonoBehaviour
                 if (ballList[i] == null) continue;
                 if (ballList[i].IsDead) continue;
 
-                if (ballList[i].BallType >= (DataMaster.BallType)5 || ballList[i].Hp > 0) continue;
+                if (ballList[i].BallType >= DataMaster.BallType.End || ballList[i].Hp > 0) continue;
 
                 if (!IsInConvertibleSectorSnowBall(ballList[i]))
                     continue;
@@ -1216,7 +1216,7 @@ public partial class GameMaster : MonoBehaviour
                 if (ballList[i] == null) continue;
                 if (ballList[i].IsDead) continue;
 
-                if (ballList[i].BallType >= (DataMaster.BallType)5 || ballList[i].Hp > 0) continue;
+                if (ballList[i].BallType >= DataMaster.BallType.End || ballList[i].Hp > 0) continue;
 
                 ball = CreateSnowBall();
                 ball.transform.position = ballList[i].transform.position;
@@ -1241,7 +1241,7 @@ public partial class GameMaster : MonoBehaviour
                 if (ballList[i] == null) continue;
                 if (ballList[i].IsDead) continue;
 
-                if (ballList[i].BallType >= (DataMaster.BallType)5 || ballList[i].Hp > 0) continue;
+                if (ballList[i].BallType >= DataMaster.BallType.End || ballList[i].Hp > 0) continue;
 
 
                 // Frog gaps are counted over every plain ball, whatever the sector. A spaced slot
@@ -1295,7 +1295,7 @@ public partial class GameMaster : MonoBehaviour
                 if (ballList[i] == null) continue;
                 if (ballList[i].IsDead) continue;
 
-                if (ballList[i].BallType >= (DataMaster.BallType)5 || ballList[i].Hp > 0) continue;
+                if (ballList[i].BallType >= DataMaster.BallType.End || ballList[i].Hp > 0) continue;
 
 
                 if (frogACount > 0 && IsInConvertibleSectorFrog1(ballList[i]))
@@ -1330,7 +1330,7 @@ public partial class GameMaster : MonoBehaviour
                 if (ballList[i] == null) continue;
                 if (ballList[i].IsDead) continue;
 
-                if (ballList[i].BallType >= (DataMaster.BallType)5 || ballList[i].Hp > 0) continue;
+                if (ballList[i].BallType >= DataMaster.BallType.End || ballList[i].Hp > 0) continue;
 
 
                 // The final frog tier ignores sectors and still fills sizes 1, 2, 3 in that order.
@@ -1374,7 +1374,7 @@ public partial class GameMaster : MonoBehaviour
                 if (ballList[i] == null) continue;
                 if (ballList[i].IsDead) continue;
 
-                if (ballList[i].BallType >= (DataMaster.BallType)5 || ballList[i].Hp > 0) continue;
+                if (ballList[i].BallType >= DataMaster.BallType.End || ballList[i].Hp > 0) continue;
 
                 if (iceDist > dist)
                 {
@@ -1427,7 +1427,7 @@ public partial class GameMaster : MonoBehaviour
                 if (ballList[i] == null) continue;
                 if (ballList[i].IsDead) continue;
 
-                if (ballList[i].BallType >= (DataMaster.BallType)5 || ballList[i].Hp > 0) continue;
+                if (ballList[i].BallType >= DataMaster.BallType.End || ballList[i].Hp > 0) continue;
 
 
                 if (iceACount > 0 && IsInConvertibleSectorIce1(ballList[i]))
@@ -1467,7 +1467,7 @@ public partial class GameMaster : MonoBehaviour
                 if (ballList[i] == null) continue;
                 if (ballList[i].IsDead) continue;
 
-                if (ballList[i].BallType >= (DataMaster.BallType)5 || ballList[i].Hp > 0) continue;
+                if (ballList[i].BallType >= DataMaster.BallType.End || ballList[i].Hp > 0) continue;
 
 
                 if (iceACount > 0)
@@ -1519,7 +1519,7 @@ public partial class GameMaster : MonoBehaviour
                 if (ballList[i] == null) continue;
                 if (ballList[i].IsDead) continue;
 
-                if (ballList[i].BallType >= (DataMaster.BallType)5 || ballList[i].Hp > 0) continue;
+                if (ballList[i].BallType >= DataMaster.BallType.End || ballList[i].Hp > 0) continue;
 
                 if (TBombDist > dist)
                 {
@@ -1616,7 +1616,7 @@ public partial class GameMaster : MonoBehaviour
                 if (ballList[i] == null) continue;
                 if (ballList[i].IsDead) continue;
 
-                if (ballList[i].BallType >= (DataMaster.BallType)5 || ballList[i].Hp > 0) continue;
+                if (ballList[i].BallType >= DataMaster.BallType.End || ballList[i].Hp > 0) continue;
 
                 if (leftTimeBombCountAll < 1) break;
 
@@ -1697,7 +1697,7 @@ public partial class GameMaster : MonoBehaviour
                 if (ballList[i] == null) continue;
                 if (ballList[i].IsDead) continue;
 
-                if (ballList[i].BallType >= (DataMaster.BallType)5 || ballList[i].Hp > 0) continue;
+                if (ballList[i].BallType >= DataMaster.BallType.End || ballList[i].Hp > 0) continue;
 
                 if (leftTimeBombCountAll < 1) break;
 
@@ -1779,7 +1779,7 @@ public partial class GameMaster : MonoBehaviour
                 if (ballList[i] == null) continue;
                 if (ballList[i].IsDead) continue;
 
-                if (ballList[i].BallType >= (DataMaster.BallType) 5 || ballList[i].Hp > 0) continue;
+                if (ballList[i].BallType >= DataMaster.BallType.End || ballList[i].Hp > 0) continue;
 
 
                 if (ballList[i].BallNum == 27)
@@ -1814,7 +1814,7 @@ public partial class GameMaster : MonoBehaviour
                 if (ballList[i] == null) continue;
                 if (ballList[i].IsDead) continue;
 
-                if (ballList[i].BallType >= (DataMaster.BallType) 5 || ballList[i].Hp > 0) continue;
+                if (ballList[i].BallType >= DataMaster.BallType.End || ballList[i].Hp > 0) continue;
 
                 if (!IsInConvertibleSectorJail(ballList[i]))
                     continue;
@@ -1872,7 +1872,7 @@ public partial class GameMaster : MonoBehaviour
                 if (ballList[i] == null) continue;
                 if (ballList[i].IsDead) continue;
 
-                if (ballList[i].BallType >= (DataMaster.BallType) 5 || ballList[i].Hp > 0) continue;
+                if (ballList[i].BallType >= DataMaster.BallType.End || ballList[i].Hp > 0) continue;
 
                 if (!IsInConvertibleSectorJail(ballList[i]))
                     continue;
@@ -1914,7 +1914,7 @@ public partial class GameMaster : MonoBehaviour
                 if (ballList[i] == null) continue;
                 if (ballList[i].IsDead) continue;
 
-                if (ballList[i].BallType >= (DataMaster.BallType) 5 || ballList[i].Hp > 0) continue;
+                if (ballList[i].BallType >= DataMaster.BallType.End || ballList[i].Hp > 0) continue;
 
                 if (PlayerInfoManager.getInstance.StageNum == 42 &&
                     (ballList[i].BallNum == 23 || ballList[i].BallNum == 24 || ballList[i].BallNum == 25 ||
@@ -2046,7 +2046,7 @@ public partial class GameMaster : MonoBehaviour
                 if (ballList[i] == null) continue;
                 if (ballList[i].IsDead) continue;
 
-                if (ballList[i].BallType >= (DataMaster.BallType) 5 || ballList[i].Hp > 0) continue;
+                if (ballList[i].BallType >= DataMaster.BallType.End || ballList[i].Hp > 0) continue;
 
                 if (ballList[i].BallNum == 25)
                 {
@@ -2071,7 +2071,7 @@ public partial class GameMaster : MonoBehaviour
                 if (ballList[i] == null) continue;
                 if (ballList[i].IsDead) continue;
 
-                if (ballList[i].BallType >= (DataMaster.BallType) 5 || ballList[i].Hp > 0) continue;
+                if (ballList[i].BallType >= DataMaster.BallType.End || ballList[i].Hp > 0) continue;
 
 
                 if (!IsInConvertibleSectorSpiderWeb(ballList[i]))
@@ -2119,7 +2119,7 @@ public partial class GameMaster : MonoBehaviour
                 if (ballList[i] == null) continue;
                 if (ballList[i].IsDead) continue;
 
-                if (ballList[i].BallType >= (DataMaster.BallType) 5 || ballList[i].Hp > 0) continue;
+                if (ballList[i].BallType >= DataMaster.BallType.End || ballList[i].Hp > 0) continue;
 
 
                 if (!IsInConvertibleSectorSpiderWeb(ballList[i]))
@@ -2153,7 +2153,7 @@ public partial class GameMaster : MonoBehaviour
                 if (ballList[i] == null) continue;
                 if (ballList[i].IsDead) continue;
 
-                if (ballList[i].BallType >= (DataMaster.BallType) 5 || ballList[i].Hp > 0) continue;
+                if (ballList[i].BallType >= DataMaster.BallType.End || ballList[i].Hp > 0) continue;
 
                 if (webACount > 0)
                 {
