@@ -1547,7 +1547,7 @@ public partial class GameMaster : MonoBehaviour
                         case 4:
                             if (IsInConvertibleSectorTimeBomb1(ballList[i]))
                             {
-                                ball = CreateTBombBall(System.Convert.ToInt32(timeBombTypeIndex), bombCountDown[0]);
+                                ball = CreateTBombBall(timeBombTypeIndex, bombCountDown[0]);
                                 tBombList.Add(ball);
                                 ball.transform.localPosition = ballList[i].transform.localPosition;
 
@@ -1563,7 +1563,7 @@ public partial class GameMaster : MonoBehaviour
                         case 9:
                             if (IsInConvertibleSectorTimeBomb2(ballList[i]))
                             {
-                                ball = CreateTBombBall(System.Convert.ToInt32(timeBombTypeIndex), bombCountDown[1]);
+                                ball = CreateTBombBall(timeBombTypeIndex, bombCountDown[1]);
                                 tBombList.Add(ball);
                                 ball.transform.localPosition = ballList[i].transform.localPosition;
 
@@ -1579,7 +1579,7 @@ public partial class GameMaster : MonoBehaviour
                         case 14:
                             if (IsInConvertibleSectorTimeBomb3(ballList[i]))
                             {
-                                ball = CreateTBombBall(System.Convert.ToInt32(timeBombTypeIndex), bombCountDown[2]);
+                                ball = CreateTBombBall(timeBombTypeIndex, bombCountDown[2]);
                                 tBombList.Add(ball);
                                 ball.transform.localPosition = ballList[i].transform.localPosition;
 
@@ -1635,7 +1635,7 @@ public partial class GameMaster : MonoBehaviour
                     case 4:
                         if (IsInConvertibleSectorTimeBomb1(ballList[i]))
                         {
-                            ball = CreateTBombBall(System.Convert.ToInt32(timeBombTypeIndex), bombCountDown[0]);
+                            ball = CreateTBombBall(timeBombTypeIndex, bombCountDown[0]);
                             tBombList.Add(ball);
                             ball.transform.localPosition = ballList[i].transform.localPosition;
 
@@ -1651,7 +1651,7 @@ public partial class GameMaster : MonoBehaviour
                     case 9:
                         if (IsInConvertibleSectorTimeBomb2(ballList[i]))
                         {
-                            ball = CreateTBombBall(System.Convert.ToInt32(timeBombTypeIndex), bombCountDown[1]);
+                            ball = CreateTBombBall(timeBombTypeIndex, bombCountDown[1]);
                             tBombList.Add(ball);
                             ball.transform.localPosition = ballList[i].transform.localPosition;
 
@@ -1667,7 +1667,7 @@ public partial class GameMaster : MonoBehaviour
                     case 14:
                         if (IsInConvertibleSectorTimeBomb3(ballList[i]))
                         {
-                            ball = CreateTBombBall(System.Convert.ToInt32(timeBombTypeIndex), bombCountDown[2]);
+                            ball = CreateTBombBall(timeBombTypeIndex, bombCountDown[2]);
                             tBombList.Add(ball);
                             ball.transform.localPosition = ballList[i].transform.localPosition;
 
@@ -1714,7 +1714,7 @@ public partial class GameMaster : MonoBehaviour
                     case 2:
                     case 3:
                     case 4:
-                        ball = CreateTBombBall(System.Convert.ToInt32(timeBombTypeIndex), bombCountDown[0]);
+                        ball = CreateTBombBall(timeBombTypeIndex, bombCountDown[0]);
                         tBombList.Add(ball);
                         ball.transform.localPosition = ballList[i].transform.localPosition;
 
@@ -1727,7 +1727,7 @@ public partial class GameMaster : MonoBehaviour
                     case 7:
                     case 8:
                     case 9:
-                        ball = CreateTBombBall(System.Convert.ToInt32(timeBombTypeIndex), bombCountDown[1]);
+                        ball = CreateTBombBall(timeBombTypeIndex, bombCountDown[1]);
                         tBombList.Add(ball);
                         ball.transform.localPosition = ballList[i].transform.localPosition;
 
@@ -1740,7 +1740,7 @@ public partial class GameMaster : MonoBehaviour
                     case 12:
                     case 13:
                     case 14:
-                        ball = CreateTBombBall(System.Convert.ToInt32(timeBombTypeIndex), bombCountDown[2]);
+                        ball = CreateTBombBall(timeBombTypeIndex, bombCountDown[2]);
                         tBombList.Add(ball);
                         ball.transform.localPosition = ballList[i].transform.localPosition;
 
@@ -1788,7 +1788,7 @@ public partial class GameMaster : MonoBehaviour
 
                     // A jail is built as a UFO carrying jail hp. It then takes the UFO hp target
                     // and UI, and the hp shown is jailBallHp.
-                    ballList[i].InitUFO(System.Convert.ToInt32(jailTypeNum), 1, GetUfoIndex());
+                    ballList[i].InitUFO(jailTypeNum, 1, GetUfoIndex());
                     ballList[i].InitJailBall(jailBallHp);
 
                     SetUFOHpTarget(ballList[i]);
@@ -1840,7 +1840,7 @@ public partial class GameMaster : MonoBehaviour
 
                     if (jailTypeNum < 0) break;
 
-                    ballList[i].InitUFO(System.Convert.ToInt32(jailTypeNum), 1, GetUfoIndex());
+                    ballList[i].InitUFO(jailTypeNum, 1, GetUfoIndex());
                     ballList[i].InitJailBall(jailBallHp);
 
                     SetUFOHpTarget(ballList[i]);
@@ -1892,7 +1892,7 @@ public partial class GameMaster : MonoBehaviour
 
                 if (jailTypeNum < 0) break;
 
-                ballList[i].InitUFO(System.Convert.ToInt32(jailTypeNum), 1, GetUfoIndex());
+                ballList[i].InitUFO(jailTypeNum, 1, GetUfoIndex());
                 ballList[i].InitJailBall(jailBallHp);
 
                 SetUFOHpTarget(ballList[i]);
@@ -1931,7 +1931,7 @@ public partial class GameMaster : MonoBehaviour
 
                 if (jailTypeNum < 0) break;
 
-                ballList[i].InitUFO(System.Convert.ToInt32(jailTypeNum), 1, GetUfoIndex());
+                ballList[i].InitUFO(jailTypeNum, 1, GetUfoIndex());
                 ballList[i].InitJailBall(jailBallHp);
 
                 SetUFOHpTarget(ballList[i]);
