@@ -13,7 +13,7 @@ public partial class GameMaster : MonoBehaviour
     /// </summary>
     private IEnumerator CreateBalls()
     {
-        var ballListTemp = new List<DataMaster.BallType>();
+        var ballTypeList = new List<DataMaster.BallType>();
         Ball ball = null;
         var delay = new WaitForSeconds(0.05f);
 
@@ -29,7 +29,7 @@ public partial class GameMaster : MonoBehaviour
                 0, 0, 0, 4, 4, 4, 4, 1, 1, 1, 2, 2, 2, 2
             };
 
-            ballListTemp = GetTutorialBallList(fixedBallTypes);
+            ballTypeList = GetTutorialBallList(fixedBallTypes);
         }
         else if (PlayerInfoManager.getInstance.StageNum == 3)
         {
@@ -41,7 +41,7 @@ public partial class GameMaster : MonoBehaviour
                 0, 0, 0, 0, 1, 1, 1
             };
 
-            ballListTemp = GetTutorialBallList(fixedBallTypes);
+            ballTypeList = GetTutorialBallList(fixedBallTypes);
         }
         else if (PlayerInfoManager.getInstance.StageNum == 10)
         {
@@ -53,7 +53,7 @@ public partial class GameMaster : MonoBehaviour
                 2, 2, 2, 2, 2, 2, 2
             };
 
-            ballListTemp = GetTutorialBallList(fixedBallTypes);
+            ballTypeList = GetTutorialBallList(fixedBallTypes);
         }
         else if (PlayerInfoManager.getInstance.StageNum == 58)
         {
@@ -65,7 +65,7 @@ public partial class GameMaster : MonoBehaviour
                 3, 3, 3, 3, 3, 3, 3
             };
 
-            ballListTemp = GetTutorialBallList(fixedBallTypes);
+            ballTypeList = GetTutorialBallList(fixedBallTypes);
         }
         else if (PlayerInfoManager.getInstance.StageNum == 70)
         {
@@ -77,7 +77,7 @@ public partial class GameMaster : MonoBehaviour
                 2, 2, 2, 3, 2, 2, 2
             };
 
-            ballListTemp = GetTutorialBallList(fixedBallTypes);
+            ballTypeList = GetTutorialBallList(fixedBallTypes);
         }
         else if (PlayerInfoManager.getInstance.StageNum == 26)
         {
@@ -89,7 +89,7 @@ public partial class GameMaster : MonoBehaviour
                 1, 2, 1, 2, 4, 1, 1
             };
 
-            ballListTemp = GetTutorialBallList(fixedBallTypes);
+            ballTypeList = GetTutorialBallList(fixedBallTypes);
         }
         else if (PlayerInfoManager.getInstance.StageNum == 42)
         {
@@ -101,7 +101,7 @@ public partial class GameMaster : MonoBehaviour
                 2, 2, 2, 4, 4, 4, 4
             };
 
-            ballListTemp = GetTutorialBallList(fixedBallTypes);
+            ballTypeList = GetTutorialBallList(fixedBallTypes);
         }
         else if (PlayerInfoManager.getInstance.StageNum == 17)
         {
@@ -113,7 +113,7 @@ public partial class GameMaster : MonoBehaviour
                 0, 1, 1, 3, 1, 1, 0
             };
 
-            ballListTemp = GetTutorialBallList(fixedBallTypes);
+            ballTypeList = GetTutorialBallList(fixedBallTypes);
         }
         else if (PlayerInfoManager.getInstance.StageNum == 20)
         {
@@ -125,19 +125,19 @@ public partial class GameMaster : MonoBehaviour
                 2, 2, 2, 2, 2, 2, 2
             };
 
-            ballListTemp = GetTutorialBallList(fixedBallTypes);
+            ballTypeList = GetTutorialBallList(fixedBallTypes);
         }
         else
         {
             //일반 스테이지는 랜덤
             for (var i = 0; i < totalBallCount; i++)
             {
-                var typeTemp = GetRandomBallType(true, DataMaster.BallType.End);
+                var ballType = GetRandomBallType(true, DataMaster.BallType.End);
 
-                if (ballTypeNumList.Length > System.Convert.ToInt32(typeTemp))
-                    ballTypeNumList[System.Convert.ToInt32(typeTemp)]--;
+                if (ballTypeNumList.Length > System.Convert.ToInt32(ballType))
+                    ballTypeNumList[System.Convert.ToInt32(ballType)]--;
 
-                ballListTemp.Add(typeTemp);
+                ballTypeList.Add(ballType);
             }
 
 
@@ -145,10 +145,10 @@ public partial class GameMaster : MonoBehaviour
 
             // The list is shuffled twice, and the frame waits between passes spread the work over
             // several frames.
-            Shuffle(ballListTemp);
+            Shuffle(ballTypeList);
             yield return delay;
 
-            Shuffle(ballListTemp);
+            Shuffle(ballTypeList);
         }
 
         yield return delay;
@@ -157,9 +157,9 @@ public partial class GameMaster : MonoBehaviour
         // ballList already holds the board, and obstacles are added onto it.
         if (missionStep == 0 || PlayerInfoManager.getInstance.StageNum == 1)
         {
-            for (var i = 0; i < ballListTemp.Count; i++)
+            for (var i = 0; i < ballTypeList.Count; i++)
             {
-                ball = CreateTypeBall(ballListTemp[i]);
+                ball = CreateTypeBall(ballTypeList[i]);
                 ballList.Add(ball);
             }
         }
@@ -231,20 +231,20 @@ public partial class GameMaster : MonoBehaviour
         int jellyDist = 0;
         int totalJellyCount = 0;
 
-        var blockCountTemp = DBManager.getInstance.GetRockCounts(PlayerInfoManager.getInstance.StageNum, missionStep);
-        int boxACount = blockCountTemp[0];
-        int boxBCount = blockCountTemp[1];
-        int boxCCount = blockCountTemp[2];
+        var obstacleCounts = DBManager.getInstance.GetRockCounts(PlayerInfoManager.getInstance.StageNum, missionStep);
+        int boxACount = obstacleCounts[0];
+        int boxBCount = obstacleCounts[1];
+        int boxCCount = obstacleCounts[2];
 
-        blockCountTemp = DBManager.getInstance.GetBatCounts(PlayerInfoManager.getInstance.StageNum, missionStep);
-        int batACount = blockCountTemp[0];
-        int batBCount = blockCountTemp[1];
-        int batCCount = blockCountTemp[2];
+        obstacleCounts = DBManager.getInstance.GetBatCounts(PlayerInfoManager.getInstance.StageNum, missionStep);
+        int batACount = obstacleCounts[0];
+        int batBCount = obstacleCounts[1];
+        int batCCount = obstacleCounts[2];
 
-        blockCountTemp = DBManager.getInstance.GetGhostCounts(PlayerInfoManager.getInstance.StageNum, missionStep);
-        int ghostACount = blockCountTemp[0];
-        int ghostBCount = blockCountTemp[1];
-        int ghostCCount = blockCountTemp[2];
+        obstacleCounts = DBManager.getInstance.GetGhostCounts(PlayerInfoManager.getInstance.StageNum, missionStep);
+        int ghostACount = obstacleCounts[0];
+        int ghostBCount = obstacleCounts[1];
+        int ghostCCount = obstacleCounts[2];
 
         int totalRockCount = 0;
         int totalBatCount = 0;
@@ -260,15 +260,15 @@ public partial class GameMaster : MonoBehaviour
             totalJellyCount += jellyCountList[j];
         }
 
-        blockCountTemp = DBManager.getInstance.GetWebCounts(PlayerInfoManager.getInstance.StageNum, missionStep);
-        int webACount = blockCountTemp[0];
-        int webBCount = blockCountTemp[1];
+        obstacleCounts = DBManager.getInstance.GetWebCounts(PlayerInfoManager.getInstance.StageNum, missionStep);
+        int webACount = obstacleCounts[0];
+        int webBCount = obstacleCounts[1];
         int spiderWebDist = 0;
 
-        blockCountTemp = DBManager.getInstance.GetFrogCount(PlayerInfoManager.getInstance.StageNum, missionStep);
-        int frogACount = blockCountTemp[0];
-        int frogBCount = blockCountTemp[1];
-        int frogCCount = blockCountTemp[2];
+        obstacleCounts = DBManager.getInstance.GetFrogCount(PlayerInfoManager.getInstance.StageNum, missionStep);
+        int frogACount = obstacleCounts[0];
+        int frogBCount = obstacleCounts[1];
+        int frogCCount = obstacleCounts[2];
         int frogDist = 0;
 
         var reaperCount = DBManager.getInstance.GetReaperCount(PlayerInfoManager.getInstance.StageNum, missionStep);
@@ -776,15 +776,15 @@ public partial class GameMaster : MonoBehaviour
         //볼 부족하면 채운다
         if (ballList.Count < totalBallCount)
         {
-            int tempStartCount = ballList.Count;
-            int tempStartCountGaap = 0;
-            for (int i = 0; i < totalBallCount - tempStartCount; i++)
+            int createdCount = ballList.Count;
+            int typeIndex = 0;
+            for (int i = 0; i < totalBallCount - createdCount; i++)
             {
-                tempStartCountGaap = tempStartCount + i;
-                if (tempStartCount + i >= ballListTemp.Count)
-                    tempStartCountGaap = ballListTemp.Count - 1;
+                typeIndex = createdCount + i;
+                if (createdCount + i >= ballTypeList.Count)
+                    typeIndex = ballTypeList.Count - 1;
 
-                ball = CreateTypeBall(ballListTemp[tempStartCountGaap]);
+                ball = CreateTypeBall(ballTypeList[typeIndex]);
                 ballList.Add(ball);
             }
         }
@@ -814,7 +814,7 @@ public partial class GameMaster : MonoBehaviour
             {
                 // Fixed first UFOs for stages 3 and 17. Stage 3 puts a type 1 UFO on ball 8 and a
                 // type 0 UFO on ball 10. Stage 17 puts a type 0 UFO on ball 8.
-                int setCountTemp = PlayerInfoManager.getInstance.StageNum == 3 ? 1 : 0;
+                int firstUfoType = PlayerInfoManager.getInstance.StageNum == 3 ? 1 : 0;
 
                 for (int i = 0; i < ballList.Count; i++)
                 {
@@ -833,7 +833,7 @@ public partial class GameMaster : MonoBehaviour
                         {
                             // Only the first matching entry is taken out of ufoEntry. If none
                             // matches, ufoTypeIndex keeps its previous value.
-                            if (ufoEntry[j] == setCountTemp)
+                            if (ufoEntry[j] == firstUfoType)
                             {
                                 ufoTypeIndex = ufoEntry[j];
                                 ufoEntry.RemoveAt(j);
@@ -856,7 +856,7 @@ public partial class GameMaster : MonoBehaviour
                         // The loops below place the rest.
                         if (ufoStartCount <= 1) break;
                     }
-                    else if (ballList[i].BallNum == 10 && setCountTemp == 1)
+                    else if (ballList[i].BallNum == 10 && firstUfoType == 1)
                     {
                         for (int j = 0; j < ufoEntry.Count; j++)
                         {
@@ -1950,10 +1950,10 @@ public partial class GameMaster : MonoBehaviour
         // on ballList at all.
         if (reaperCount > 0)
         {
-            Vector3 vectorTemp = Vector3.zero;
-            int typeTemp = 0;
+            Vector3 reaperPosition = Vector3.zero;
+            int slot = 0;
             int counter = 0;
-            bool[] boolTemp = new bool[5];
+            bool[] lockedColours = new bool[5];
 
             for (int i = 0; i < reaperCount; i++)
             {
@@ -1966,60 +1966,60 @@ public partial class GameMaster : MonoBehaviour
                     // on the upper row at y -0.5, with x running from -2 to 2. Slots 6 to 9 and
                     // then 0 sit on the lower row at y -2.25, with x also running from -2 to 2.
                     // For example, an entry of 110103 ends in 3, so it goes to (0, -0.5).
-                    typeTemp = reaperTypes[counter] % 10;
-                    var reaperHpstringTemp = reaperTypes[counter].ToString();
+                    slot = reaperTypes[counter] % 10;
+                    var reaperEntryText = reaperTypes[counter].ToString();
 
                     // The first five characters of the entry's decimal text become the per-reaper
                     // flags, where '1' means true. With 110103 the flags are true, true, false,
-                    // true, false. An entry shorter than five digits leaves boolTemp as it was, so
+                    // true, false. An entry shorter than five digits leaves lockedColours as it was, so
                     // it inherits the flags of the previous reaper (all false for the first one).
-                    if (reaperHpstringTemp.Length >= boolTemp.Length)
+                    if (reaperEntryText.Length >= lockedColours.Length)
                     {
-                        for (int j = 0; j < boolTemp.Length; j++)
+                        for (int j = 0; j < lockedColours.Length; j++)
                         {
-                            boolTemp[j] = reaperHpstringTemp[j].Equals('1');
+                            lockedColours[j] = reaperEntryText[j].Equals('1');
                         }
                     }
 
-                    switch (typeTemp)
+                    switch (slot)
                     {
                         case 1:
-                            vectorTemp = new Vector3(-2f, -0.5f, 0);
+                            reaperPosition = new Vector3(-2f, -0.5f, 0);
                             break;
                         case 2:
-                            vectorTemp = new Vector3(-1f, -0.5f, 0);
+                            reaperPosition = new Vector3(-1f, -0.5f, 0);
                             break;
                         case 3:
-                            vectorTemp = new Vector3(0, -0.5f, 0);
+                            reaperPosition = new Vector3(0, -0.5f, 0);
                             break;
                         case 4:
-                            vectorTemp = new Vector3(1f, -0.5f, 0);
+                            reaperPosition = new Vector3(1f, -0.5f, 0);
                             break;
                         case 5:
-                            vectorTemp = new Vector3(2f, -0.5f, 0);
+                            reaperPosition = new Vector3(2f, -0.5f, 0);
                             break;
                         case 6:
-                            vectorTemp = new Vector3(-2f, -2.25f, 0);
+                            reaperPosition = new Vector3(-2f, -2.25f, 0);
                             break;
                         case 7:
-                            vectorTemp = new Vector3(-1f, -2.25f, 0);
+                            reaperPosition = new Vector3(-1f, -2.25f, 0);
                             break;
                         case 8:
-                            vectorTemp = new Vector3(0f, -2.25f, 0);
+                            reaperPosition = new Vector3(0f, -2.25f, 0);
                             break;
                         case 9:
-                            vectorTemp = new Vector3(1f, -2.25f, 0);
+                            reaperPosition = new Vector3(1f, -2.25f, 0);
                             break;
                         case 0:
-                            vectorTemp = new Vector3(2f, -2.25f, 0);
+                            reaperPosition = new Vector3(2f, -2.25f, 0);
                             break;
                     }
                     
                     // The counter advances only after a reaper is created. That keeps reaperTypes
                     // and reaperLockCounts paired by index.
-                    ball = CreateReaperBall(counter, boolTemp, reaperLockCounts[counter]);
+                    ball = CreateReaperBall(counter, lockedColours, reaperLockCounts[counter]);
                     counter++;
-                    ball.transform.localPosition = vectorTemp;
+                    ball.transform.localPosition = reaperPosition;
                     
                     reaperList.Add(ball);
                 }
