@@ -298,7 +298,7 @@ public partial class GameMaster : MonoBehaviour
         // Obstacle spreading uses a random start offset for the first sweep only. For boxes it is
         // 3 to 17; every later kind uses 3 to 21. The offset keeps the first obstacle from always
         // landing at the top of the board.
-        int startCount = rand.Next(3, 18);
+        int startIndex = rand.Next(3, 18);
         // The gap is drawn from 3 to 9, and 7 is remapped to 4. So the gap is never 7 and 4 comes
         // up twice as often. The same remapping is repeated before every obstacle kind.
         int dist = rand.Next(3, 10);
@@ -315,7 +315,7 @@ public partial class GameMaster : MonoBehaviour
         {
             boxHp = 0;
 
-            for (int i = startCount; i < ballList.Count; i++)
+            for (int i = startIndex; i < ballList.Count; i++)
             {
                 if (totalRockCount <= 0) break;
 
@@ -392,7 +392,7 @@ public partial class GameMaster : MonoBehaviour
 
             // Sweeps after the first start from ball 0, so the random offset only shifts the first
             // one.
-            startCount = 0;
+            startIndex = 0;
             loopCounter--;
         }
 
@@ -489,7 +489,7 @@ public partial class GameMaster : MonoBehaviour
         }
 
         //박쥐 몬스터
-        startCount = rand.Next(3, 22);
+        startIndex = rand.Next(3, 22);
         dist = rand.Next(3, 10);
         if (dist == 7) dist = 4;
 
@@ -501,7 +501,7 @@ public partial class GameMaster : MonoBehaviour
         {
             boxHp = 0;
 
-            for (int i = startCount; i < ballList.Count; i++)
+            for (int i = startIndex; i < ballList.Count; i++)
             {
                 if (totalBatCount <= 0) break;
 
@@ -547,7 +547,7 @@ public partial class GameMaster : MonoBehaviour
                 }
             }
 
-            startCount = 0;
+            startIndex = 0;
             loopCounter--;
         }
 
@@ -632,7 +632,7 @@ public partial class GameMaster : MonoBehaviour
         }
 
         //유령 몬스터
-        startCount = rand.Next(3, 22);
+        startIndex = rand.Next(3, 22);
         dist = rand.Next(3, 10);
         if (dist == 7) dist = 4;
 
@@ -644,7 +644,7 @@ public partial class GameMaster : MonoBehaviour
         {
             boxHp = 0;
 
-            for (int i = startCount; i < ballList.Count; i++)
+            for (int i = startIndex; i < ballList.Count; i++)
             {
                 if (totalGhostCount <= 0) break;
 
@@ -690,7 +690,7 @@ public partial class GameMaster : MonoBehaviour
                 }
             }
 
-            startCount = 0;
+            startIndex = 0;
             loopCounter--;
         }
 
@@ -797,7 +797,7 @@ public partial class GameMaster : MonoBehaviour
         bool isUseBallSlot = false;
         int ufoTypeIndex = 0;
 
-        startCount = rand.Next(3, 22);
+        startIndex = rand.Next(3, 22);
         dist = rand.Next(3, 10);
         if (dist == 7) dist = 4;
 
@@ -885,7 +885,7 @@ public partial class GameMaster : MonoBehaviour
 
         while (ufoStartCount > 0 && loopCounter > 0)
         {
-            for (int i = startCount; i < ballList.Count; i++)
+            for (int i = startIndex; i < ballList.Count; i++)
             {
                 if (ufoStartCount <= 0) break;
 
@@ -927,7 +927,7 @@ public partial class GameMaster : MonoBehaviour
 
             }
 
-            startCount = 0;
+            startIndex = 0;
             loopCounter--;
         }
 
@@ -1000,7 +1000,7 @@ public partial class GameMaster : MonoBehaviour
 
 
 
-        startCount = rand.Next(3, 22);
+        startIndex = rand.Next(3, 22);
         dist = rand.Next(3, 10);
         if (dist == 7) dist = 4;
 
@@ -1009,7 +1009,7 @@ public partial class GameMaster : MonoBehaviour
         //그 외 이벤트성 몬스터들
         while ((totalJellyCount > 0 || snowCount > 0) && loopCounter > 0)
         {
-            for (int i = startCount; i < ballList.Count; i++)
+            for (int i = startIndex; i < ballList.Count; i++)
             {
                 if (ballList[i] == null) continue;
                 if (ballList[i].IsDead) continue;
@@ -1091,7 +1091,7 @@ public partial class GameMaster : MonoBehaviour
 
             }
 
-            startCount = 0;
+            startIndex = 0;
             loopCounter--;
         }
 
@@ -1175,7 +1175,7 @@ public partial class GameMaster : MonoBehaviour
 
         //눈볼 코드
 
-        startCount = rand.Next(3, 22);
+        startIndex = rand.Next(3, 22);
         dist = rand.Next(3, 10);
         if (dist == 7) dist = 4;
 
@@ -1185,7 +1185,7 @@ public partial class GameMaster : MonoBehaviour
 
         if (isLeftSnow)
         {
-            for (int i = startCount; i < ballList.Count; i++)
+            for (int i = startIndex; i < ballList.Count; i++)
             {
                 if (snowCount <= 0) break;
 
@@ -1202,7 +1202,7 @@ public partial class GameMaster : MonoBehaviour
                 snowCount--;
             }
 
-            startCount = 0;
+            startIndex = 0;
         }
 
         isLeftSnow = snowCount > 0;
@@ -1227,14 +1227,14 @@ public partial class GameMaster : MonoBehaviour
 
 
         //개구리 몬스터
-        startCount = rand.Next(3, 22);
+        startIndex = rand.Next(3, 22);
         dist = rand.Next(3, 10);
         if (dist == 7) dist = 4;
         loopCounter = 100;
         
         while ((frogACount > 0 || frogBCount > 0 || frogCCount > 0) && loopCounter > 0)
         {
-            for (int i = startCount; i < ballList.Count; i++)
+            for (int i = startIndex; i < ballList.Count; i++)
             {
                 if (frogACount <= 0 && frogBCount <= 0 && frogCCount <= 0) break;
 
@@ -1280,7 +1280,7 @@ public partial class GameMaster : MonoBehaviour
                 }
             }
 
-            startCount = 0;
+            startIndex = 0;
             loopCounter--;
         }
 
@@ -1360,14 +1360,14 @@ public partial class GameMaster : MonoBehaviour
       
 
         //얼음 몬스터
-        startCount = rand.Next(3, 22);
+        startIndex = rand.Next(3, 22);
         dist = rand.Next(3, 10);
         if (dist == 7) dist = 4;
         loopCounter = 100;
 
         while ((iceACount > 0 || iceBCount > 0 || iceCCount > 0) && loopCounter > 0)
         {
-            for (int i = startCount; i < ballList.Count; i++)
+            for (int i = startIndex; i < ballList.Count; i++)
             {
                 if (iceACount <= 0 && iceBCount <= 0 && iceCCount <= 0) break;
 
@@ -1412,7 +1412,7 @@ public partial class GameMaster : MonoBehaviour
                 }
             }
 
-            startCount = 0;
+            startIndex = 0;
             loopCounter--;
         }
 
@@ -1497,7 +1497,7 @@ public partial class GameMaster : MonoBehaviour
 
 
         //폭탄 몬스터
-        startCount = rand.Next(3, 22);
+        startIndex = rand.Next(3, 22);
         dist = rand.Next(3, 10);
         if (dist == 7) dist = 4;
 
@@ -1512,7 +1512,7 @@ public partial class GameMaster : MonoBehaviour
         while (TBombStartCount > 0 && loopCounter > 0)
         {
 
-            for (int i = startCount; i < ballList.Count; i++)
+            for (int i = startIndex; i < ballList.Count; i++)
             {
                 if (TBombStartCount <= 0) break;
 
@@ -1602,7 +1602,7 @@ public partial class GameMaster : MonoBehaviour
                 }
             }
 
-            startCount = 0;
+            startIndex = 0;
             loopCounter--;
         }
 
@@ -1761,7 +1761,7 @@ public partial class GameMaster : MonoBehaviour
 
 
         //감옥
-        startCount = rand.Next(3, 22);
+        startIndex = rand.Next(3, 22);
         dist = rand.Next(3, 10);
         if (dist == 7) dist = 4;
 
@@ -1807,7 +1807,7 @@ public partial class GameMaster : MonoBehaviour
 
         while (jailStartCount > 0 && loopCounter > 0)
         {
-            for (int i = startCount; i < ballList.Count; i++)
+            for (int i = startIndex; i < ballList.Count; i++)
             {
                 if (jailStartCount <= 0) break;
 
@@ -1858,7 +1858,7 @@ public partial class GameMaster : MonoBehaviour
                 }
             }
 
-            startCount = 0;
+            startIndex = 0;
             loopCounter--;
         }
 
@@ -2029,7 +2029,7 @@ public partial class GameMaster : MonoBehaviour
 
 
         //거미줄 몬스터
-        startCount = rand.Next(3, 22);
+        startIndex = rand.Next(3, 22);
         dist = rand.Next(3, 10);
         if (dist == 7) dist = 4;
 
@@ -2064,7 +2064,7 @@ public partial class GameMaster : MonoBehaviour
 
         while ((webACount > 0 || webBCount > 0) && loopCounter > 0)
         {
-            for (int i = startCount; i < ballList.Count; i++)
+            for (int i = startIndex; i < ballList.Count; i++)
             {
                 if (webACount <= 0 && webBCount <= 0) break;
 
@@ -2105,7 +2105,7 @@ public partial class GameMaster : MonoBehaviour
 
             }
 
-            startCount = 0;
+            startIndex = 0;
             loopCounter--;
         }
 
