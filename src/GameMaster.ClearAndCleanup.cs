@@ -113,20 +113,20 @@ public partial class GameMaster : MonoBehaviour
             GPGManager.getInstance.AddScoreToLeaderBoardBestLink(maxLinkCount);
 
             //스테이지에 정보 저장
-            int star = PlayerPrefs.GetInt($"Stage_{PlayerInfoManager.getInstance.StageNum}_Star", 0);
+            int beforeStar = PlayerPrefs.GetInt($"Stage_{PlayerInfoManager.getInstance.StageNum}_Star", 0);
             // Each remaining turn counts as 2 seconds so turn stages and time stages are rated on
             // the same scale by GetStarNum. Stages above 400 and scores of 3500 or more each add
             // one more unit.
-            int leftTimeTemp = limitType == DataMaster.LimitType.Turn ? leftTurn * 2 : leftTime;
+            int clearScore = limitType == DataMaster.LimitType.Turn ? leftTurn * 2 : leftTime;
             if (PlayerInfoManager.getInstance.StageNum > 400)
             {
-                leftTimeTemp += 1;
+                clearScore += 1;
             }
             if (PlayerInfoManager.getInstance.Score >= 3500)
             {
-                leftTimeTemp += 1;
+                clearScore += 1;
             }
-            int currentStar = PlayerInfoManager.getInstance.GetStarNum(leftTimeTemp);
+            int currentStar = PlayerInfoManager.getInstance.GetStarNum(clearScore);
 
             // A ClearAllStar goal always sets 3 stars before the retry penalty. A retried run then
             // falls to 2.
@@ -155,11 +155,11 @@ public partial class GameMaster : MonoBehaviour
 
             //새로 얻은 별마다 코인 표시
             // Coins are shown for the star slots above the stored record, the ones SaveGameData
-            // pays, using star as the previous best. For example, going from 1 star to 3 stars
+            // pays, using beforeStar as the previous best. For example, going from 1 star to 3 stars
             // pays 3+5 = 8, and a first clear with 3 stars pays 2+3+5 = 10.
             for (int count = 0; count < currentStar; count++)
             {
-                if (count >= star)
+                if (count >= beforeStar)
                 {
                     switch (count)
                     {
@@ -179,7 +179,7 @@ public partial class GameMaster : MonoBehaviour
             }
 
             //UI 출력
-            UIManager.getInstance.ShowStageClearUI(PlayerInfoManager.getInstance.Score, scoreMax, getCoin, currentStar, star);
+            UIManager.getInstance.ShowStageClearUI(PlayerInfoManager.getInstance.Score, scoreMax, getCoin, currentStar, beforeStar);
 
             //하트 출력
             PlayerInfoManager.getInstance.ShowHeartUI();
@@ -197,10 +197,10 @@ public partial class GameMaster : MonoBehaviour
             SaveGameData();
 
             //이전 기록보다 별을 더 얻은 경우 별 갯수 차이만큼 별 보상 텍스트 갱신
-            if (currentStar > star)
+            if (currentStar > beforeStar)
             {
                 //차이만큼 카운팅 되도록 세팅
-                PlayerInfoManager.getInstance.ChangeStarRewardTextGame(-(currentStar - star));
+                PlayerInfoManager.getInstance.ChangeStarRewardTextGame(-(currentStar - beforeStar));
             }
         }
         else
