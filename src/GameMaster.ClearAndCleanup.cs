@@ -724,7 +724,7 @@ public partial class GameMaster : MonoBehaviour
                 // The black frame is hidden while bombs are placed so they are visible, then shown
                 // again afterwards.
                 UIManager.getInstance.SetActiveBlackFrame(false);
-                int randNum = 0;
+                int targetIndex = 0;
 
                 for (int i = 0; i < bombCount; i++)
                 {
@@ -732,39 +732,39 @@ public partial class GameMaster : MonoBehaviour
                     // balls in the list are skipped while the list has more than seven. With seven
                     // or fewer balls the lower bound equals the count and Next returns the count
                     // itself, which the clamp below pulls back to the last index.
-                    randNum = rand.Next(Mathf.Min(7, ballList.Count), ballList.Count);
-                    if (randNum >= ballList.Count)
+                    targetIndex = rand.Next(Mathf.Min(7, ballList.Count), ballList.Count);
+                    if (targetIndex >= ballList.Count)
                     {
-                        randNum = ballList.Count - 1;
+                        targetIndex = ballList.Count - 1;
                     }
 
-                    if (randNum < 0)
+                    if (targetIndex < 0)
                     {
-                        randNum = 0;
+                        targetIndex = 0;
                     }
 
-                    if (ballList.Count > randNum)
+                    if (ballList.Count > targetIndex)
                     {
                         // If the pick already holds a bomb, scan forward from a random start for
                         // the first non-bomb. When every ball from that start onward is a bomb,
-                        // randNum is left unchanged and the next fallback takes over.
-                        if (ballList[randNum].BallType == DataMaster.BallType.Bomb)
+                        // targetIndex is left unchanged and the next fallback takes over.
+                        if (ballList[targetIndex].BallType == DataMaster.BallType.Bomb)
                         {
-                            int bombNum = rand.Next(0, ballList.Count);
-                            for (int a = bombNum; a < ballList.Count; a++)
+                            int scanStart = rand.Next(0, ballList.Count);
+                            for (int a = scanStart; a < ballList.Count; a++)
                             {
                                 if (ballList[a].BallType != DataMaster.BallType.Bomb)
                                 {
-                                    randNum = a;
+                                    targetIndex = a;
                                     break;
                                 }
                             }
                         }
                     }
 
-                    if (ballList.Count > randNum)
+                    if (ballList.Count > targetIndex)
                     {
-                        if (ballList[randNum].BallType == DataMaster.BallType.Bomb)
+                        if (ballList[targetIndex].BallType == DataMaster.BallType.Bomb)
                         {
                             // Second fallback scans from index 14 upward. If the list has 14 or
                             // fewer balls this loop does not run and the pick stays a bomb until
@@ -773,32 +773,32 @@ public partial class GameMaster : MonoBehaviour
                             {
                                 if (ballList[a].BallType != DataMaster.BallType.Bomb)
                                 {
-                                    randNum = a;
+                                    targetIndex = a;
                                     break;
                                 }
                             }
                         }
                     }
 
-                    if (ballList.Count > randNum)
+                    if (ballList.Count > targetIndex)
                     {
-                        if (ballList[randNum].BallType == DataMaster.BallType.Bomb)
+                        if (ballList[targetIndex].BallType == DataMaster.BallType.Bomb)
                         {
                             // Last fallback scans the whole list from index 0. If every ball is
-                            // already a bomb, randNum still points at a bomb and CreateBomb is
+                            // already a bomb, targetIndex still points at a bomb and CreateBomb is
                             // called on it anyway.
                             for (int a = 0; a < ballList.Count; a++)
                             {
                                 if (ballList[a].BallType != DataMaster.BallType.Bomb)
                                 {
-                                    randNum = a;
+                                    targetIndex = a;
                                     break;
                                 }
                             }
                         }
                     }
 
-                    if (ballList.Count > randNum)
+                    if (ballList.Count > targetIndex)
                     {
                         // Large bombs are placed first, then medium, then small. Only the L and M
                         // counters go down, so once both reach zero every remaining iteration
@@ -806,17 +806,17 @@ public partial class GameMaster : MonoBehaviour
                         // bombCount.
                         if (bombLCount > 0)
                         {
-                            CreateBomb(ballList[randNum], DataMaster.BombType.BombL);
+                            CreateBomb(ballList[targetIndex], DataMaster.BombType.BombL);
                             bombLCount--;
                         }
                         else if (bombMCount > 0)
                         {
-                            CreateBomb(ballList[randNum], DataMaster.BombType.BombM);
+                            CreateBomb(ballList[targetIndex], DataMaster.BombType.BombM);
                             bombMCount--;
                         }
                         else
                         {
-                            CreateBomb(ballList[randNum], DataMaster.BombType.BombS);
+                            CreateBomb(ballList[targetIndex], DataMaster.BombType.BombS);
                         }
                     }
 
@@ -851,8 +851,6 @@ public partial class GameMaster : MonoBehaviour
         UIManager.getInstance.HideItemInfoFrame();
 
         itemType = DataMaster.ItemType.End;
-
-        return;
     }
 
     /// <summary>
@@ -982,7 +980,7 @@ public partial class GameMaster : MonoBehaviour
     public void ClearAllDestroyEffect()
     {
         BallDestroyEffect effect;
-        GameObject effectTemp;
+        GameObject hitEffect;
 
         // Effect stacks are drained fully. Active effects go back to their pools or destroy
         // themselves, while inactive or destroyed entries are just dropped because they are
@@ -1001,24 +999,24 @@ public partial class GameMaster : MonoBehaviour
 
         while (rockHitEffectList.Count > 0)
         {
-            effectTemp = rockHitEffectList.Pop();
-            if (effectTemp)
+            hitEffect = rockHitEffectList.Pop();
+            if (hitEffect)
             {
-                if (effectTemp.gameObject.activeSelf)
+                if (hitEffect.gameObject.activeSelf)
                 {
-                    rockHitEffectPool.Push(effectTemp);
+                    rockHitEffectPool.Push(hitEffect);
                 }
             }
         }
 
         while (seedHitEffectList.Count > 0)
         {
-            effectTemp = seedHitEffectList.Pop();
-            if (effectTemp)
+            hitEffect = seedHitEffectList.Pop();
+            if (hitEffect)
             {
-                if (effectTemp.gameObject.activeSelf)
+                if (hitEffect.gameObject.activeSelf)
                 {
-                    seedHitEffectPool.Push(effectTemp);
+                    seedHitEffectPool.Push(hitEffect);
                 }
             }
         }
@@ -1265,29 +1263,29 @@ public partial class GameMaster : MonoBehaviour
         // ice with a nonzero Hp so the filter skips them, assuming ChangeIceBlock sets that. The
         // mask 1 << 8 means physics layer 8 only.
         Collider2D[] colliders = Physics2D.OverlapCircleAll(pivotBall.transform.position, .6f, 1 << 8);
-        Ball ballNext = null;
+        Ball nearBall = null;
         for (int i = 0; i < colliders.Length; i++)
         {
-            ballNext = colliders[i].gameObject.GetComponent<Ball>();
+            nearBall = colliders[i].gameObject.GetComponent<Ball>();
 
-            // Only live, plain balls with Hp 0 and a BallType below 5 can freeze. Balls that are
+            // Only live, plain balls with Hp 0 and a BallType below End can freeze. Balls that are
             // already ice, blocks or specials are skipped, so the same ball is not counted twice.
-            if (!ballNext || ballNext && ballNext.IsDead || ballNext && (int)ballNext.BallType >= 5 || ballNext && ballNext.Hp != 0)
+            if (!nearBall || nearBall && nearBall.IsDead || nearBall && nearBall.BallType >= DataMaster.BallType.End || nearBall && nearBall.Hp != 0)
             {
                 continue;
             }
 
-            ballNext.ChangeIceBlock(0, true);
+            nearBall.ChangeIceBlock(0, true);
 
-            rockList.Add(ballNext);
-            iceList.Add(ballNext);
+            rockList.Add(nearBall);
+            iceList.Add(nearBall);
             count--;
 
             // Each frozen ball raises the ice goal count, so this action adds more ice that must
             // be cleared.
             leftIceCount += 1;
             UIManager.getInstance.ChangeIceGoalCount(leftIceCount, true);
-            UIManager.getInstance.ShowReleaseEffect(pivotBall, ballNext, false, true, DataMaster.BombType.End, null, false);
+            UIManager.getInstance.ShowReleaseEffect(pivotBall, nearBall, false, true, DataMaster.BombType.End, null, false);
 
             if (count <= 0)
             {
@@ -1300,22 +1298,22 @@ public partial class GameMaster : MonoBehaviour
             colliders = Physics2D.OverlapCircleAll(pivotBall.transform.position, 1.2f, 1 << 8);
             for (int i = 0; i < colliders.Length; i++)
             {
-                ballNext = colliders[i].gameObject.GetComponent<Ball>();
+                nearBall = colliders[i].gameObject.GetComponent<Ball>();
 
-                if (!ballNext || ballNext && ballNext.IsDead || ballNext && (int)ballNext.BallType >= 5 || ballNext && ballNext.Hp != 0)
+                if (!nearBall || nearBall && nearBall.IsDead || nearBall && nearBall.BallType >= DataMaster.BallType.End || nearBall && nearBall.Hp != 0)
                 {
                     continue;
                 }
 
-                ballNext.ChangeIceBlock(0, true);
+                nearBall.ChangeIceBlock(0, true);
 
-                rockList.Add(ballNext);
-                iceList.Add(ballNext);
+                rockList.Add(nearBall);
+                iceList.Add(nearBall);
                 count--;
 
                 leftIceCount += 1;
                 UIManager.getInstance.ChangeIceGoalCount(leftIceCount, true);
-                UIManager.getInstance.ShowReleaseEffect(pivotBall, ballNext, false, true, DataMaster.BombType.End, null, false);
+                UIManager.getInstance.ShowReleaseEffect(pivotBall, nearBall, false, true, DataMaster.BombType.End, null, false);
 
                 if (count <= 0)
                 {
@@ -1338,7 +1336,7 @@ public partial class GameMaster : MonoBehaviour
                     continue;
                 }
 
-                if ((int)ballList[i].BallType < 5 && ballList[i].Hp == 0)
+                if (ballList[i].BallType < DataMaster.BallType.End && ballList[i].Hp == 0)
                 {
                     ballList[i].ChangeIceBlock(0, true);
 
