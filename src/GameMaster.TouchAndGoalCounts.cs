@@ -182,7 +182,7 @@ public partial class GameMaster : MonoBehaviour
                                                 // change, so the touch is ignored for this frame.
                                                 if (isTutorialMission)
                                                 {
-                                                    int code = touchBall.BallNum;
+                                                    int ballNum = touchBall.BallNum;
                                                     // In step 91 the allowed set depends on missionStep.
                                                     // With 0 it is 23 to 25; with any other value it is
                                                     // 26 to 29.
@@ -190,11 +190,11 @@ public partial class GameMaster : MonoBehaviour
                                                     {
                                                         if (missionStep == 0)
                                                         {
-                                                            if (code != 23)
+                                                            if (ballNum != 23)
                                                             {
-                                                                if (code != 24)
+                                                                if (ballNum != 24)
                                                                 {
-                                                                    if (code != 25)
+                                                                    if (ballNum != 25)
                                                                     {
                                                                         return;
                                                                     }
@@ -203,13 +203,13 @@ public partial class GameMaster : MonoBehaviour
                                                         }
                                                         else
                                                         {
-                                                            if (code != 26)
+                                                            if (ballNum != 26)
                                                             {
-                                                                if (code != 27)
+                                                                if (ballNum != 27)
                                                                 {
-                                                                    if (code != 28)
+                                                                    if (ballNum != 28)
                                                                     {
-                                                                        if (code != 29)
+                                                                        if (ballNum != 29)
                                                                         {
                                                                             return;
                                                                         }
@@ -220,19 +220,19 @@ public partial class GameMaster : MonoBehaviour
                                                     }
                                                     else if (tutorialStep == 92 || tutorialStep == 95)
                                                     {
-                                                        if (code != 2)
+                                                        if (ballNum != 2)
                                                         {
-                                                            if (code != 3)
+                                                            if (ballNum != 3)
                                                             {
-                                                                if (code != 4)
+                                                                if (ballNum != 4)
                                                                 {
-                                                                    if (code != 5)
+                                                                    if (ballNum != 5)
                                                                     {
-                                                                        if (code != 6)
+                                                                        if (ballNum != 6)
                                                                         {
-                                                                            if (code != 7)
+                                                                            if (ballNum != 7)
                                                                             {
-                                                                                if (code != 8)
+                                                                                if (ballNum != 8)
                                                                                 {
                                                                                     return;
                                                                                 }
@@ -245,17 +245,17 @@ public partial class GameMaster : MonoBehaviour
                                                     }
                                                     else if (tutorialStep == 93)
                                                     {
-                                                        if (code != 2)
+                                                        if (ballNum != 2)
                                                         {
-                                                            if (code != 3)
+                                                            if (ballNum != 3)
                                                             {
-                                                                if (code != 4)
+                                                                if (ballNum != 4)
                                                                 {
-                                                                    if (code != 5)
+                                                                    if (ballNum != 5)
                                                                     {
-                                                                        if (code != 6)
+                                                                        if (ballNum != 6)
                                                                         {
-                                                                            if (code != 7)
+                                                                            if (ballNum != 7)
                                                                             {
                                                                                 // Besides the listed numbers, step 93 also accepts
                                                                                 // the UFO whose ufoIndex is 0.
@@ -272,19 +272,19 @@ public partial class GameMaster : MonoBehaviour
                                                     }
                                                     else if (tutorialStep == 94)
                                                     {
-                                                        if (code != 23)
+                                                        if (ballNum != 23)
                                                         {
-                                                            if (code != 24)
+                                                            if (ballNum != 24)
                                                             {
-                                                                if (code != 25)
+                                                                if (ballNum != 25)
                                                                 {
-                                                                    if (code != 26)
+                                                                    if (ballNum != 26)
                                                                     {
-                                                                        if (code != 27)
+                                                                        if (ballNum != 27)
                                                                         {
-                                                                            if (code != 28)
+                                                                            if (ballNum != 28)
                                                                             {
-                                                                                if (code != 29)
+                                                                                if (ballNum != 29)
                                                                                 {
                                                                                     return;
                                                                                 }
@@ -297,11 +297,11 @@ public partial class GameMaster : MonoBehaviour
                                                     }
                                                     else if (tutorialStep == 96)
                                                     {
-                                                        if (code != 23)
+                                                        if (ballNum != 23)
                                                         {
-                                                            if (code != 24)
+                                                            if (ballNum != 24)
                                                             {
-                                                                if (code != 25)
+                                                                if (ballNum != 25)
                                                                 {
                                                                     return;
                                                                 }
@@ -310,13 +310,13 @@ public partial class GameMaster : MonoBehaviour
                                                     }
                                                     else if (tutorialStep == 97)
                                                     {
-                                                        if (code != 23)
+                                                        if (ballNum != 23)
                                                         {
-                                                            if (code != 24)
+                                                            if (ballNum != 24)
                                                             {
-                                                                if (code != 25)
+                                                                if (ballNum != 25)
                                                                 {
-                                                                    if (code != 26)
+                                                                    if (ballNum != 26)
                                                                     {
                                                                         // Step 97 also accepts the first UFO, but only while
                                                                         // it still has a lock, that is, lockCount above 0.
@@ -331,11 +331,11 @@ public partial class GameMaster : MonoBehaviour
                                                     }
                                                     else if (tutorialStep == 98)
                                                     {
-                                                        if (code != 32)
+                                                        if (ballNum != 32)
                                                         {
-                                                            if (code != 33)
+                                                            if (ballNum != 33)
                                                             {
-                                                                if (code != 34)
+                                                                if (ballNum != 34)
                                                                 {
                                                                     // Step 98 also accepts any reaper ball, whatever its
                                                                     // number.
@@ -349,21 +349,21 @@ public partial class GameMaster : MonoBehaviour
                                                     }
                                                     else if (tutorialStep == 99)
                                                     {
-                                                        if (code != 2)
+                                                        if (ballNum != 2)
                                                         {
-                                                            if (code != 3)
+                                                            if (ballNum != 3)
                                                             {
-                                                                if (code != 4)
+                                                                if (ballNum != 4)
                                                                 {
-                                                                    if (code != 5)
+                                                                    if (ballNum != 5)
                                                                     {
-                                                                        if (code != 6)
+                                                                        if (ballNum != 6)
                                                                         {
-                                                                            if (code != 7)
+                                                                            if (ballNum != 7)
                                                                             {
-                                                                                if (code != 8)
+                                                                                if (ballNum != 8)
                                                                                 {
-                                                                                    if (code != 15)
+                                                                                    if (ballNum != 15)
                                                                                     {
                                                                                         return;
                                                                                     }
@@ -493,12 +493,12 @@ public partial class GameMaster : MonoBehaviour
                                                         // removed in one tap.
                                                         if (touchBall.BallType < BallType.End)
                                                         {
-                                                            GameObject effBomb1 = bombSPool.Pop();
-                                                            if (effBomb1 != null)
+                                                            GameObject hammerEffect = bombSPool.Pop();
+                                                            if (hammerEffect != null)
                                                             {
-                                                                bombSEffectList.Push(effBomb1);
-                                                                effBomb1.transform.position = touchBall.transform.position;
-                                                                StartCoroutine(PlayBombEffect(effBomb1, BombType.BombS));
+                                                                bombSEffectList.Push(hammerEffect);
+                                                                hammerEffect.transform.position = touchBall.transform.position;
+                                                                StartCoroutine(PlayBombEffect(hammerEffect, BombType.BombS));
                                                             }
 
                                                             if (touchBall.Hp > 0)
@@ -518,12 +518,12 @@ public partial class GameMaster : MonoBehaviour
                                                         {
                                                             if (touchBall.isReaperBall)
                                                             {
-                                                                GameObject effBomb1 = bombSPool.Pop();
-                                                                if (effBomb1 != null)
+                                                                GameObject hammerEffect = bombSPool.Pop();
+                                                                if (hammerEffect != null)
                                                                 {
-                                                                    bombSEffectList.Push(effBomb1);
-                                                                    effBomb1.transform.position = touchBall.transform.position;
-                                                                    StartCoroutine(PlayBombEffect(effBomb1, BombType.BombS));
+                                                                    bombSEffectList.Push(hammerEffect);
+                                                                    hammerEffect.transform.position = touchBall.transform.position;
+                                                                    StartCoroutine(PlayBombEffect(hammerEffect, BombType.BombS));
                                                                 }
 
                                                                 // A reaper with a reaperLockCount above 3 loses one
@@ -548,12 +548,12 @@ public partial class GameMaster : MonoBehaviour
                                                         }
                                                         else if (touchBall.BallType == BallType.UFO)
                                                         {
-                                                            GameObject effBomb1 = bombSPool.Pop();
-                                                            if (effBomb1 != null)
+                                                            GameObject hammerEffect = bombSPool.Pop();
+                                                            if (hammerEffect != null)
                                                             {
-                                                                bombSEffectList.Push(effBomb1);
-                                                                effBomb1.transform.position = touchBall.transform.position;
-                                                                StartCoroutine(PlayBombEffect(effBomb1, BombType.BombS));
+                                                                bombSEffectList.Push(hammerEffect);
+                                                                hammerEffect.transform.position = touchBall.transform.position;
+                                                                StartCoroutine(PlayBombEffect(hammerEffect, BombType.BombS));
                                                             }
 
                                                             // A UFO works the same way. Locks above 3 go down
@@ -760,16 +760,16 @@ public partial class GameMaster : MonoBehaviour
                                             {
                                                 if (isTutorialMission)
                                                 {
-                                                    int code = touchBall.BallNum;
+                                                    int ballNum = touchBall.BallNum;
                                                     if (tutorialStep == 91)
                                                     {
                                                         if (missionStep == 0)
                                                         {
-                                                            if (code != 23)
+                                                            if (ballNum != 23)
                                                             {
-                                                                if (code != 24)
+                                                                if (ballNum != 24)
                                                                 {
-                                                                    if (code != 25)
+                                                                    if (ballNum != 25)
                                                                     {
                                                                         return;
                                                                     }
@@ -778,13 +778,13 @@ public partial class GameMaster : MonoBehaviour
                                                         }
                                                         else
                                                         {
-                                                            if (code != 26)
+                                                            if (ballNum != 26)
                                                             {
-                                                                if (code != 27)
+                                                                if (ballNum != 27)
                                                                 {
-                                                                    if (code != 28)
+                                                                    if (ballNum != 28)
                                                                     {
-                                                                        if (code != 29)
+                                                                        if (ballNum != 29)
                                                                         {
                                                                             return;
                                                                         }
@@ -795,19 +795,19 @@ public partial class GameMaster : MonoBehaviour
                                                     }
                                                     else if (tutorialStep == 92)
                                                     {
-                                                        if (code != 2)
+                                                        if (ballNum != 2)
                                                         {
-                                                            if (code != 3)
+                                                            if (ballNum != 3)
                                                             {
-                                                                if (code != 4)
+                                                                if (ballNum != 4)
                                                                 {
-                                                                    if (code != 5)
+                                                                    if (ballNum != 5)
                                                                     {
-                                                                        if (code != 6)
+                                                                        if (ballNum != 6)
                                                                         {
-                                                                            if (code != 7)
+                                                                            if (ballNum != 7)
                                                                             {
-                                                                                if (code != 8)
+                                                                                if (ballNum != 8)
                                                                                 {
                                                                                     return;
                                                                                 }
@@ -820,17 +820,17 @@ public partial class GameMaster : MonoBehaviour
                                                     }
                                                     else if (tutorialStep == 93)
                                                     {
-                                                        if (code != 2)
+                                                        if (ballNum != 2)
                                                         {
-                                                            if (code != 3)
+                                                            if (ballNum != 3)
                                                             {
-                                                                if (code != 4)
+                                                                if (ballNum != 4)
                                                                 {
-                                                                    if (code != 5)
+                                                                    if (ballNum != 5)
                                                                     {
-                                                                        if (code != 6)
+                                                                        if (ballNum != 6)
                                                                         {
-                                                                            if (code != 7)
+                                                                            if (ballNum != 7)
                                                                             {
                                                                                 if (touchBall.BallType != BallType.UFO || touchBall.ufoIndex != 0)
                                                                                 {
@@ -955,12 +955,12 @@ public partial class GameMaster : MonoBehaviour
                                 {
                                     AudioManager.getInstance.PlayHammerSE();
                                     AttackRock(touchBall);
-                                    GameObject effBomb1 = bombSPool.Pop();
-                                    if (effBomb1 != null)
+                                    GameObject hammerEffect = bombSPool.Pop();
+                                    if (hammerEffect != null)
                                     {
-                                        bombSEffectList.Push(effBomb1);
-                                        effBomb1.transform.position = touchBall.transform.position;
-                                        StartCoroutine(PlayBombEffect(effBomb1, BombType.BombS));
+                                        bombSEffectList.Push(hammerEffect);
+                                        hammerEffect.transform.position = touchBall.transform.position;
+                                        StartCoroutine(PlayBombEffect(hammerEffect, BombType.BombS));
                                     }
                                     PlayerInfoManager.getInstance.UseItem(itemType);
                                     UIManager.getInstance.SetItemCountText(itemType, PlayerInfoManager.getInstance.Item1Count);
