@@ -350,7 +350,7 @@ public partial class GameMaster : MonoBehaviour
                 break;
 
             case DataMaster.RankGameType.Combo:
-                score = comboCountTemp;
+                score = maxComboCount;
                 scoreRecord = PlayerInfoManager.getInstance.RankRecordCombo;
                 GPGManager.getInstance.AddScoreToLeaderBoardRankCombo(score);
 
@@ -441,7 +441,7 @@ public partial class GameMaster : MonoBehaviour
 
                 case DataMaster.RankGameType.Combo:
                     //재도전 UI 출력
-                    UIManager.getInstance.ShowGameContinueUI(limitType, rankGameType, PlayerInfoManager.getInstance.RankRecordCombo, comboCountTemp);
+                    UIManager.getInstance.ShowGameContinueUI(limitType, rankGameType, PlayerInfoManager.getInstance.RankRecordCombo, maxComboCount);
                     break;
 
                 //그 외에는 턴 점수 모드 기준으로 출력

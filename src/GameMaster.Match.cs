@@ -397,9 +397,9 @@ public partial class GameMaster : MonoBehaviour
         // ScoreCounter counts comboTimeCounter down and ends the combo.
         comboCount++;
         comboTimeCounter = comboTimeMax;
-        if (comboCount > comboCountTemp)
+        if (comboCount > maxComboCount)
         {
-            comboCountTemp = comboCount;
+            maxComboCount = comboCount;
         }
         if (comboCount > 1)
         {
@@ -408,7 +408,7 @@ public partial class GameMaster : MonoBehaviour
         }
         if (rankGameType == RankGameType.Combo)
         {
-            UIManager.getInstance.SetTargetRankCombo(comboCountTemp);
+            UIManager.getInstance.SetTargetRankCombo(maxComboCount);
         }
 
         // A chain that fills the over-link gauge counts one Over.

@@ -264,7 +264,7 @@ public partial class GameMaster : MonoBehaviour {
     int seCount;
     int getCoin;
     int comboCount;
-    int comboCountTemp;
+    int maxComboCount;
     int comboTimeCounter;
     int comboTimeMax;
     int retryCount;
