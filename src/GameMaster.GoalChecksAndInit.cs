@@ -800,7 +800,7 @@ public partial class GameMaster : MonoBehaviour
         rockCheckList.Clear();
         seedCheckList.Clear();
         recommandList.Clear();
-        recommandListTemp.Clear();
+        recommandGroup.Clear();
 
         touchEffectList.Clear();
         bombSEffectList.Clear();

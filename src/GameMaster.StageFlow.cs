@@ -368,24 +368,24 @@ public partial class GameMaster : MonoBehaviour
                 continue;
             }
 
-            recommandListTemp.Clear();
-            recommandListTemp.Add(ballList[i]);
+            recommandGroup.Clear();
+            recommandGroup.Add(ballList[i]);
 
-            for (int j = 0; j < recommandListTemp.Count; j++)
+            for (int j = 0; j < recommandGroup.Count; j++)
             {
                 for (int k = 0; k < ballList.Count; k++)
                 {
-                    if (!recommandListTemp.Contains(ballList[k]) && IsRecommandBall(ballList[k], ballList[i].BallType) &&
-                        Vector2.Distance(recommandListTemp[j].transform.localPosition, ballList[k].transform.localPosition) <= 1.2f)
+                    if (!recommandGroup.Contains(ballList[k]) && IsRecommandBall(ballList[k], ballList[i].BallType) &&
+                        Vector2.Distance(recommandGroup[j].transform.localPosition, ballList[k].transform.localPosition) <= 1.2f)
                     {
-                        recommandListTemp.Add(ballList[k]);
+                        recommandGroup.Add(ballList[k]);
                     }
                 }
             }
 
-            if (recommandListTemp.Count >= matchSuccessCount)
+            if (recommandGroup.Count >= matchSuccessCount)
             {
-                recommandList.AddRange(recommandListTemp);
+                recommandList.AddRange(recommandGroup);
             }
         }
 

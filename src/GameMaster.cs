@@ -173,7 +173,7 @@ public partial class GameMaster : MonoBehaviour {
     List<Ball> ballList = new List<Ball>();
     List<Ball> checkList = new List<Ball>();
     List<Ball> recommandList = new List<Ball>();
-    List<Ball> recommandListTemp = new List<Ball>();
+    List<Ball> recommandGroup = new List<Ball>();
     List<Ball> rockList = new List<Ball>();
     List<Ball> rockCheckList = new List<Ball>();
     List<Ball> seedBallList = new List<Ball>();
