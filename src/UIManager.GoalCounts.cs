@@ -1,7 +1,3 @@
-/**
-* @file UIManager.cs
-* @brief UIManager.cs
-*/
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -9,10 +5,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
 
-/**
-* @class UIManager
-* @brief UIManager.cs
-*/
 public partial class UIManager : MonoBehaviour
 {
 
