@@ -24,7 +24,7 @@ public partial class UIManager : MonoBehaviour
 		if(countMax < 1) countMax = 1;
 
 		// fillAmountに数値を設定
-		this.imageOverGoalGauge.fillAmount = Convert.ToSingle(this.uiOverCount) / Convert.ToSingle(countMax);
+		this.imageOverGoalGauge.fillAmount = (float)this.uiOverCount / countMax;
 		
 		// 2016/07 ゲージ満タンだったらエフェクトを再生する
 		this.objOverLinkEffect.SetActive((this.imageOverGoalGauge.fillAmount >= 1f));
@@ -40,7 +40,7 @@ public partial class UIManager : MonoBehaviour
 		// 現在数を初期化してゲージを初期状態に差し戻す
 		this.uiOverCount = 0;
 		// The max is clamped to 1 as in SetOverLinkGauge, so a max of 0 gives an empty gauge, not NaN.
-		this.imageOverGoalGauge.fillAmount = Convert.ToSingle(this.uiOverCount) / Convert.ToSingle(Math.Max(this.uiOverCountMax, 1));
+		this.imageOverGoalGauge.fillAmount = (float)this.uiOverCount / Math.Max(this.uiOverCountMax, 1);
 		
 		// テキストリセット
 		this.textOverLinkGauge.text = this.uiOverCount.ToString();
