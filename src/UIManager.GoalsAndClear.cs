@@ -299,12 +299,10 @@ public partial class UIManager : MonoBehaviour
 
         if (count >= 100)
         {
-            // These names do not match the places they hold. For a three-digit count, index 0 of
-            // the string is the hundreds digit and index 2 is the ones digit. For 472, image 2
-            // shows 4, image 1 shows 7 and image 0 shows 2.
-            int tens = Convert.ToInt32(strCount[0].ToString());
-            int ones = Convert.ToInt32(strCount[1].ToString());
-            int tenth = Convert.ToInt32(strCount[2].ToString());
+            // For 472, image 2 shows 4, image 1 shows 7 and image 0 shows 2.
+            int hundreds = Convert.ToInt32(strCount[0].ToString());
+            int tens = Convert.ToInt32(strCount[1].ToString());
+            int ones = Convert.ToInt32(strCount[2].ToString());
 
             // Image 2 always holds the leftmost digit. Lower images are switched on only when the
             // count has that many digits.
@@ -312,9 +310,9 @@ public partial class UIManager : MonoBehaviour
             imageGoalComboTexts[1].gameObject.SetActive(true);
             imageGoalComboTexts[0].gameObject.SetActive(true);
 
-            imageGoalComboTexts[2].sprite = ResourceManager.getInstance.comboCountSprites[tens];
-            imageGoalComboTexts[1].sprite = ResourceManager.getInstance.comboCountSprites[ones];
-            imageGoalComboTexts[0].sprite = ResourceManager.getInstance.comboCountSprites[tenth];
+            imageGoalComboTexts[2].sprite = ResourceManager.getInstance.comboCountSprites[hundreds];
+            imageGoalComboTexts[1].sprite = ResourceManager.getInstance.comboCountSprites[tens];
+            imageGoalComboTexts[0].sprite = ResourceManager.getInstance.comboCountSprites[ones];
         }
         else if (count >= 10)
         {

@@ -523,13 +523,13 @@ public partial class UIManager : MonoBehaviour
                 count = 999;
             }
 
-            string tmpCountText = count.ToString();
+            string countText = count.ToString();
 
             if (count >= 100)
             {
-                int c1 = Convert.ToInt32(tmpCountText[0].ToString());
-                int c2 = Convert.ToInt32(tmpCountText[1].ToString());
-                int c3 = Convert.ToInt32(tmpCountText[2].ToString());
+                int hundreds = Convert.ToInt32(countText[0].ToString());
+                int tens = Convert.ToInt32(countText[1].ToString());
+                int ones = Convert.ToInt32(countText[2].ToString());
 
                 this.imageComboTexts[2].gameObject.SetActive(true);
                 this.imageComboTexts[1].gameObject.SetActive(true);
@@ -537,29 +537,29 @@ public partial class UIManager : MonoBehaviour
 
                 // Index 2 holds the leading digit and index 0 the last. For 123 that is [2]=1,
                 // [1]=2, [0]=3, and for 45 it is [2]=4, [1]=5 with [0] hidden.
-                this.imageComboTexts[2].sprite = ResourceManager.getInstance.comboCountSprites[c1];
-                this.imageComboTexts[1].sprite = ResourceManager.getInstance.comboCountSprites[c2];
-                this.imageComboTexts[0].sprite = ResourceManager.getInstance.comboCountSprites[c3];
+                this.imageComboTexts[2].sprite = ResourceManager.getInstance.comboCountSprites[hundreds];
+                this.imageComboTexts[1].sprite = ResourceManager.getInstance.comboCountSprites[tens];
+                this.imageComboTexts[0].sprite = ResourceManager.getInstance.comboCountSprites[ones];
             }
             else if (count >= 10)
             {
-                int c1 = Convert.ToInt32(tmpCountText[0].ToString());
-                int c2 = Convert.ToInt32(tmpCountText[1].ToString());
+                int tens = Convert.ToInt32(countText[0].ToString());
+                int ones = Convert.ToInt32(countText[1].ToString());
 
                 this.imageComboTexts[2].gameObject.SetActive(true);
                 this.imageComboTexts[1].gameObject.SetActive(true);
 
-                this.imageComboTexts[2].sprite = ResourceManager.getInstance.comboCountSprites[c1];
-                this.imageComboTexts[1].sprite = ResourceManager.getInstance.comboCountSprites[c2];
+                this.imageComboTexts[2].sprite = ResourceManager.getInstance.comboCountSprites[tens];
+                this.imageComboTexts[1].sprite = ResourceManager.getInstance.comboCountSprites[ones];
                 this.imageComboTexts[0].gameObject.SetActive(false);
             }
             else
             {
                 // A negative count would fail here, because '-' does not convert to an int.
-                int c1 = Convert.ToInt32(tmpCountText[0].ToString());
+                int ones = Convert.ToInt32(countText[0].ToString());
 
                 this.imageComboTexts[2].gameObject.SetActive(true);
-                this.imageComboTexts[2].sprite = ResourceManager.getInstance.comboCountSprites[c1];
+                this.imageComboTexts[2].sprite = ResourceManager.getInstance.comboCountSprites[ones];
                 this.imageComboTexts[1].gameObject.SetActive(false);
                 this.imageComboTexts[0].gameObject.SetActive(false);
             }
