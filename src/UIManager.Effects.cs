@@ -15,9 +15,9 @@ public partial class UIManager : MonoBehaviour
     public void ShowGetCoinEffect( Vector2 pos )
     {
         // Pop can return nothing when the pool is empty. The coin effect is then skipped.
-        GameObject tempObj = starPool.Pop();
+        GameObject starObj = starPool.Pop();
 
-        if( !tempObj )
+        if( !starObj )
         {
             return;
         }
@@ -31,12 +31,12 @@ public partial class UIManager : MonoBehaviour
         Vector2 scrStartPos = new Vector2( ( ( canvasScaler.referenceResolution.x * ( startPos.x - 0.5f ) ) ),
                                            ( ( canvasScaler.referenceResolution.y * ( startPos.y - 0.5f ) ) + 100f ) );
 
-        ReleaseEffect tempReleaseEffect = tempObj.GetComponent<ReleaseEffect>();
+        ReleaseEffect releaseEffect = starObj.GetComponent<ReleaseEffect>();
         // The coin star keeps its start x and flies straight down to y -662.5.
-        tempReleaseEffect.ShowGetCoinEffect( starPool, scrStartPos, new Vector2( scrStartPos.x, -662.5f ) );
+        releaseEffect.ShowGetCoinEffect( starPool, scrStartPos, new Vector2( scrStartPos.x, -662.5f ) );
 
         // Each started coin effect is recorded in releaseEffectList.
-        releaseEffectList.Push( tempReleaseEffect.gameObject );
+        releaseEffectList.Push( releaseEffect.gameObject );
     }
     #endregion"GetCoinEffect"
 
@@ -168,9 +168,9 @@ public partial class UIManager : MonoBehaviour
 
         // Pop returns nothing when the pool is empty. The effect is then dropped silently rather
         // than failing.
-        GameObject tempObj = starPool.Pop();
+        GameObject starObj = starPool.Pop();
 
-        if( !tempObj )
+        if( !starObj )
         {
             return;
         }
@@ -192,9 +192,9 @@ public partial class UIManager : MonoBehaviour
                                      ( ( canvasScaler.referenceResolution.y * ( endPos.y - 0.5f ) ) + 100f ) );
         }
 
-        ReleaseEffect tempReleaseEffect = tempObj.GetComponent<ReleaseEffect>();
+        ReleaseEffect releaseEffect = starObj.GetComponent<ReleaseEffect>();
 
-        if( tempReleaseEffect )
+        if( releaseEffect )
         {
             switch( type )
             {
@@ -207,7 +207,7 @@ public partial class UIManager : MonoBehaviour
                     {
                         // With a target ball, the star flies ball-to-ball and keeps the diffuse
                         // flag, instead of going to a goal.
-                        tempReleaseEffect.ShowReleaseEffect( starPool, ball, scrStartPos, scrEndPos, isGoToLeft, isDiffuseEffect, targetBall );
+                        releaseEffect.ShowReleaseEffect( starPool, ball, scrStartPos, scrEndPos, isGoToLeft, isDiffuseEffect, targetBall );
                     }
                     else if( ball.Hp > 0 )
                     {
@@ -219,14 +219,14 @@ public partial class UIManager : MonoBehaviour
                                 // The goal slot's position is measured relative to the star pool
                                 // and scaled by sizeFix. This gives the end point in the same
                                 // space as scrStartPos.
-                                Vector2 temp = ( objTargetFrogSlot.GetComponent<RectTransform>().position - starPool.GetComponent<RectTransform>().position ) * sizeFix;
-                                tempReleaseEffect.ShowReleaseEffect( starPool, ball, scrStartPos, new Vector2( temp.x, temp.y ), isGoToLeft );
+                                Vector2 slotPos = ( objTargetFrogSlot.GetComponent<RectTransform>().position - starPool.GetComponent<RectTransform>().position ) * sizeFix;
+                                releaseEffect.ShowReleaseEffect( starPool, ball, scrStartPos, slotPos, isGoToLeft );
                             }
                             else
                             {
                                 // When the frog goal is not shown, the star flies straight up to y
                                 // 900 and keeps its own x.
-                                tempReleaseEffect.ShowReleaseEffect( starPool, ball, scrStartPos, new Vector2( scrStartPos.x, 900f ), isGoToLeft );
+                                releaseEffect.ShowReleaseEffect( starPool, ball, scrStartPos, new Vector2( scrStartPos.x, 900f ), isGoToLeft );
                             }
                         }
                         else if( ball.isCoverWeb )
@@ -234,24 +234,24 @@ public partial class UIManager : MonoBehaviour
                             if( targetWebCount.text != string.Empty &&
                                 objTargetWebSlot.activeSelf )
                             {
-                                Vector2 temp = ( objTargetWebSlot.GetComponent<RectTransform>().position - starPool.GetComponent<RectTransform>().position ) * sizeFix;
-                                tempReleaseEffect.ShowReleaseEffect( starPool, ball, scrStartPos, new Vector2( temp.x, temp.y ), isGoToLeft );
+                                Vector2 slotPos = ( objTargetWebSlot.GetComponent<RectTransform>().position - starPool.GetComponent<RectTransform>().position ) * sizeFix;
+                                releaseEffect.ShowReleaseEffect( starPool, ball, scrStartPos, slotPos, isGoToLeft );
                             }
                             else
                             {
-                                tempReleaseEffect.ShowReleaseEffect( starPool, ball, scrStartPos, new Vector2( scrStartPos.x, 900f ), isGoToLeft );
+                                releaseEffect.ShowReleaseEffect( starPool, ball, scrStartPos, new Vector2( scrStartPos.x, 900f ), isGoToLeft );
                             }
                         }
                         else if( targetJellyCount.text != string.Empty &&
                                  objTargetJellySlot.activeSelf )
                         {
-                            Vector2 temp = ( objTargetJellySlot.GetComponent<RectTransform>().position - starPool.GetComponent<RectTransform>().position ) * sizeFix;
-                            tempReleaseEffect.ShowReleaseEffect( starPool, ball, scrStartPos, new Vector2( temp.x, temp.y ), isGoToLeft );
+                            Vector2 slotPos = ( objTargetJellySlot.GetComponent<RectTransform>().position - starPool.GetComponent<RectTransform>().position ) * sizeFix;
+                            releaseEffect.ShowReleaseEffect( starPool, ball, scrStartPos, slotPos, isGoToLeft );
                         }
                         else
                         {
                             // This is the jelly fallback: the star flies straight up to y 900.
-                            tempReleaseEffect.ShowReleaseEffect( starPool, ball, scrStartPos, new Vector2( scrStartPos.x, 900f ), isGoToLeft );
+                            releaseEffect.ShowReleaseEffect( starPool, ball, scrStartPos, new Vector2( scrStartPos.x, 900f ), isGoToLeft );
                         }
                     }
                     else if( isTutoEffect )
@@ -261,12 +261,12 @@ public partial class UIManager : MonoBehaviour
                         if( targetAllClearCount.text != string.Empty &&
                             objTargetBallSlots[objTargetBallSlots.Length - 1].activeSelf )
                         {
-                            Vector2 temp = ( objTargetBallSlots[objTargetBallSlots.Length - 1].GetComponent<RectTransform>().position - starPool.GetComponent<RectTransform>().position ) * sizeFix;
-                            tempReleaseEffect.ShowReleaseEffect( starPool, ball, scrStartPos, new Vector2( temp.x, temp.y ), isGoToLeft );
+                            Vector2 slotPos = ( objTargetBallSlots[objTargetBallSlots.Length - 1].GetComponent<RectTransform>().position - starPool.GetComponent<RectTransform>().position ) * sizeFix;
+                            releaseEffect.ShowReleaseEffect( starPool, ball, scrStartPos, slotPos, isGoToLeft );
                         }
                         else
                         {
-                            tempReleaseEffect.ShowReleaseEffect( starPool, ball, scrStartPos, new Vector2( scrStartPos.x, 900f ), isGoToLeft );
+                            releaseEffect.ShowReleaseEffect( starPool, ball, scrStartPos, new Vector2( scrStartPos.x, 900f ), isGoToLeft );
                         }
                     }
                     else
@@ -277,12 +277,12 @@ public partial class UIManager : MonoBehaviour
                         if( targetBallsCount[Convert.ToInt32( type )].text != string.Empty &&
                             objTargetBallSlots[Convert.ToInt32( type )].activeSelf )
                         {
-                            Vector2 temp = ( objTargetBallSlots[Convert.ToInt32( type )].GetComponent<RectTransform>().position - starPool.GetComponent<RectTransform>().position ) * sizeFix;
-                            tempReleaseEffect.ShowReleaseEffect( starPool, ball, scrStartPos, new Vector2( temp.x, temp.y ), isGoToLeft );
+                            Vector2 slotPos = ( objTargetBallSlots[Convert.ToInt32( type )].GetComponent<RectTransform>().position - starPool.GetComponent<RectTransform>().position ) * sizeFix;
+                            releaseEffect.ShowReleaseEffect( starPool, ball, scrStartPos, slotPos, isGoToLeft );
                         }
                         else
                         {
-                            tempReleaseEffect.ShowReleaseEffect( starPool, ball, scrStartPos, new Vector2( scrStartPos.x, 900f ), isGoToLeft );
+                            releaseEffect.ShowReleaseEffect( starPool, ball, scrStartPos, new Vector2( scrStartPos.x, 900f ), isGoToLeft );
                         }
                     }
                     break;
@@ -294,12 +294,12 @@ public partial class UIManager : MonoBehaviour
                         if( targetJailCount.text != string.Empty &&
                             objTargetJailSlot.activeSelf )
                         {
-                            Vector2 temp = ( objTargetJailSlot.GetComponent<RectTransform>().position - starPool.GetComponent<RectTransform>().position ) * sizeFix;
-                            tempReleaseEffect.ShowReleaseEffect( starPool, ball, scrStartPos, new Vector2( temp.x, temp.y ), isGoToLeft );
+                            Vector2 slotPos = ( objTargetJailSlot.GetComponent<RectTransform>().position - starPool.GetComponent<RectTransform>().position ) * sizeFix;
+                            releaseEffect.ShowReleaseEffect( starPool, ball, scrStartPos, slotPos, isGoToLeft );
                         }
                         else
                         {
-                            tempReleaseEffect.ShowReleaseEffect( starPool, ball, scrStartPos, new Vector2( scrStartPos.x, 900f ), isGoToLeft );
+                            releaseEffect.ShowReleaseEffect( starPool, ball, scrStartPos, new Vector2( scrStartPos.x, 900f ), isGoToLeft );
                         }
                     }
                     else if( ball.timeCount > 0 )
@@ -307,31 +307,31 @@ public partial class UIManager : MonoBehaviour
                         if( targetTimeBombCount.text != string.Empty &&
                             objTargetTimeBombSlot.activeSelf )
                         {
-                            Vector2 temp = ( objTargetTimeBombSlot.GetComponent<RectTransform>().position - starPool.GetComponent<RectTransform>().position ) * sizeFix;
-                            tempReleaseEffect.ShowReleaseEffect( starPool, ball, scrStartPos, new Vector2( temp.x, temp.y ), isGoToLeft );
+                            Vector2 slotPos = ( objTargetTimeBombSlot.GetComponent<RectTransform>().position - starPool.GetComponent<RectTransform>().position ) * sizeFix;
+                            releaseEffect.ShowReleaseEffect( starPool, ball, scrStartPos, slotPos, isGoToLeft );
                         }
                         else
                         {
-                            tempReleaseEffect.ShowReleaseEffect( starPool, ball, scrStartPos, new Vector2( scrStartPos.x, 900f ), isGoToLeft );
+                            releaseEffect.ShowReleaseEffect( starPool, ball, scrStartPos, new Vector2( scrStartPos.x, 900f ), isGoToLeft );
                         }
                     }
                     else if( targetUFOCount.text != string.Empty &&
                              objTargetUFOSlot.activeSelf )
                     {
-                        Vector2 temp = ( objTargetUFOSlot.GetComponent<RectTransform>().position - starPool.GetComponent<RectTransform>().position ) * sizeFix;
-                        tempReleaseEffect.ShowReleaseEffect( starPool, ball, scrStartPos, new Vector2( temp.x, temp.y ), isGoToLeft );
+                        Vector2 slotPos = ( objTargetUFOSlot.GetComponent<RectTransform>().position - starPool.GetComponent<RectTransform>().position ) * sizeFix;
+                        releaseEffect.ShowReleaseEffect( starPool, ball, scrStartPos, slotPos, isGoToLeft );
                     }
                     else
                     {
-                        tempReleaseEffect.ShowReleaseEffect( starPool, ball, scrStartPos, new Vector2( scrStartPos.x, 900f ), isGoToLeft );
+                        releaseEffect.ShowReleaseEffect( starPool, ball, scrStartPos, new Vector2( scrStartPos.x, 900f ), isGoToLeft );
                     }
                     break;
                 case DataMaster.BallType.Drop:
                     {
                         // A drop always flies to the drop slot and passes the pick sprite. No
                         // visibility check is made here or in the pre-check.
-                        Vector2 temp = ( objTargetDropSlot.GetComponent<RectTransform>().position - starPool.GetComponent<RectTransform>().position ) * sizeFix;
-                        tempReleaseEffect.ShowReleaseEffect( starPool, ball, scrStartPos, new Vector2( temp.x, temp.y ), false, spritePick: spritePick );
+                        Vector2 slotPos = ( objTargetDropSlot.GetComponent<RectTransform>().position - starPool.GetComponent<RectTransform>().position ) * sizeFix;
+                        releaseEffect.ShowReleaseEffect( starPool, ball, scrStartPos, slotPos, false, spritePick: spritePick );
                     }
                     break;
                 case DataMaster.BallType.Bomb:
@@ -339,39 +339,39 @@ public partial class UIManager : MonoBehaviour
                     {
                         // A bomb with a target flies to that ball. It is always sent with
                         // isGoToLeft false.
-                        tempReleaseEffect.ShowReleaseEffect( starPool, ball, scrStartPos, scrEndPos, false, bombType: bombType );
+                        releaseEffect.ShowReleaseEffect( starPool, ball, scrStartPos, scrEndPos, false, bombType: bombType );
                     }
                     else
                     {
                         // A bomb with no target keeps its x and flies down to y -662.5, the same
                         // end height used for coins.
-                        tempReleaseEffect.ShowReleaseEffect( starPool, ball, scrStartPos, new Vector2( scrStartPos.x, -662.5f ), false, bombType: bombType );
+                        releaseEffect.ShowReleaseEffect( starPool, ball, scrStartPos, new Vector2( scrStartPos.x, -662.5f ), false, bombType: bombType );
                     }
                     break;
                 case DataMaster.BallType.Over:
                     if( targetOverCount.text != string.Empty &&
                          objTargetOverSlot.activeSelf )
                     {
-                        Vector2 temp = ( objTargetOverSlot.GetComponent<RectTransform>().position - starPool.GetComponent<RectTransform>().position ) * sizeFix;
-                        tempReleaseEffect.ShowReleaseEffect( starPool, ball, scrStartPos, new Vector2( temp.x, temp.y ), isGoToLeft );
+                        Vector2 slotPos = ( objTargetOverSlot.GetComponent<RectTransform>().position - starPool.GetComponent<RectTransform>().position ) * sizeFix;
+                        releaseEffect.ShowReleaseEffect( starPool, ball, scrStartPos, slotPos, isGoToLeft );
                     }
                     else
                     {
-                        tempReleaseEffect.ShowReleaseEffect( starPool, ball, scrStartPos, new Vector2( scrStartPos.x, 900f ), isGoToLeft );
+                        releaseEffect.ShowReleaseEffect( starPool, ball, scrStartPos, new Vector2( scrStartPos.x, 900f ), isGoToLeft );
                     }
                     break;
                 case DataMaster.BallType.Rock:
                     if( targetBall )
                     {
-                        tempReleaseEffect.ShowReleaseEffect( starPool, ball, scrStartPos, scrEndPos, isGoToLeft, isDiffuseEffect, targetBall );
+                        releaseEffect.ShowReleaseEffect( starPool, ball, scrStartPos, scrEndPos, isGoToLeft, isDiffuseEffect, targetBall );
                     }
                     else if( ball.isBatBox )
                     {
                         if( targetBatCount.text != string.Empty &&
                             objTargetBatSlot.activeSelf )
                         {
-                            Vector2 temp = ( objTargetBatSlot.GetComponent<RectTransform>().position - starPool.GetComponent<RectTransform>().position ) * sizeFix;
-                            tempReleaseEffect.ShowReleaseEffect( starPool, ball, scrStartPos, new Vector2( temp.x, temp.y ), isGoToLeft );
+                            Vector2 slotPos = ( objTargetBatSlot.GetComponent<RectTransform>().position - starPool.GetComponent<RectTransform>().position ) * sizeFix;
+                            releaseEffect.ShowReleaseEffect( starPool, ball, scrStartPos, slotPos, isGoToLeft );
                         }
                         else
                         {
@@ -379,11 +379,11 @@ public partial class UIManager : MonoBehaviour
                             // top-right corner with even odds.
                             if( rand.Next( 1, 3 ) == 1 )
                             {
-                                tempReleaseEffect.ShowReleaseEffect( starPool, ball, scrStartPos, new Vector2( -520f, 900f ), isGoToLeft );
+                                releaseEffect.ShowReleaseEffect( starPool, ball, scrStartPos, new Vector2( -520f, 900f ), isGoToLeft );
                             }
                             else
                             {
-                                tempReleaseEffect.ShowReleaseEffect( starPool, ball, scrStartPos, new Vector2( 520f, 900f ), isGoToLeft );
+                                releaseEffect.ShowReleaseEffect( starPool, ball, scrStartPos, new Vector2( 520f, 900f ), isGoToLeft );
                             }
                         }
                     }
@@ -392,18 +392,18 @@ public partial class UIManager : MonoBehaviour
                         if( targetGhostCount.text != string.Empty &&
                             objTargetGhostSlot.activeSelf )
                         {
-                            Vector2 temp = ( objTargetGhostSlot.GetComponent<RectTransform>().position - starPool.GetComponent<RectTransform>().position ) * sizeFix;
-                            tempReleaseEffect.ShowReleaseEffect( starPool, ball, scrStartPos, new Vector2( temp.x, temp.y ), isGoToLeft );
+                            Vector2 slotPos = ( objTargetGhostSlot.GetComponent<RectTransform>().position - starPool.GetComponent<RectTransform>().position ) * sizeFix;
+                            releaseEffect.ShowReleaseEffect( starPool, ball, scrStartPos, slotPos, isGoToLeft );
                         }
                         else
                         {
                             if( rand.Next( 1, 3 ) == 1 )
                             {
-                                tempReleaseEffect.ShowReleaseEffect( starPool, ball, scrStartPos, new Vector2( -520f, 900f ), isGoToLeft );
+                                releaseEffect.ShowReleaseEffect( starPool, ball, scrStartPos, new Vector2( -520f, 900f ), isGoToLeft );
                             }
                             else
                             {
-                                tempReleaseEffect.ShowReleaseEffect( starPool, ball, scrStartPos, new Vector2( 520f, 900f ), isGoToLeft );
+                                releaseEffect.ShowReleaseEffect( starPool, ball, scrStartPos, new Vector2( 520f, 900f ), isGoToLeft );
                             }
                         }
                     }
@@ -412,12 +412,12 @@ public partial class UIManager : MonoBehaviour
                         if( targetIceCount.text != string.Empty &&
                             objTargetIceSlot.activeSelf )
                         {
-                            Vector2 temp = ( objTargetIceSlot.GetComponent<RectTransform>().position - starPool.GetComponent<RectTransform>().position ) * sizeFix;
-                            tempReleaseEffect.ShowReleaseEffect( starPool, ball, scrStartPos, new Vector2( temp.x, temp.y ), isGoToLeft );
+                            Vector2 slotPos = ( objTargetIceSlot.GetComponent<RectTransform>().position - starPool.GetComponent<RectTransform>().position ) * sizeFix;
+                            releaseEffect.ShowReleaseEffect( starPool, ball, scrStartPos, slotPos, isGoToLeft );
                         }
                         else
                         {
-                            tempReleaseEffect.ShowReleaseEffect( starPool, ball, scrStartPos, new Vector2( scrStartPos.x, 900f ), isGoToLeft );
+                            releaseEffect.ShowReleaseEffect( starPool, ball, scrStartPos, new Vector2( scrStartPos.x, 900f ), isGoToLeft );
                         }
                     }
                     else
@@ -425,12 +425,12 @@ public partial class UIManager : MonoBehaviour
                         if( targetRockCount.text != string.Empty &&
                             objTargetRockSlot.activeSelf )
                         {
-                            Vector2 temp = ( objTargetRockSlot.GetComponent<RectTransform>().position - starPool.GetComponent<RectTransform>().position ) * sizeFix;
-                            tempReleaseEffect.ShowReleaseEffect( starPool, ball, scrStartPos, new Vector2( temp.x, temp.y ), isGoToLeft );
+                            Vector2 slotPos = ( objTargetRockSlot.GetComponent<RectTransform>().position - starPool.GetComponent<RectTransform>().position ) * sizeFix;
+                            releaseEffect.ShowReleaseEffect( starPool, ball, scrStartPos, slotPos, isGoToLeft );
                         }
                         else
                         {
-                            tempReleaseEffect.ShowReleaseEffect( starPool, ball, scrStartPos, new Vector2( scrStartPos.x, 900f ), isGoToLeft );
+                            releaseEffect.ShowReleaseEffect( starPool, ball, scrStartPos, new Vector2( scrStartPos.x, 900f ), isGoToLeft );
                         }
                     }
                     break;
@@ -441,11 +441,11 @@ public partial class UIManager : MonoBehaviour
                     {
                         if( ball.bossType == DataMaster.BossType.Ice )
                         {
-                            tempReleaseEffect.ShowReleaseEffect( starPool, ball, scrStartPos, scrEndPos, isGoToLeft, isDiffuseEffect, targetBall );
+                            releaseEffect.ShowReleaseEffect( starPool, ball, scrStartPos, scrEndPos, isGoToLeft, isDiffuseEffect, targetBall );
                         }
                         else if( ball.bossType == DataMaster.BossType.Water )
                         {
-                            tempReleaseEffect.ShowReleaseEffect( starPool, ball, scrStartPos, scrEndPos, isGoToLeft, isDiffuseEffect, targetBall );
+                            releaseEffect.ShowReleaseEffect( starPool, ball, scrStartPos, scrEndPos, isGoToLeft, isDiffuseEffect, targetBall );
                         }
                     }
                     break;
@@ -455,12 +455,12 @@ public partial class UIManager : MonoBehaviour
                         if( targetReaperCount.text != string.Empty &&
                             objTargetReaperSlot.activeSelf )
                         {
-                            Vector2 temp = ( objTargetReaperSlot.GetComponent<RectTransform>().position - starPool.GetComponent<RectTransform>().position ) * sizeFix;
-                            tempReleaseEffect.ShowReleaseEffect( starPool, ball, scrStartPos, new Vector2( temp.x, temp.y ), isGoToLeft );
+                            Vector2 slotPos = ( objTargetReaperSlot.GetComponent<RectTransform>().position - starPool.GetComponent<RectTransform>().position ) * sizeFix;
+                            releaseEffect.ShowReleaseEffect( starPool, ball, scrStartPos, slotPos, isGoToLeft );
                         }
                         else
                         {
-                            tempReleaseEffect.ShowReleaseEffect( starPool, ball, scrStartPos, new Vector2( scrStartPos.x, 900f ), isGoToLeft );
+                            releaseEffect.ShowReleaseEffect( starPool, ball, scrStartPos, new Vector2( scrStartPos.x, 900f ), isGoToLeft );
                         }
                     }
                     break;
@@ -468,7 +468,7 @@ public partial class UIManager : MonoBehaviour
 
             // The effect is recorded so it can be found later, whether or not a branch above
             // started it.
-            releaseEffectList.Push( tempReleaseEffect.gameObject );
+            releaseEffectList.Push( releaseEffect.gameObject );
         }
     }
     #endregion"ReleaseEffect"
@@ -904,9 +904,9 @@ public partial class UIManager : MonoBehaviour
                 break;
         }
 
-        GameObject tempObj = starPool.Pop();
+        GameObject starObj = starPool.Pop();
 
-        if( !tempObj )
+        if( !starObj )
         {
             return;
         }
@@ -915,10 +915,10 @@ public partial class UIManager : MonoBehaviour
         Vector2 scrStartPos = new Vector2( ( ( canvasScaler.referenceResolution.x * ( startPos.x - 0.5f ) ) ),
                                            ( ( canvasScaler.referenceResolution.y * ( startPos.y - 0.5f ) ) + 100f ) );
 
-        Vector2 temp2 = Vector2.zero;
+        Vector2 goalPos = Vector2.zero;
 
-        ReleaseEffect tempReleaseEffect = tempObj.GetComponent<ReleaseEffect>();
-        if( tempReleaseEffect )
+        ReleaseEffect releaseEffect = starObj.GetComponent<ReleaseEffect>();
+        if( releaseEffect )
         {
             switch( bombType )
             {
@@ -928,15 +928,15 @@ public partial class UIManager : MonoBehaviour
                 case DataMaster.BombType.BombXL:
                     // The end point is the bomb's goal icon, measured relative to the star pool
                     // and scaled by sizeFix.
-                    temp2 = ( targetSpecialScales[Convert.ToInt32( bombType )].GetComponent<RectTransform>().position - starPool.GetComponent<RectTransform>().position ) * sizeFix;
+                    goalPos = ( targetSpecialScales[Convert.ToInt32( bombType )].GetComponent<RectTransform>().position - starPool.GetComponent<RectTransform>().position ) * sizeFix;
                     break;
                 case DataMaster.BombType.End:
-                    temp2 = ( tweenScaleTargetBoss.GetComponent<RectTransform>().position - starPool.GetComponent<RectTransform>().position ) * sizeFix;
+                    goalPos = ( tweenScaleTargetBoss.GetComponent<RectTransform>().position - starPool.GetComponent<RectTransform>().position ) * sizeFix;
                     break;
             }
 
             // The boss goal's current sprite is handed to the effect, along with the bomb type.
-            tempReleaseEffect.ShowReleaseEffect( starPool, scrStartPos, new Vector2( temp2.x, temp2.y ), bombType, imageGoalInfoBoss.sprite );
+            releaseEffect.ShowReleaseEffect( starPool, scrStartPos, goalPos, bombType, imageGoalInfoBoss.sprite );
         }
     }
 }
