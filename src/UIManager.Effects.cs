@@ -872,12 +872,12 @@ public partial class UIManager : MonoBehaviour
     /// <summary>
     /// ゴールが変わるエフェクトを出す処理を行います
     /// </summary>
-    /// <param name="tempBall">変わる前のボール</param>
+    /// <param name="ball">変わる前のボール</param>
     /// <param name="bombType">ボムの種類</param>
-    public void ShowGoalChangeEffect( Ball tempBall, DataMaster.BombType bombType = DataMaster.BombType.End )
+    public void ShowGoalChangeEffect( Ball ball, DataMaster.BombType bombType = DataMaster.BombType.End )
     {
         // A missing ball returns before anything is taken from the pool.
-        if( !tempBall )
+        if( !ball )
         {
             return;
         }
@@ -911,7 +911,7 @@ public partial class UIManager : MonoBehaviour
             return;
         }
 
-        Vector2 startPos = Camera.main.WorldToViewportPoint( tempBall.transform.position );
+        Vector2 startPos = Camera.main.WorldToViewportPoint( ball.transform.position );
         Vector2 scrStartPos = new Vector2( ( ( canvasScaler.referenceResolution.x * ( startPos.x - 0.5f ) ) ),
                                            ( ( canvasScaler.referenceResolution.y * ( startPos.y - 0.5f ) ) + 100f ) );
 
