@@ -815,7 +815,7 @@ public partial class UIManager : MonoBehaviour
             return;
         }
 
-        int iType = Convert.ToInt32( ballType );
+        int ballIndex = Convert.ToInt32( ballType );
 
         // The all-clear counter is always the last element of objTargetBallSlots. While it is
         // shown, it takes every coloured ball, and the ball's own colour counter does not pulse.
@@ -829,16 +829,16 @@ public partial class UIManager : MonoBehaviour
         else
         {
             // If the colour goal is hidden or empty, nothing pulses and no sound plays.
-            if( !objTargetBallSlots[iType].activeSelf ||
-                targetBallsCount[iType].text == string.Empty )
+            if( !objTargetBallSlots[ballIndex].activeSelf ||
+                targetBallsCount[ballIndex].text == string.Empty )
             {
                 return;
             }
 
             // targetStarScales is indexed by the BallType value. It must keep the same order as
             // objTargetBallSlots and targetBallsCount.
-            targetStarScales[Convert.ToInt32( ballType )].ResetToBeginning();
-            targetStarScales[Convert.ToInt32( ballType )].PlayForward();
+            targetStarScales[ballIndex].ResetToBeginning();
+            targetStarScales[ballIndex].PlayForward();
             AudioManager.getInstance.PlayScoreUpSE();
         }
     }
