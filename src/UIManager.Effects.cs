@@ -482,14 +482,14 @@ public partial class UIManager : MonoBehaviour
     {
         // The gauge value is shifted down by 1, so a value of 1.5 fills the red bar to 0.5. Any
         // value below 2 counts as not full.
-        float tempValue = ( value - 1f ) / 1f;
+        float redFill = value - 1f;
 
         imageShuffleGaugeRed.fillAmount = 0f;
-        imageShuffleGaugeRed.fillAmount = tempValue;
+        imageShuffleGaugeRed.fillAmount = redFill;
 
         // While the gauge is below full, the main gauge is emptied and the move-minus mark is
         // hidden at its small resting scale of 0.4, reset to the start of its tween.
-        if( tempValue < 1f )
+        if( redFill < 1f )
         {
             imageShuffleGauge.fillAmount = 0f;
 
