@@ -495,7 +495,7 @@ public partial class UIManager : MonoBehaviour
             // three goals sit at -150, 0 and 150. Four and five goals both span -180 to 180, so
             // their spacing drops to 120 and 90.
             var goalPos = new int[goalCount];
-            var index1 = 0;
+            var posIndex = 0;
 
             switch (goalCount)
             {
@@ -532,17 +532,17 @@ public partial class UIManager : MonoBehaviour
             // filled from left to right.
             if (types.Contains(GoalType.Star) || types.Contains(GoalType.ClearAllStar))
             {
-                if (index1 < goalPos.Length)
+                if (posIndex < goalPos.Length)
                 {
                     for (var i = 0; i < imageGoalInfoStars.Length; i++)
                     {
                         // Only star icons left active by the loop above take a slot, and that
                         // includes the last "all stars" icon when isExistAllGoal is true. The
-                        // index1 check stops any further assignment once every slot is used.
-                        if (imageGoalInfoStars[i].gameObject.activeSelf && index1 < goalPos.Length)
+                        // posIndex check stops any further assignment once every slot is used.
+                        if (imageGoalInfoStars[i].gameObject.activeSelf && posIndex < goalPos.Length)
                         {
-                            imageGoalInfoStars[i].rectTransform.localPosition = new Vector2(goalPos[index1], 0);
-                            index1++;
+                            imageGoalInfoStars[i].rectTransform.localPosition = new Vector2(goalPos[posIndex], 0);
+                            posIndex++;
                         }
                     }
                 }
@@ -550,14 +550,14 @@ public partial class UIManager : MonoBehaviour
 
             if (types.Contains(GoalType.Special))
             {
-                if (index1 < goalPos.Length)
+                if (posIndex < goalPos.Length)
                 {
                     for (var i = 0; i < imageGoalInfoSpecials.Length; i++)
                     {
-                        if (imageGoalInfoSpecials[i].gameObject.activeSelf && index1 < goalPos.Length)
+                        if (imageGoalInfoSpecials[i].gameObject.activeSelf && posIndex < goalPos.Length)
                         {
-                            imageGoalInfoSpecials[i].rectTransform.localPosition = new Vector2(goalPos[index1], 0);
-                            index1++;
+                            imageGoalInfoSpecials[i].rectTransform.localPosition = new Vector2(goalPos[posIndex], 0);
+                            posIndex++;
                         }
                     }
                 }
@@ -565,127 +565,127 @@ public partial class UIManager : MonoBehaviour
 
             if (types.Contains(GoalType.Boss))
             {
-                if (index1 < goalPos.Length)
+                if (posIndex < goalPos.Length)
                 {
-                    imageGoalInfoBoss.rectTransform.localPosition = new Vector2(goalPos[index1], 0);
-                    index1++;
+                    imageGoalInfoBoss.rectTransform.localPosition = new Vector2(goalPos[posIndex], 0);
+                    posIndex++;
                 }
             }
 
             if (types.Contains(GoalType.Rock))
             {
-                if (index1 < goalPos.Length)
+                if (posIndex < goalPos.Length)
                 {
-                    imageGoalInfoRock.rectTransform.localPosition = new Vector2(goalPos[index1], 0);
-                    index1++;
+                    imageGoalInfoRock.rectTransform.localPosition = new Vector2(goalPos[posIndex], 0);
+                    posIndex++;
                 }
             }
 
             if (types.Contains(GoalType.Bat))
             {
-                if (index1 < goalPos.Length)
+                if (posIndex < goalPos.Length)
                 {
-                    imageGoalInfoBat.rectTransform.localPosition = new Vector2(goalPos[index1], 0);
-                    index1++;
+                    imageGoalInfoBat.rectTransform.localPosition = new Vector2(goalPos[posIndex], 0);
+                    posIndex++;
                 }
             }
 
             if (types.Contains(GoalType.Ghost))
             {
-                if (index1 < goalPos.Length)
+                if (posIndex < goalPos.Length)
                 {
-                    imageGoalInfoGhost.rectTransform.localPosition = new Vector2(goalPos[index1], 0);
-                    index1++;
+                    imageGoalInfoGhost.rectTransform.localPosition = new Vector2(goalPos[posIndex], 0);
+                    posIndex++;
                 }
             }
 
             if (types.Contains(GoalType.Jelly))
             {
-                if (index1 < goalPos.Length)
+                if (posIndex < goalPos.Length)
                 {
-                    imageGoalInfoJelly.rectTransform.localPosition = new Vector2(goalPos[index1], 0);
-                    index1++;
+                    imageGoalInfoJelly.rectTransform.localPosition = new Vector2(goalPos[posIndex], 0);
+                    posIndex++;
                 }
             }
 
             if (types.Contains(GoalType.Frog))
             {
-                if (index1 < goalPos.Length)
+                if (posIndex < goalPos.Length)
                 {
-                    imageGoalInfoFrog.rectTransform.localPosition = new Vector2(goalPos[index1], 0);
-                    index1++;
+                    imageGoalInfoFrog.rectTransform.localPosition = new Vector2(goalPos[posIndex], 0);
+                    posIndex++;
                 }
             }
 
             if (types.Contains(GoalType.Ice))
             {
-                if (index1 < goalPos.Length)
+                if (posIndex < goalPos.Length)
                 {
-                    imageGoalInfoIce.rectTransform.localPosition = new Vector2(goalPos[index1], 0);
-                    index1++;
+                    imageGoalInfoIce.rectTransform.localPosition = new Vector2(goalPos[posIndex], 0);
+                    posIndex++;
                 }
             }
 
             if (types.Contains(GoalType.SpiderWeb))
             {
-                if (index1 < goalPos.Length)
+                if (posIndex < goalPos.Length)
                 {
-                    imageGoalInfoWeb.rectTransform.localPosition = new Vector2(goalPos[index1], 0);
-                    index1++;
+                    imageGoalInfoWeb.rectTransform.localPosition = new Vector2(goalPos[posIndex], 0);
+                    posIndex++;
                 }
             }
 
             if (types.Contains(GoalType.Jail))
             {
-                if (index1 < goalPos.Length)
+                if (posIndex < goalPos.Length)
                 {
-                    imageGoalInfoJail.rectTransform.localPosition = new Vector2(goalPos[index1], 0);
-                    index1++;
+                    imageGoalInfoJail.rectTransform.localPosition = new Vector2(goalPos[posIndex], 0);
+                    posIndex++;
                 }
             }
 
             if (types.Contains(GoalType.Reaper))
             {
-                if (index1 < goalPos.Length)
+                if (posIndex < goalPos.Length)
                 {
-                    imageGoalInfoReaper.rectTransform.localPosition = new Vector2(goalPos[index1], 0);
-                    index1++;
+                    imageGoalInfoReaper.rectTransform.localPosition = new Vector2(goalPos[posIndex], 0);
+                    posIndex++;
                 }
             }
 
             if (types.Contains(GoalType.TimeBomb))
             {
-                if (index1 < goalPos.Length)
+                if (posIndex < goalPos.Length)
                 {
-                    imageGoalInfoTimeBomb.rectTransform.localPosition = new Vector2(goalPos[index1], 0);
-                    index1++;
+                    imageGoalInfoTimeBomb.rectTransform.localPosition = new Vector2(goalPos[posIndex], 0);
+                    posIndex++;
                 }
             }
 
             if (types.Contains(GoalType.Drop))
             {
-                if (index1 < goalPos.Length)
+                if (posIndex < goalPos.Length)
                 {
-                    imageGoalInfoDrop.rectTransform.localPosition = new Vector2(goalPos[index1], 0);
-                    index1++;
+                    imageGoalInfoDrop.rectTransform.localPosition = new Vector2(goalPos[posIndex], 0);
+                    posIndex++;
                 }
             }
 
             if (types.Contains(GoalType.UFO))
             {
-                if (index1 < goalPos.Length)
+                if (posIndex < goalPos.Length)
                 {
-                    imageGoalInfoUFO.rectTransform.localPosition = new Vector2(goalPos[index1], 0);
-                    index1++;
+                    imageGoalInfoUFO.rectTransform.localPosition = new Vector2(goalPos[posIndex], 0);
+                    posIndex++;
                 }
             }
 
             if (types.Contains(GoalType.Over))
             {
-                if (index1 < goalPos.Length)
+                if (posIndex < goalPos.Length)
                 {
-                    imageGoalInfoOver.rectTransform.localPosition = new Vector2(goalPos[index1], 0);
-                    index1++;
+                    imageGoalInfoOver.rectTransform.localPosition = new Vector2(goalPos[posIndex], 0);
+                    posIndex++;
                 }
             }
         }
