@@ -770,7 +770,7 @@ public partial class UIManager : MonoBehaviour
     /// <summary>
     /// Opens the ranked result popup. The score counts up from 0, and the best score shows the new
     /// score when isNewRecord is true, otherwise scoreMax. Rank types 5 and above get no title or
-    /// grade lookup, so index stays 0 and grade mark 0 is shown.
+    /// grade lookup, so grade stays 0 and grade mark 0 is shown.
     /// </summary>
     public void ShowRankStageClearUI(RankGameType type, bool isNewRecord, int score, int scoreMax)
     {
@@ -813,7 +813,7 @@ public partial class UIManager : MonoBehaviour
             imageRankModeClearMark.transform.localScale = Vector3.one;
         }
 
-        var index = 0;
+        var grade = 0;
 
         // The title sprite arrays are indexed by the rank type's value, so only types 0 to 4 have
         // titles. Korean and Japanese get their own sprites, and every other language uses the
@@ -835,18 +835,18 @@ public partial class UIManager : MonoBehaviour
 
             imageRankModeClearTitle.SetNativeSize();
 
-            index = PlayerInfoManager.getInstance.GetRankGrade(type, score);
+            grade = PlayerInfoManager.getInstance.GetRankGrade(type, score);
         }
 
         // Grade sprites exist for indexes 0 to 9. Any grade outside that range hides the mark and
         // the percent image instead of reading past the end of the arrays.
-        if (index >= 0 && index < 10)
+        if (grade >= 0 && grade < 10)
         {
             imageRankModeClearMark.gameObject.SetActive(true);
             imageRankModeClearPer.gameObject.SetActive(true);
 
-            imageRankModeClearMark.sprite = ResourceManager.getInstance.rankModeMarkBigSprites[index];
-            imageRankModeClearPer.sprite = ResourceManager.getInstance.rankModePerSprites[index];
+            imageRankModeClearMark.sprite = ResourceManager.getInstance.rankModeMarkBigSprites[grade];
+            imageRankModeClearPer.sprite = ResourceManager.getInstance.rankModePerSprites[grade];
 
             imageRankModeClearMark.SetNativeSize();
             imageRankModeClearPer.SetNativeSize();
