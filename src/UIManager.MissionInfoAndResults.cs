@@ -818,7 +818,7 @@ public partial class UIManager : MonoBehaviour
         // The title sprite arrays are indexed by the rank type's value, so only types 0 to 4 have
         // titles. Korean and Japanese get their own sprites, and every other language uses the
         // English set.
-        if ((int)type < 5)
+        if (type < RankGameType.End)
         {
             switch (PlayerInfoManager.getInstance.LangType)
             {
