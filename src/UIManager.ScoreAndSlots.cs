@@ -20,7 +20,7 @@ public partial class UIManager : MonoBehaviour
     private Text[] textGoalInfoSpecialsCount = new Text [Convert.ToInt32(BombType.End)];  //미션 정보 폭탄 카운트
 
     [SerializeField]
-    private Text[] textItemCount = new Text[5];  //아이템 개수
+    private Text[] textItemCount = new Text[Convert.ToInt32(ItemType.End)];  //아이템 개수
     [SerializeField]
     private Text textJumpCount;  //6번째 아이템(ItemType.End) 개수, 점프 버튼 위
     [SerializeField]
@@ -44,15 +44,15 @@ public partial class UIManager : MonoBehaviour
     private GameObject[] objBombsClearIcon = new GameObject[Convert.ToInt32(BombType.End)];  //폭탄 미션 성공시 공
 
     [SerializeField]
-    private GameObject[] objItemLockImage = new GameObject[5];   //아이템 자물쇠
+    private GameObject[] objItemLockImage = new GameObject[Convert.ToInt32(ItemType.End)];   //아이템 자물쇠
     [SerializeField]
-    private GameObject[] objItemUnLockImage = new GameObject[5]; //활성화 아이템 표시
+    private GameObject[] objItemUnLockImage = new GameObject[Convert.ToInt32(ItemType.End)]; //활성화 아이템 표시
     [SerializeField]
-    private GameObject[] objItemUseButton = new GameObject[5];   // 아이템 사용 버튼
+    private GameObject[] objItemUseButton = new GameObject[Convert.ToInt32(ItemType.End)];   // 아이템 사용 버튼
     [SerializeField]
-    private GameObject[] objItemCancelImage = new GameObject[5]; // 아이템 사용 못함 표시
+    private GameObject[] objItemCancelImage = new GameObject[Convert.ToInt32(ItemType.End)]; // 아이템 사용 못함 표시
     [SerializeField]
-    private GameObject[] objItemChargeImage = new GameObject[5]; // 아이템 파는 버튼
+    private GameObject[] objItemChargeImage = new GameObject[Convert.ToInt32(ItemType.End)]; // 아이템 파는 버튼
     [SerializeField]
     private GameObject[] objStarAllClearMarks = new GameObject[Convert.ToInt32(BallType.End)];  //모든 별 획득시 표시
     [SerializeField]
@@ -158,8 +158,8 @@ public partial class UIManager : MonoBehaviour
 
         SetActiveForceButtonEffect(false);
 
-        // Five item buttons, matching the item arrays sized 5.
-        for (int i = 0; i < 5; i++)
+        // One item button per item type, matching the item arrays.
+        for (int i = 0; i < Convert.ToInt32(ItemType.End); i++)
         {
             SetItemButtonEffect(i, false);
         }
