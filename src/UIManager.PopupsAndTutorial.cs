@@ -121,15 +121,15 @@ public partial class UIManager : MonoBehaviour
 
     IEnumerator PlayShowTutoObject(int step)
     {
-        int _index = step;
+        int spriteIndex = step;
         // Steps past the end of the sprite array reuse the last sprite instead of indexing out of
         // range. The caption switch below still uses the raw step.
-        if(_index >= ResourceManager.getInstance.tutotialImage.Length)
+        if(spriteIndex >= ResourceManager.getInstance.tutotialImage.Length)
         {
-            _index = ResourceManager.getInstance.tutotialImage.Length -1;
+            spriteIndex = ResourceManager.getInstance.tutotialImage.Length -1;
         }
         imageTutorialText.gameObject.SetActive(true);
-        imageTutorialText.sprite = ResourceManager.getInstance.tutotialImage[_index];
+        imageTutorialText.sprite = ResourceManager.getInstance.tutotialImage[spriteIndex];
         imageTutorialText.SetNativeSize();
         imageTutorialText.transform.localPosition = new Vector3(0f, 200f, 0f);
         textTutorialDesc.transform.localPosition = new Vector3(0f, -185f, 0f);
@@ -280,14 +280,14 @@ public partial class UIManager : MonoBehaviour
 
     public void ShowTutoSmallObject(int step)
     {
-        int _index = step;
+        int spriteIndex = step;
         // Same clamp as the full tutorial, applied to the small sprite set.
-        if(_index >= ResourceManager.getInstance.tutotialImageSmall.Length)
+        if(spriteIndex >= ResourceManager.getInstance.tutotialImageSmall.Length)
         {
-            _index = ResourceManager.getInstance.tutotialImageSmall.Length -1;
+            spriteIndex = ResourceManager.getInstance.tutotialImageSmall.Length -1;
         }
         imageTutorialText.gameObject.SetActive(true);
-        imageTutorialText.sprite = ResourceManager.getInstance.tutotialImageSmall[_index];
+        imageTutorialText.sprite = ResourceManager.getInstance.tutotialImageSmall[spriteIndex];
         imageTutorialText.SetNativeSize();
         imageTutorialText.transform.localPosition = new Vector3(0f, 400f, 0f);
         textTutorialDesc.transform.localPosition = new Vector3(0f, 200f, 0f);
