@@ -416,12 +416,12 @@ public partial class UIManager : MonoBehaviour
             // Pointing down rotates the arrow 180° and places it 100 units below the box centre.
             // Pointing up places it 100 units above.
             rt.localRotation = isDownPos ? Quaternion.Euler(new Vector3(0f, 0f, 180f)) : Quaternion.Euler(new Vector3(0f, 0f, 0f));
-            Vector3 vec = isDownPos ? new Vector2(0f, -100f) : new Vector2(0f, 100f);
-            rt.localPosition = vec;
-            tweenPositionFocusArrow.from = vec;
+            Vector3 arrowPos = isDownPos ? new Vector2(0f, -100f) : new Vector2(0f, 100f);
+            rt.localPosition = arrowPos;
+            tweenPositionFocusArrow.from = arrowPos;
             // The bob always moves 20 units toward negative y. The down arrow goes from (0,-100)
             // to (0,-120); the up arrow goes from (0,100) to (0,80).
-            tweenPositionFocusArrow.to = vec + Vector3.up * -20f;
+            tweenPositionFocusArrow.to = arrowPos + Vector3.up * -20f;
             tweenPositionFocusArrow.ResetToBeginning();
             tweenPositionFocusArrow.PlayForward();
         }
@@ -655,10 +655,10 @@ public partial class UIManager : MonoBehaviour
         chainValue.text = string.Format("{0}", count);
         // Nudges the number one world unit above the linked ball before converting.
         pos = pos + Vector2.up *1f;
-        var vec = ChangeUIVector(pos);
-        tweenPositionChainValue.from = vec;
+        var uiPos = ChangeUIVector(pos);
+        tweenPositionChainValue.from = uiPos;
         // The chain number floats 50 canvas units upward from its start.
-        tweenPositionChainValue.to = vec + Vector2.up * 50f;
+        tweenPositionChainValue.to = uiPos + Vector2.up * 50f;
         tweenPositionChainValue.ResetToBeginning();
         tweenPositionChainValue.PlayForward();
     }
@@ -709,11 +709,11 @@ public partial class UIManager : MonoBehaviour
     public Vector2 ChangeUIVector(Vector2 pos)
     {
         // Uses Camera.main, so the game camera must carry the MainCamera tag or this lookup fails.
-        var vec = (Vector2)Camera.main.WorldToViewportPoint(pos);
+        var viewportPos = (Vector2)Camera.main.WorldToViewportPoint(pos);
         // Maps a world point to canvas coordinates centred on the canvas, because viewport space
         // runs 0..1 from the bottom-left. With a reference resolution of 720x1280, viewport (0.75,
         // 0.5) becomes (180, 0 + xMargin); xMargin is added to the vertical axis only.
-        return new Vector2(canvasScaler.referenceResolution.x * (vec.x - 0.5f), canvasScaler.referenceResolution.y * (vec.y -0.5f) + xMargin);
+        return new Vector2(canvasScaler.referenceResolution.x * (viewportPos.x - 0.5f), canvasScaler.referenceResolution.y * (viewportPos.y -0.5f) + xMargin);
     }
 
     public void ClearAllScoreUI()
