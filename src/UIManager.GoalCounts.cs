@@ -860,7 +860,7 @@ public partial class UIManager : MonoBehaviour
 					// scaled by sizeFix. Star positions are taken relative to the pool, so the
 					// offset must be measured from the pool as well.
 					goPos = (this.objTargetOverSlot.GetComponent<RectTransform>().position - this.starPool.GetComponent<RectTransform>().position) * this.sizeFix;
-					effect.ShowReleaseEffect(this.starPool, type, screenPos, new Vector2(goPos.x, goPos.y), true);
+					effect.ShowReleaseEffect(this.starPool, type, screenPos, goPos, true);
 				}
 				else
 				{
